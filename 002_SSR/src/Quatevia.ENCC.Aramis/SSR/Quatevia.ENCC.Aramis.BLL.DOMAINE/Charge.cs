@@ -1,0 +1,12 @@
+namespace Quatevia.ENCC.Aramis.DOMAINE
+{
+    public class Charge
+    {
+        private int _id;
+
+        public int Id { 
+            get { return _id; } 
+            set { _id = value; } 
+        }
+	}
+}
