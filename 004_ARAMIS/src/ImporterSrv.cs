@@ -243,7 +243,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
         {
             try
             {
-                if (Etat.EtabEnCours == null || string.IsNullOrEmpty(Etat.EtabEnCours.FINESS) || ((Etat.EtabEnCours.Statut != DOMAINE.Statut.dgf && Etat.EtabEnCours.Statut != DOMAINE.Statut.oqn) || Etat.ChampPMSI == DOMAINE.champPMSI.VIDE))
+                if (Etat.EtabEnCours == null || string.IsNullOrEmpty(Etat.EtabEnCours.FINESS) || ((Etat.EtabEnCours.Statut != DOMAINE.Statut.dgf && Etat.EtabEnCours.Statut != DOMAINE.Statut.oqn) || Etat.ChampPMSI == DOMAINE.champPMSI.NON_DEF))
                 {
                     throw new Exception("Il faut définir Etat.EtabEnCours.Finess, Etat.EtabEnCours.Statut et Etat.ChampPMSI");
                 }

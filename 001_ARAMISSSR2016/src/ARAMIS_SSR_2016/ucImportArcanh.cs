@@ -50,7 +50,7 @@ namespace Quatevia.ENCC.Aramis
                     txtParamArcanh.Text = Etat.EtabEnCours.FichierParam;
                 }
 
-                if (_srvEtape.RecupererEtape(EnumEtape.ImportArcanH).Valide)
+                if (_srvEtape.RecupererEtape(EnumEtape.C_PARAM).Valide)
                 {
                     ChargerDonneesParametrage();
                 }
@@ -64,7 +64,7 @@ namespace Quatevia.ENCC.Aramis
                colLibelle.Width = 400;
                colTypeSA.Width = 150;
 
-                if (_srvEtape.RecupererEtape(EnumEtape.ImportArcanH).Valide)
+                if (_srvEtape.RecupererEtape(EnumEtape.C_PARAM).Valide)
                 {
                     txtParamArcanh.BackColor = Color.FromArgb(192,255,192);
                 }
@@ -96,7 +96,7 @@ namespace Quatevia.ENCC.Aramis
             string msgSsWindow = "Pour activer l'étape Import ARCANH, l'étape suivante doit être réalisée :\n";
 
             // Vérification de la disponibilité de l'étape
-            msg = _srvEtape.GererMessageEtape(EnumEtape.ImportArcanH);
+            msg = _srvEtape.GererMessageEtape(EnumEtape.C_PARAM);
             if (msg != String.Empty)
             {
                 MessageEnc.MessageError("Etape indisponible", msgSsWindow + msg);
@@ -188,7 +188,7 @@ namespace Quatevia.ENCC.Aramis
                 GererEtapeApresControles(true);
                
                 //Changement couleur
-                if (_srvEtape.RecupererEtape(EnumEtape.ImportArcanH).Valide)
+                if (_srvEtape.RecupererEtape(EnumEtape.C_PARAM).Valide)
                 {
                     txtParamArcanh.BackColor = Color.FromArgb(192,255,192);
                     
@@ -223,7 +223,7 @@ namespace Quatevia.ENCC.Aramis
             {
                 lblFinessValeur.Text = Etat.EtabEnCours.FINESS + " - " + Etat.EtabEnCours.RaisonSociale;
                                 
-                if (Etat.EtabEnCours.Statut == Statut.DAF)
+                if (Etat.EtabEnCours.Statut == Statut.dgf)
                     lblStatutValeur.Text = "DAF";
                 else
                     lblStatutValeur.Text = "OQN";
@@ -301,15 +301,15 @@ namespace Quatevia.ENCC.Aramis
 
                 if (EtapeValide)
                 {
-                    _srvEtape.ValiderEtape(EnumEtape.ImportArcanH);
+                    _srvEtape.ValiderEtape(EnumEtape.C_PARAM);
                 }
                 else
                 {
                     // Remise à zéro  donnée dependantes
                     Etat.EtabEnCours.FichierParam = string.Empty;
-                    Etat.EtabEnCours.IdentSej = TypeIdentSejour.NonDefini;
+                    Etat.EtabEnCours.IdentSej = TypeIdentSejour.NULL;
 
-                    _srvEtape.DevaliderEtapeImportPMSIOUArcanh(EnumEtape.ImportArcanH);
+                    _srvEtape.DevaliderEtapeImportPMSIOUArcanh(EnumEtape.C_PARAM);
                     _srvIdentification.Enregistrer(Etat.EtabEnCours);
 
 

@@ -135,7 +135,7 @@ namespace Quatevia.ENCC.Aramis
             this.ifParcoursPatient.BtEnregistrerVisible = true;
             this.ifParcoursPatient.CheminTextBox = "";
             this.ifParcoursPatient.Enabled = false;
-            this.ifParcoursPatient.EtapeEnCours = Quatevia.ENCC.AramisBase.DOMAINE.EnumEtape.Correspondance;
+            this.ifParcoursPatient.EtapeEnCours = Quatevia.ENCC.AramisBase.DOMAINE.EnumEtape.E_UMSAC;
             this.ifParcoursPatient.FichierObligatoire = false;
             this.ifParcoursPatient.FicImport = null;
             this.ifParcoursPatient.Location = new System.Drawing.Point(4, 720);
@@ -152,7 +152,7 @@ namespace Quatevia.ENCC.Aramis
             // 
             this.ifUmSac.BtEnregistrerVisible = true;
             this.ifUmSac.CheminTextBox = "";
-            this.ifUmSac.EtapeEnCours = Quatevia.ENCC.AramisBase.DOMAINE.EnumEtape.Correspondance;
+            this.ifUmSac.EtapeEnCours = Quatevia.ENCC.AramisBase.DOMAINE.EnumEtape.E_UMSAC;
             this.ifUmSac.FichierObligatoire = false;
             this.ifUmSac.FicImport = null;
             this.ifUmSac.Location = new System.Drawing.Point(4, 622);

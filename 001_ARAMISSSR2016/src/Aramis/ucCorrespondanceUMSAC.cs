@@ -26,7 +26,7 @@ namespace Quatevia.ENCC.Aramis
         FichierEntreeSSRSrv _srvFicEntree = new FichierEntreeSSRSrv();
         VerPMSISRV _srvverpmsi = new VerPMSISRV();
         EtapeSrv _srvEtape = new EtapeSrv();
-        EnumEtape _etapeEnCours = EnumEtape.Correspondance;
+        EnumEtape _etapeEnCours = EnumEtape.E_UMSAC;
         SaSrv _srvSa = new SaSrv();
         RHSSrv _srvRhs = new RHSSrv();
         private dsControle _dsControl = new dsControle();
@@ -60,7 +60,7 @@ namespace Quatevia.ENCC.Aramis
                 VerPMSISRV.TypeImportUMSAC typeUmSac = _srvverpmsi.ObtenirTypeUmSac();
 
                 rdbFichierParcours.Visible = false;//on cache l'option import du parcours des patietns dans les sa tant que l'QUATEVIA ne nous a pas formé
-                if (typeUmSac == VerPMSISRV.TypeImportUMSAC.Fichier)
+                if (typeUmSac == VerPMSISRV.TypeImportUMSAC.FichierCorresp)
                 {//Cas ou un import fichier umsac a deja ete effectué                   
                     rdbFichierCorresp.Checked = true;
                     rdbFichierParcours.Checked = false;
@@ -115,7 +115,7 @@ namespace Quatevia.ENCC.Aramis
                 SaSrv srvsa = new SaSrv();
                 foreach (DataGridViewRow ligne in dataGridView1.Rows)
                 {
-                    ((DataGridViewComboBoxCell)ligne.Cells[2]).DataSource = srvsa.RecupererSAParType(TypeSA.SSR);
+                    ((DataGridViewComboBoxCell)ligne.Cells[2]).DataSource = srvsa.RecupererSAParType(TypeSA.SAC_SSR);
                     ((DataGridViewComboBoxCell)ligne.Cells[2]).DisplayMember = "CodeNomSA";
                     
                     if (ligne.Cells[1].Value != null)
@@ -365,7 +365,7 @@ namespace Quatevia.ENCC.Aramis
         {
             try
             {
-                _srvverpmsi.EnregistrerTypeUmSac(VerPMSISRV.TypeImportUMSAC.Fichier);
+                _srvverpmsi.EnregistrerTypeUmSac(VerPMSISRV.TypeImportUMSAC.FichierCorresp);
                 _srvCorrespondanceumsac.Idfichier = 1;
                 _srvCorrespondanceumsac.Nomfichier = ifUmSac.CheminTextBox;
                 ifUmSac.DsControle = _srvCorrespondanceumsac.ControleFichierUMSAC(ifUmSac.CheminTextBox);
@@ -400,10 +400,10 @@ namespace Quatevia.ENCC.Aramis
                 }
                 else
                 {
-                    _srvverpmsi.EnregistrerTypeUmSac(VerPMSISRV.TypeImportUMSAC.Indetermine);
-                    Quatevia.ENCC.AramisBase.SERVICE.Etat.EtabEnCours.IdentSej = TypeIdentSejour.Aucun;
+                    _srvverpmsi.EnregistrerTypeUmSac(VerPMSISRV.TypeImportUMSAC.ValeurNull);
+                    Quatevia.ENCC.AramisBase.SERVICE.Etat.EtabEnCours.IdentSej = TypeIdentSejour.NULL;
                     _srvEtape.MAJEtape(new Etape(_etapeEnCours, true, false));
-                    _srvEtape.ValiderEtape(EnumEtape.StructureSegmente);
+                    _srvEtape.ValiderEtape(EnumEtape.C_PARAM);
                 }
             }
             catch (Exception erreur)

@@ -41,7 +41,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 pfichier = new System.IO.StreamReader(nomfichier);
                 //recuperation des codes SACs
                 SaSrv sasrv = new SaSrv();
-                List<SA> lstSA = sasrv.RecupererSAParType(TypeSA.TableSejourSAC);
+                List<SA> lstSA = sasrv.RecupererSAParType(TypeSA.SAC_SSR);
 
                 //On récupère la liste des RHS
                 RHSSrv rsrv = new RHSSrv();

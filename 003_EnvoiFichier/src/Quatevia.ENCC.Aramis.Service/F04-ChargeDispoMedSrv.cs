@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using Quatevia.ENCC.AramisBase.Common;
 using Quatevia.ENCC.AramisBase.DOMAINE;
-using Quatevia.ENCC.AramisBase.DAO;
 using Quatevia.ENCC.AramisBase.SERVICE;
 using Quatevia.ENCC.Aramis.DOMAINE;
 using System.Collections;
@@ -116,7 +115,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             else
                             {
                                 fields.IdentifiantSejour = ligne[idxIdentifiantSejour];
-                                var lstRHS = rhss.RecupererRHS(EtabEnCours.IdentSej, ligne[idxIdentifiantSejour]);
+                                var lstRHS = rhss.RecupererRHS(Etat.EtabEnCours.IdentSej, ligne[idxIdentifiantSejour]);
                                 //CG007- Incohérence de valeurs	
                                 if (lstRHS.Count <= 0)
                                 {

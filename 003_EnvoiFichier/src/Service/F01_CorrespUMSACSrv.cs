@@ -82,7 +82,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
                 //on récupère les sa/sac
                 SaSrv _saSACSrv = new SaSrv();
-                List<SA> lstSACRHS = _saSACSrv.RecupererSAParType(TypeSA.SA);
+                List<SA> lstSACRHS = _saSACSrv.RecupererSAParType(TypeSA.SAC_SSR);
                
                 monStreamReader = new StreamReader(nomfichier);
                 Nbligne = 0;
@@ -259,7 +259,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
                 //on récupère les sa/sac
                 SaSrv _saSACSrv = new SaSrv();
-                List<SA> lstSACRHS = _saSACSrv.RecupererSAParType(TypeSA.SA);
+                List<SA> lstSACRHS = _saSACSrv.RecupererSAParType(TypeSA.SAC_SSR);
 
                 foreach (SA sac in lstSACControle)
                 {

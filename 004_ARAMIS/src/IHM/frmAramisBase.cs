@@ -279,6 +279,39 @@ namespace Quatevia.ENCC.AramisBase.IHM
         }
 
         /// <summary>
+        /// Initialisation de la base de l'établissement (méthode virtuelle)
+        /// Appelée à la création d'une nouvelle base établissement et au chargement
+        /// </summary>
+        public virtual void InitBaseEtab()
+        {
+            // Liste initiale des fichiers à importer de l'établissement
+            FichierImportSrv srvFichierImport = new FichierImportSrv();
+            if (!string.IsNullOrEmpty(Etat.EtabEnCours.FINESS) && !srvFichierImport.VerifFichierImportExist())
+                srvFichierImport.EnregistrerFichierImporter(srvFichierImport.ListeFichierImportInitial());
+        }
+
+        /// <summary>
+        /// Calcul de la signature de l'installation du logiciel (exe et dll installés)
+        /// </summary>
+        /// <param name="environnementPMSI">Environnement PMSI : vide (PROD), DEVEL ou VALID</param>
+        /// <returns></returns>
+        public virtual string CalcCtlVersion(string environnementPMSI)
+        {
+            DirectoryInfo repApplication = new FileInfo(Application.ExecutablePath).Directory;
+            List<string> lstFichiers = new List<string>();
+            foreach (FileInfo fichier in repApplication.GetFiles("*.exe"))
+                lstFichiers.Add(fichier.FullName);
+            foreach (FileInfo fichier in repApplication.GetFiles("*.dll"))
+                lstFichiers.Add(fichier.FullName);
+            lstFichiers.Sort(StringComparer.Ordinal);
+
+            string signature = ControlIntegrite.ControlIntegrite.CalculVersion(lstFichiers.ToArray());
+            if (!string.IsNullOrEmpty(environnementPMSI))
+                signature = signature + "-" + environnementPMSI;
+            return signature;
+        }
+
+        /// <summary>
         /// Changement d'établissement par l'utilisateur
         /// </summary>
         public void MAJ_InfoTitre()
@@ -453,7 +486,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
                 // C'est l'appel de la dlg de saisie qui positionne la méthode
                 // d'enregistrer le résultat de la saisie dès la validation
                 ParamRepertoire.MethodeDelegEnregistrer = new ParamRepertoire.DelegEnregistrer(EnregistrerModifRepertoire);
-                frmParam fnParam = new frmParam();
+                frmOptions fnParam = new frmOptions();
                 fnParam.ShowDialog();
             }
             catch (Exception ex)

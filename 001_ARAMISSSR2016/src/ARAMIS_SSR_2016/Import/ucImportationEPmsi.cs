@@ -81,7 +81,7 @@ namespace Quatevia.ENCC.Aramis
                 if (string.IsNullOrEmpty(Etat.EtabEnCours.RepImportPMSI))
                 {
                     string repApplication = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                    if (Etat.EtabEnCours.Statut == Statut.MCO_PSY_SSR)
+                    if (Etat.EtabEnCours.Statut == Statut.dgf)
                     {
                         txtEmplacementSauvegarde.Text = repApplication + "\\QUATEVIA\\GENRHA\\sauvegarde";
                     }
@@ -141,7 +141,7 @@ namespace Quatevia.ENCC.Aramis
                 lnkRapportUMVide.Visible = _RHSSrv.FichierRHSAvecErreur.Exists;
 
                 //Si l'étape Import PMSI est validée, on affiche la zone d'emplacement en vert
-                if (_srvEtape.RecupererEtape(EnumEtape.IMPORT_FICHIER).Valide == true)
+                if (_srvEtape.RecupererEtape(EnumEtape.B_IMPORT).Valide == true)
                 {
                     txtEmplacementSauvegarde.BackColor = Color.FromArgb(192, 255, 192);
                 }
@@ -167,7 +167,7 @@ namespace Quatevia.ENCC.Aramis
             {
                 string mess_tmp = string.Empty;
                 string mess = "Pour activer l'étape Import PMSI, l'étape suivante doit être réalisée :\n";
-                mess_tmp = _srvEtape.GererMessageEtape(EnumEtape.IMPORT_FICHIER);
+                mess_tmp = _srvEtape.GererMessageEtape(EnumEtape.B_IMPORT);
                 if (mess_tmp != string.Empty)
                 {
                     MessageEnc.MessageError("Etape indisponible", mess + mess_tmp);
@@ -373,7 +373,7 @@ namespace Quatevia.ENCC.Aramis
                 GererEtapeApresControles(true);
 
                 //Si l'étape Import PMSI est validée, on affiche la zone d'emplacement en vert
-                if (_srvEtape.RecupererEtape(EnumEtape.IMPORT_FICHIER).Valide == true)
+                if (_srvEtape.RecupererEtape(EnumEtape.B_IMPORT).Valide == true)
                 {
                     txtEmplacementSauvegarde.BackColor = Color.FromArgb(192, 255, 192);
                 }
@@ -477,7 +477,7 @@ namespace Quatevia.ENCC.Aramis
                     txtCodeAcces.Visible = false;
                 }
 
-                if (_srvEtape.RecupererEtape(EnumEtape.INTEGRATION).Valide == true)
+                if (_srvEtape.RecupererEtape(EnumEtape.B_IMPORT).Valide == true)
                 {
                     if (p.ModeTest == false) //Recupere le nom de l'archive si ce n'est pas la periode test
                     {
@@ -576,13 +576,13 @@ namespace Quatevia.ENCC.Aramis
             {
                 if (EtapeValide)
                 {
-                    _srvEtape.ValiderEtape(EnumEtape.IMPORT_FICHIER);
+                    _srvEtape.ValiderEtape(EnumEtape.B_IMPORT);
                 }
                 else
                 {
                     Etat.EtabEnCours.RepImportPMSI = string.Empty;
                     // devalidation des etapes dependanrte de l'import PMSI
-                    _srvEtape.DevaliderEtapeImportPMSIOUArcanh(EnumEtape.IMPORT_FICHIER);
+                    _srvEtape.DevaliderEtapeImportPMSIOUArcanh(EnumEtape.B_IMPORT);
                     EtablissementSrv etablSrv = new EtablissementSrv();
                     etablSrv.Enregistrer(Etat.EtabEnCours);
                 }

@@ -81,20 +81,20 @@ namespace Quatevia.ENCC.Aramis.Service
 
                 try
                 {
-                    BaseEtab.DemarrerTransaction();
+                    Etat.BaseEtab.DemarrerTransaction();
                     
-                    BaseEtab._cmd = BaseEtab._connexion.CreateCommand();
-                    BaseEtab._cmd.CommandText = RequeteSSR.INSERTION_RHS ;
+                    Etat.BaseEtab._cmd = Etat.BaseEtab._connexion.CreateCommand();
+                    Etat.BaseEtab._cmd.CommandText = RequeteSSR.INSERTION_RHS ;
                     
                     //Ajout des paramètres avec les types voulus                    
                     string ligne = string.Empty;
                     string numsem="";
                     string journeehwe="";
                     string journeewe="";
-                    BaseEtab._cmd.Parameters.Clear();
+                    Etat.BaseEtab._cmd.Parameters.Clear();
                     for (int i = 0; i < r.ChampFormat.Count; i++)
                     {
-                        BaseEtab._cmd.Parameters.Add(BaseEtab.CreerParametreSQL(r.ChampFormat[i]));
+                        Etat.BaseEtab._cmd.Parameters.Add(Etat.BaseEtab.CreerParametreSQL(r.ChampFormat[i]));
                     }
                     while ((ligne = sr.ReadLine()) != null)
                     {
@@ -102,12 +102,12 @@ namespace Quatevia.ENCC.Aramis.Service
                         bool isDonneValide = true;
                         for (int i = 0; i < r.ChampFormat.Count; i++)
                         {
-                            if (BaseEtab._cmd.Parameters[i].ParameterName != "@DatesPresences")
+                            if (Etat.BaseEtab._cmd.Parameters[i].ParameterName != "@DatesPresences")
                             {
-                                BaseEtab._cmd.Parameters[i].Value = BaseEtab.RecupererValeurParametreSQL(r.ChampFormat[i], ligne);
-                                if (BaseEtab._cmd.Parameters[i].ParameterName == "@NumeroSemaine")
+                                Etat.BaseEtab._cmd.Parameters[i].Value = Etat.BaseEtab.RecupererValeurParametreSQL(r.ChampFormat[i], ligne);
+                                if (Etat.BaseEtab._cmd.Parameters[i].ParameterName == "@NumeroSemaine")
                                 {
-                                    numsem = BaseEtab._cmd.Parameters[i].Value.ToString();
+                                    numsem = Etat.BaseEtab._cmd.Parameters[i].Value.ToString();
                                     int temp = 0;
                                     if (!((numsem == string.Empty || int.TryParse(numsem.Substring(2, 4), out temp)) && temp >= Etat.ANNEE_EN_COURS))
                                     {
@@ -115,15 +115,15 @@ namespace Quatevia.ENCC.Aramis.Service
                                         break;
                                     }
                                 }
-                                else if (BaseEtab._cmd.Parameters[i].ParameterName == "@JourneeHWE")
-                                    journeehwe = BaseEtab._cmd.Parameters[i].Value.ToString();
-                                else if (BaseEtab._cmd.Parameters[i].ParameterName == "@JourneeWE")
-                                    journeewe = BaseEtab._cmd.Parameters[i].Value.ToString();
+                                else if (Etat.BaseEtab._cmd.Parameters[i].ParameterName == "@JourneeHWE")
+                                    journeehwe = Etat.BaseEtab._cmd.Parameters[i].Value.ToString();
+                                else if (Etat.BaseEtab._cmd.Parameters[i].ParameterName == "@JourneeWE")
+                                    journeewe = Etat.BaseEtab._cmd.Parameters[i].Value.ToString();
 
-                                if (BaseEtab._cmd.Parameters[i].ParameterName == "@NumUm" && BaseEtab._cmd.Parameters[i].Value.ToString().Trim() == string.Empty)
+                                if (Etat.BaseEtab._cmd.Parameters[i].ParameterName == "@NumUm" && Etat.BaseEtab._cmd.Parameters[i].Value.ToString().Trim() == string.Empty)
                                 {
                                     ErreurUMVide = true;
-                                    sw.WriteLine("CPMSI08;Numéro d'UM non renseigné;Numéro de séjour SSR : " + BaseEtab._cmd.Parameters["@NumSejourSSR"].Value.ToString()+";Oui;"+nombreLigne );
+                                    sw.WriteLine("CPMSI08;Numéro d'UM non renseigné;Numéro de séjour SSR : " + Etat.BaseEtab._cmd.Parameters["@NumSejourSSR"].Value.ToString()+";Oui;"+nombreLigne );
                                 }
                             }
                             else
@@ -131,11 +131,11 @@ namespace Quatevia.ENCC.Aramis.Service
                                 if (!Regex.IsMatch(journeewe.Trim() + journeehwe.Trim(), "^([0|1]{7})$"))
                                 {
                                     ErreurJourPresence = true;
-                                    sw.WriteLine("CPMSI10;Au moins une journée de présence n’est pas à 0 ou 1;Numéro de séjour SSR : " + BaseEtab._cmd.Parameters["@NumSejourSSR"].Value.ToString()+";Oui;"+nombreLigne );
+                                    sw.WriteLine("CPMSI10;Au moins une journée de présence n’est pas à 0 ou 1;Numéro de séjour SSR : " + Etat.BaseEtab._cmd.Parameters["@NumSejourSSR"].Value.ToString()+";Oui;"+nombreLigne );
                                 }
                                 else
                                 {
-                                    BaseEtab._cmd.Parameters[i].Value = CalculerChampDatesPresences(numsem, journeehwe, journeewe);
+                                    Etat.BaseEtab._cmd.Parameters[i].Value = CalculerChampDatesPresences(numsem, journeehwe, journeewe);
                                 }
                             }
                         }
@@ -144,15 +144,15 @@ namespace Quatevia.ENCC.Aramis.Service
 
                         if (isDonneValide && r.ChampFormat[10].Valeur.ToString()!= "RHSABS")
                         {
-                            int retour = BaseEtab._cmd.ExecuteNonQuery();
-                            if (retour == 0) throw new Exception(string.Format("Erreur Insertion RHS : {0}", BaseEtab._cmd.CommandText + BaseEtab._cmd.Parameters));
+                            int retour = Etat.BaseEtab._cmd.ExecuteNonQuery();
+                            if (retour == 0) throw new Exception(string.Format("Erreur Insertion RHS : {0}", Etat.BaseEtab._cmd.CommandText + Etat.BaseEtab._cmd.Parameters));
                         }
                     }
-                    BaseEtab.ValiderTransaction();
+                    Etat.BaseEtab.ValiderTransaction();
                 }
                 catch (Exception e)
                 {
-                    BaseEtab.AnnulerTransaction();
+                    Etat.BaseEtab.AnnulerTransaction();
                     throw new AramisException("Erreur sur l'enregistrement des RHS - " + e.Message, "EnregistrerRHS");
                 }
                 finally
@@ -161,8 +161,8 @@ namespace Quatevia.ENCC.Aramis.Service
                         sw.Close();
                     if (!ErreurUMVide && !ErreurJourPresence)
                         FichierRHSAvecErreur.Delete();
-                    if (BaseEtab._cmd != null)
-                        BaseEtab._cmd.Dispose();
+                    if (Etat.BaseEtab._cmd != null)
+                        Etat.BaseEtab._cmd.Dispose();
                     if (transaction != null)
                         transaction.Dispose();
                 }
@@ -223,7 +223,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         j++;
                     }
                 }
-                BaseEtab.Insertion(RequeteSSR.INSERT_TABLE_DATERHS, r);
+                Etat.BaseEtab.Insertion(RequeteSSR.INSERT_TABLE_DATERHS, r);
             }
             catch (Exception e)
             {
@@ -253,7 +253,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         r.Add(format);
                     }
                 }
-                if (!BaseEtab.Insertion(RequeteSSR.UPDATE_RHS_NUM_INTERNE, r))
+                if (!Etat.BaseEtab.Insertion(RequeteSSR.UPDATE_RHS_NUM_INTERNE, r))
                     throw new Exception(string.Format(Message.ERREUR_UPDATE_RHS, RequeteSSR.UPDATE_RHS_NUM_INTERNE));
             }
             catch (Exception e)
@@ -277,13 +277,13 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if(BaseEtab.VerificationTableExist("SEJOURDOUBLON"))
-                    BaseEtab.DropTable("drop table SEJOURDOUBLON");
-                if(BaseEtab.VerificationTableExist("SEJOURDOUBLON_FICHIER"))
-                    BaseEtab.DropTable("drop table SEJOURDOUBLON_FICHIER");
-                if (BaseEtab.VerificationTableExist(RequeteSSR.TABLE_RHS))
+                if(Etat.BaseEtab.VerificationTableExist("SEJOURDOUBLON"))
+                    Etat.BaseEtab.DropTable("drop table SEJOURDOUBLON");
+                if(Etat.BaseEtab.VerificationTableExist("SEJOURDOUBLON_FICHIER"))
+                    Etat.BaseEtab.DropTable("drop table SEJOURDOUBLON_FICHIER");
+                if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_RHS))
                 {
-                    if (!BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_RHS)))
+                    if (!Etat.BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_RHS)))
                         throw new Exception(string.Format(Message.ERREUR_DROP_TABLE, RequeteSSR.TABLE_RHS));
                 }
             }
@@ -304,7 +304,7 @@ namespace Quatevia.ENCC.Aramis.Service
             List<RHS> lstRhs = new List<RHS>();
             try
             {
-                lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS));
+                lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS));
             }
             catch (Exception e)
             {
@@ -325,7 +325,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 {
                     _lstUm = new List<RHS>();
 
-                    foreach (var r in BaseEtab.Selection(RequeteSSR.SELECT_UM_RHS))
+                    foreach (var r in Etat.BaseEtab.Selection(RequeteSSR.SELECT_UM_RHS))
                     {
                         var rhs = new RHS();
                         rhs.NumUm = r[0].ToString();
@@ -351,23 +351,23 @@ namespace Quatevia.ENCC.Aramis.Service
             List<RHS> lstRhs = new List<RHS>();
             try
             {
-                if (typeident == TypeIdentSejour.NumSejourSSR)
+                if (typeident == TypeIdentSejour.NumSejourPMSI)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumSejourSSR", 0, 0, DbType.String, numeroidentification, null));
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMSEJSSR, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMSEJSSR, r));
                 }
-                else if (typeident == TypeIdentSejour.NumSejourAdmin)
+                else if (typeident == TypeIdentSejour.NumAdminPMSI)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumAdministratif", 0, 0, DbType.String, numeroidentification, null));
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMADM, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMADM, r));
                 }
-                else if (typeident == TypeIdentSejour.NumSejourInterneAramis)
+                else if (typeident == TypeIdentSejour.NumSejInterne)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumSejourInterneAramis", 0, 0, DbType.String, numeroidentification, null));
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMSEJINTARAMIS, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMSEJINTARAMIS, r));
                 }
 
             }
@@ -388,26 +388,26 @@ namespace Quatevia.ENCC.Aramis.Service
             List<RHS> lstRhs = new List<RHS>();
             try
             {
-                if (typeident == TypeIdentSejour.NumSejourSSR)
+                if (typeident == TypeIdentSejour.NumSejourPMSI)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumSejourSSR", 0, 0, DbType.String, numeroidentification, null));
                     r.ChampFormat.Add(new ChampFormat("DatesPresences", 0, 0, DbType.String, "%"+date.ToString("yyyyMMdd")+"%", null));
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMSEJSSRETDATE, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMSEJSSRETDATE, r));
                 }
-                else if (typeident == TypeIdentSejour.NumSejourAdmin)
+                else if (typeident == TypeIdentSejour.NumAdminPMSI)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumAdministratif", 0, 0, DbType.String, numeroidentification, null));
                     r.ChampFormat.Add(new ChampFormat("DatesPresences", 0, 0, DbType.String,"%" + date.ToString("yyyyMMdd") + "%", null));
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMADMETDATE, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMADMETDATE, r));
                 }
-                else if (typeident == TypeIdentSejour.NumSejourInterneAramis)
+                else if (typeident == TypeIdentSejour.NumSejInterne)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumSejourInterneAramis", 0, 0, DbType.String, numeroidentification, null));
                     r.ChampFormat.Add(new ChampFormat("DatesPresences", 0, 0, DbType.String, "%" + date.ToString("yyyyMMdd") + "%", null));
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMSEJINTARAMISETDATE, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_IDENT_PARNUMSEJINTARAMISETDATE, r));
                 }
 
             }
@@ -430,15 +430,15 @@ namespace Quatevia.ENCC.Aramis.Service
             try
             {
                 string nomChamp = "";
-                if (typeident == TypeIdentSejour.NumSejourSSR)
+                if (typeident == TypeIdentSejour.NumSejourPMSI)
                 {
                     nomChamp = "NumSejourSSR";
                 }
-                else if (typeident == TypeIdentSejour.NumSejourAdmin)
+                else if (typeident == TypeIdentSejour.NumAdminPMSI)
                 {
                     nomChamp = "NumAdministratif";
                 }
-                else if (typeident == TypeIdentSejour.NumSejourInterneAramis)
+                else if (typeident == TypeIdentSejour.NumSejInterne)
                 {
                     nomChamp = "NumSejourInterneAramis";
                 }
@@ -447,7 +447,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumSejour", 0, 0, DbType.String, numeroidentification, null));
                     r.ChampFormat.Add(new ChampFormat("NumeroSemaine", 0, 0, DbType.String, numeroSemaine.ToString().PadLeft(2, '0'), null));
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(requete, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(requete, r));
             }
             catch (Exception e)
             {
@@ -468,32 +468,32 @@ namespace Quatevia.ENCC.Aramis.Service
             List<RHS> lstRhs = new List<RHS>();
             try
             {
-                if (typeident == TypeIdentSejour.NumSejourSSR)
+                if (typeident == TypeIdentSejour.NumSejourPMSI)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumSejourSSR", 0, 0, DbType.String, numeroidentification, null));
                     r.ChampFormat.Add(new ChampFormat("NumeroSemaine", 0, 0, DbType.String, numeroSemaine.ToString().PadLeft(2, '0'), null));
                     r.ChampFormat.Add(new ChampFormat("NumUM", 0, 0, DbType.String, numUM, ""));
 
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_PAR_ID_NUMSEM_UM_IDENT_SSR, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_PAR_ID_NUMSEM_UM_IDENT_SSR, r));
                 }
-                else if (typeident == TypeIdentSejour.NumSejourAdmin)
+                else if (typeident == TypeIdentSejour.NumAdminPMSI)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumAdministratif", 0, 0, DbType.String, numeroidentification, null));
                     r.ChampFormat.Add(new ChampFormat("NumeroSemaine", 0, 0, DbType.String, numeroSemaine.ToString().PadLeft(2, '0'), null));
                     r.ChampFormat.Add(new ChampFormat("NumUM", 0, 0, DbType.String, numUM, ""));
 
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_PAR_ID_NUMSEM_UM_IDENT_ADM, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_PAR_ID_NUMSEM_UM_IDENT_ADM, r));
                 }
-                else if (typeident == TypeIdentSejour.NumSejourInterneAramis)
+                else if (typeident == TypeIdentSejour.NumSejInterne)
                 {
                     Format r = new Format();
                     r.ChampFormat.Add(new ChampFormat("NumSejourInterneAramis", 0, 0, DbType.String, numeroidentification, null));
                     r.ChampFormat.Add(new ChampFormat("NumeroSemaine", 0, 0, DbType.String, numeroSemaine.ToString().PadLeft(2, '0'), null));
                     r.ChampFormat.Add(new ChampFormat("NumUM", 0, 0, DbType.String, numUM, ""));
 
-                    lstRhs = TransformerEnListRHS(BaseEtab.Selection(RequeteSSR.SELECT_RHS_PAR_ID_NUMSEM_UM_IDENT_INTERNE, r));
+                    lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHS_PAR_ID_NUMSEM_UM_IDENT_INTERNE, r));
                 }
                
             }
@@ -517,7 +517,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 Format r = new Format();
                 r.ChampFormat.Add(new ChampFormat("Id", 0, 0, DbType.String, idRHS, null));
 
-                dates = BaseEtab.SelectionScalar("select MIN(datespresences) FROM RHS Where id=@id", r).ToString();
+                dates = Etat.BaseEtab.SelectionScalar("select MIN(datespresences) FROM RHS Where id=@id", r).ToString();
                 if (!string.IsNullOrEmpty(dates))
                 {
                     string[] dp = dates.Split(';');
@@ -546,7 +546,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 Format r = new Format();
                 r.ChampFormat.Add(new ChampFormat("Id", 0, 0, DbType.String, idRhs, null));
 
-                dates = BaseEtab.SelectionScalar("select MAX(datespresences) FROM RHS Where id=@id", r).ToString();
+                dates = Etat.BaseEtab.SelectionScalar("select MAX(datespresences) FROM RHS Where id=@id", r).ToString();
 
                 if (!string.IsNullOrEmpty(dates))
                 {
@@ -581,20 +581,20 @@ namespace Quatevia.ENCC.Aramis.Service
                 }
                 condition = condition.Substring(0, condition.Length - 4) + ")";
                     r = new Format();
-                    if (typeident == TypeIdentSejour.NumSejourSSR)
+                    if (typeident == TypeIdentSejour.NumSejourPMSI)
                     {
                         r.ChampFormat.Add(new ChampFormat("NumSejourSSR", 0, 0, DbType.String, numeroidentification, null));
-                        lstRhs = TransformerEnListRHS(BaseEtab.Selection("select * from RHS where NumSejourSSR = @NumSejourSSR" + condition, r));
+                        lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection("select * from RHS where NumSejourSSR = @NumSejourSSR" + condition, r));
                     }
-                    else if (typeident == TypeIdentSejour.NumSejourAdmin)
+                    else if (typeident == TypeIdentSejour.NumAdminPMSI)
                     {
                         r.ChampFormat.Add(new ChampFormat("NumAdministratif", 0, 0, DbType.String, numeroidentification, null));
-                        lstRhs = TransformerEnListRHS(BaseEtab.Selection("select * from RHS where NumAdministratif = @NumAdministratif" + condition, r));
+                        lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection("select * from RHS where NumAdministratif = @NumAdministratif" + condition, r));
                     }
-                    else if (typeident == TypeIdentSejour.NumSejourInterneAramis)
+                    else if (typeident == TypeIdentSejour.NumSejInterne)
                     {
                         r.ChampFormat.Add(new ChampFormat("NumSejourInterneAramis", 0, 0, DbType.String, numeroidentification, null));
-                        lstRhs = TransformerEnListRHS(BaseEtab.Selection("select * from RHS where NumSejourInterneAramis = @NumSejourInterneAramis" + condition, r));
+                        lstRhs = TransformerEnListRHS(Etat.BaseEtab.Selection("select * from RHS where NumSejourInterneAramis = @NumSejourInterneAramis" + condition, r));
                     }
             }
             catch (Exception e)
@@ -699,12 +699,12 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if (BaseEtab.VerificationTableExist(RequeteSSR.TABLE_RHS))
+                if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_RHS))
                 {
-                    if (!BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_RHS)))
+                    if (!Etat.BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_RHS)))
                         throw new Exception("Erreur suppression table rhs");
                 }
-                if (!BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS))
+                if (!Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS))
                     throw new Exception(string.Format(Message.ERREUR_CREATION_TABLE, RequeteSSR.TABLE_RHS));
 
             }
@@ -718,11 +718,11 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if (BaseEtab.VerificationTableExist(RequeteSSR.TABLE_DATERHS))
+                if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_DATERHS))
                 {
-                    BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_DATERHS));
+                    Etat.BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_DATERHS));
                 }
-                if (!BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_DATERHS))
+                if (!Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_DATERHS))
                     throw new Exception(string.Format(Message.ERREUR_CREATION_TABLE, RequeteSSR.TABLE_DATERHS));
 
             }

@@ -13,12 +13,12 @@ namespace Quatevia.ENCC.Aramis.Service
     {
         #region Propriétés
 
-        private List<Aramis.DOMAINE.AppareilRoulant> _lstAppareilRoulant = new List<Aramis.DOMAINE.AppareilRoulant>();
+        private List<DOMAINE.AppareilRoulant> _lstAppareilRoulant = new List<DOMAINE.AppareilRoulant>();
 
         /// <summary>
         /// Récupère la liste des appareils roulants du fichier
         /// </summary>
-        public List<Aramis.DOMAINE.AppareilRoulant> ListAppareilRoulant
+        public List<DOMAINE.AppareilRoulant> ListAppareilRoulant
         {
             get { return _lstAppareilRoulant; }
         }
@@ -33,7 +33,7 @@ namespace Quatevia.ENCC.Aramis.Service
             _dsControl = new dsControle();
             _dsControl.FichierEnControl = new FichierImport(12, nomfichier);
 
-            _lstAppareilRoulant = new List<Aramis.DOMAINE.AppareilRoulant>();
+            _lstAppareilRoulant = new List<DOMAINE.AppareilRoulant>();
             string strNomFichierSortie = ConfigurationManager.AppSettings["RAPPORT_APPAREILROULANT"] + ".csv";
             VerifierFichierDetailErreurOuvert(_nomRepFichiers + strNomFichierSortie);
 
@@ -63,7 +63,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     if (!string.IsNullOrEmpty(strLigneEnCours.Trim()))
                     {
                         #region Contrôle ligne
-                        Aramis.DOMAINE.AppareilRoulant AppareilRoulant = new Aramis.DOMAINE.AppareilRoulant();
+                        DOMAINE.AppareilRoulant AppareilRoulant = new DOMAINE.AppareilRoulant();
 
                         //Contrôle de voir si la ligne à bien 1 champs
                         if (!controleNombreChamp(strLigneEnCours, 1))
@@ -89,7 +89,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
                             else
                             {
-                                List<Aramis.DOMAINE.RHS> listRHS = RHSSrvSrv.RecupererRHS(Etat.EtabEnCours.IdentSej, param[0]);
+                                List<DOMAINE.RHS> listRHS = RHSSrvSrv.RecupererRHS(Etat.EtabEnCours.IdentSej, param[0]);
                                 if (listRHS.Count <= 0)
                                 {
                                     AjouterErreurDsControl(ref _dsControl, "CG007", AramisBase.SERVICE.Controle.LIB_CG007, strLigneEnCours, true, nbLigne);
@@ -119,7 +119,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             if (!boolEnErreur)
                             {
                                 SaSrv saSrv = new SaSrv();
-                                List<SA> listSA = saSrv.RecupererSAParType(Quatevia.ENCC.AramisBase.DOMAINE.TypeSA.ActiviteFacturableExceptionnelle);
+                                List<SA> listSA = saSrv.RecupererSAParType(Quatevia.ENCC.AramisBase.DOMAINE.TypeSA.SA_SPECIFIQUE);
                                 bool bFound = false;
                                 foreach(SA sa in listSA)
                                 {
@@ -188,14 +188,14 @@ namespace Quatevia.ENCC.Aramis.Service
 
         #region Import
 
-        public void Enregistrer(List<Aramis.DOMAINE.AppareilRoulant> lstAppareilRoulant)
+        public void Enregistrer(List<DOMAINE.AppareilRoulant> lstAppareilRoulant)
         {
             try
             {
                 this.CreationTableAppareilRoulant();
 
                 List<Format> listFormat = new List<Format>();
-                foreach (Aramis.DOMAINE.AppareilRoulant appareilroulant in lstAppareilRoulant)
+                foreach (DOMAINE.AppareilRoulant appareilroulant in lstAppareilRoulant)
                 {
                     Format form = new Format();
                     form.ChampFormat.Add(new ChampFormat("IdentifiantSejour", 0, 0, System.Data.DbType.String, appareilroulant.Identifiantsejour));
@@ -243,7 +243,7 @@ namespace Quatevia.ENCC.Aramis.Service
         /// sélection des appareils roulants
         /// </summary>
         /// <returns></returns>
-        public List<Aramis.DOMAINE.AppareilRoulant> RecupererTous()
+        public List<DOMAINE.AppareilRoulant> RecupererTous()
         {
             try
             {
@@ -253,7 +253,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 }
                 else
                 {
-                    return new List<Aramis.DOMAINE.AppareilRoulant>();
+                    return new List<DOMAINE.AppareilRoulant>();
                 }
             }
             catch (Exception err)
@@ -266,14 +266,14 @@ namespace Quatevia.ENCC.Aramis.Service
         /// </summary>
         /// <param name="list">liste venant de la requete</param>
         /// <returns></returns>
-        private List<Aramis.DOMAINE.AppareilRoulant> TransformeEnListeAppareilRoulant(List<List<object>> list)
+        private List<DOMAINE.AppareilRoulant> TransformeEnListeAppareilRoulant(List<List<object>> list)
         {
-            List<Aramis.DOMAINE.AppareilRoulant> listAppareilRoulant = new List<Aramis.DOMAINE.AppareilRoulant>();
+            List<DOMAINE.AppareilRoulant> listAppareilRoulant = new List<DOMAINE.AppareilRoulant>();
             try
             {
                 foreach (List<object> table in list)
                 {
-                    Aramis.DOMAINE.AppareilRoulant APBD = new Aramis.DOMAINE.AppareilRoulant();
+                    DOMAINE.AppareilRoulant APBD = new DOMAINE.AppareilRoulant();
                     APBD.Id = Convert.ToInt32(table[0]);
                     APBD.Identifiantsejour = table[1].ToString();
                     APBD.IdRHSCorresp = Convert.ToInt32(table[2]);

@@ -340,7 +340,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 if (_listeFicImp[5].ImportOK) // si le fichier a été importer
                 {
                     F07_8_ChargeActLibSrv srv = new F07_8_ChargeActLibSrv();
-                    List<ChargeActLib> liste = srv.RecupererTous(Statut.Oui);
+                    List<ChargeActLib> liste = srv.RecupererTous(Statut.oqn);
                     foreach (ChargeActLib item in liste)
                     {
                         RHASrv rhaSrv = new RHASrv();
@@ -372,7 +372,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 if (_listeFicImp[6].ImportOK) // si le fichier a été importer
                 {
                     F07_8_ChargeActLibSrv srv = new F07_8_ChargeActLibSrv();
-                    List<ChargeActLib> liste = srv.RecupererTous(Statut.Non);
+                    List<ChargeActLib> liste = srv.RecupererTous(Statut.dgf);
                     foreach (ChargeActLib item in liste)
                     {
                         RHASrv rhaSrv = new RHASrv();
@@ -675,9 +675,9 @@ namespace Quatevia.ENCC.Aramis.Service
                 else
                     strLigne = "M" + Etat.EtabEnCours.PeriodeMois + " " + Etat.EtabEnCours.PeriodeAnnee + ";" + Application.ProductVersion + ";" + edSignatureApp + ";" + vpSrv.ObtenirSignatureArchive() + ";";
 
-                if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.Sej)
+                if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumSejourPMSI)
                     strLigne += ("1;");
-                else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.SejRum)
+                else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumAdminPMSI)
                     strLigne += ("2;");
                 else 
                     strLigne += ("3;");

@@ -73,11 +73,11 @@ namespace Quatevia.ENCC.Aramis.Service
                 RHSSrv rhssrv = new RHSSrv();
                 List<SA> Plateautechnique = null;
                 List<SA> Lstsamt = null;
-                List<SA> Metier = sar.RecupererSAParType(TypeSA.METIER);
-                Plateautechnique = sar.RecupererSAParType(TypeSA.PLATEAUTECHNIQUE);
-                Lstsamt = sar.RecupererSAParType(TypeSA.SAMT);
+                List<SA> Metier = sar.RecupererSAParType(TypeSA.SAMTM);
+                Plateautechnique = sar.RecupererSAParType(TypeSA.SAMTP);
+                Lstsamt = sar.RecupererSAParType(TypeSA.SAMT_SSR);
                 //variable creation de la sa finess-APP-936611 en lien avec le SAMT936611	Act-spé-SSR: Ateliers d'appareillage et de confection
-                SA finessApp = new SA("936611", TypeSA.SAMT, "Act-spé-SSR: Ateliers d'appareillage et de confection", "", "");
+                SA finessApp = new SA("936611", TypeSA.SAMT_SSR, "Act-spé-SSR: Ateliers d'appareillage et de confection", "", "");
                 if (Lstsamt.Count > 0)
                 {
                     foreach (SA SAMT in Lstsamt)

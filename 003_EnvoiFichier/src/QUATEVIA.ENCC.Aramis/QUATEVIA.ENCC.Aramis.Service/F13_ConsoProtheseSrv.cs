@@ -6,9 +6,7 @@ using Quatevia.ENCC.Aramis.DOMAINE;
 using Quatevia.ENCC.AramisBase.Common;
 using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.AramisBase.SERVICE;
-using Quatevia.ENCC.AramisBase.SERVICE.Etat;
 using System.Configuration;
-using Quatevia.ENCC.AramisBase.BDD;
 
 namespace Quatevia.ENCC.Aramis.Service
 {
@@ -94,7 +92,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
                             else
                             {
-                                var rhs = rhsSrv.RecupererRHS(EtabEnCours.IdentSej, chaines[0]);
+                                var rhs = rhsSrv.RecupererRHS(Etat.EtabEnCours.IdentSej, chaines[0]);
 
                                 if (rhs.Count <= 0)
                                 {
@@ -129,7 +127,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
 
                             SaSrv saSrv = new SaSrv();
-                            List<SA> saParticulier = saSrv.RecupererSAParType(TypeSA.Particulier);
+                            List<SA> saParticulier = saSrv.RecupererSAParType(TypeSA.SA_SPECIFIQUE);
                             bool estSAParticulierReal = false;
 
                             foreach (SA sa in saParticulier)
@@ -209,7 +207,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     listFormat.Add(format);
                 }
 
-                if (!BaseEtab.Insertion(RequeteSSR.INSERTION_CONSOPROTHESE, listFormat))
+                if (!Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_CONSOPROTHESE, listFormat))
                 {
                     throw new Exception(string.Format(AramisBase.SERVICE.Message.ERREUR_INSERTION_TABLE, RequeteSSR.INSERTION_CONSOPROTHESE));
                 }  
@@ -224,10 +222,10 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if (BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CONSOPROTHESE))
-                    BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_CONSOPROTHESE));
+                if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CONSOPROTHESE))
+                    Etat.BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_CONSOPROTHESE));
 
-                if (!BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_CONSOPROTHESE))
+                if (!Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_CONSOPROTHESE))
                     throw new Exception(string.Format(AramisBase.SERVICE.Message.ERREUR_CREATION_TABLE, RequeteSSR.TABLE_CONSOPROTHESE));
 
             }
@@ -241,9 +239,9 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if (BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CONSOPROTHESE))
+                if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CONSOPROTHESE))
                 {
-                    return TransformeEnListeConsoProthese(BaseEtab.Selection(RequeteSSR.SELECT_CONSOPROTHESE));
+                    return TransformeEnListeConsoProthese(Etat.BaseEtab.Selection(RequeteSSR.SELECT_CONSOPROTHESE));
                 }
                 else
                 {

@@ -29,7 +29,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
             bool echec = false;
             int controlid = 7;
-            if (statut == Statut.DGF)
+            if (statut == Statut.dgf)
             {
                 controlid = 8;
             }
@@ -39,7 +39,7 @@ namespace Quatevia.ENCC.Aramis.Service
             _lstChargeActLib = new List<ChargeActLib>();
 
             string nomFichierDetailErreur = ConfigurationManager.AppSettings["RAPPORT_CHARGE_CPTTHONOACTLLIBDGF"] + ".csv";
-            if (statut == Statut.OQN)
+            if (statut == Statut.oqn)
             {
                 nomFichierDetailErreur = ConfigurationManager.AppSettings["RAPPORT_CHARGE_CPTTHONOACTLLIBOQN"] + ".csv";
             }
@@ -62,7 +62,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
                 string flag = string.Empty;
 
-                if (statut == Statut.OQN)
+                if (statut == Statut.oqn)
                 {
                     Fichier = "F7-";
                     typehon4 = new ArrayList(new string[] { "50", "51", "52", "53", "54" });
@@ -70,7 +70,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     typehon53 = new ArrayList(new string[] { "50", "51", "54" });
                     titrehonoraires = "(format = 50 à 54)";
                 }
-                else if (statut == Statut.DGF)
+                else if (statut == Statut.dgf)
                 {
                     Fichier = "F8-";
                     typehon4 = new ArrayList(new string[] { "60", "61" });
@@ -153,7 +153,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             //Controle Date
                             if (!controlChampNonNull(tab[DATERHS_RHS]))
                             {
-                                if (statut == Statut.OQN)
+                                if (statut == Statut.oqn)
                                 {
                                     if (typehon53.Contains(tab[RHSCONFIRME_RHS]))
                                     {
@@ -225,11 +225,11 @@ namespace Quatevia.ENCC.Aramis.Service
 
                     Rapport rapport = new Rapport();
 
-                    if (statut == Statut.DGF)
+                    if (statut == Statut.dgf)
                     {
                         rapport.NumRapport = "R009";
                     }
-                    else if (statut == Statut.OQN)
+                    else if (statut == Statut.oqn)
                     {
                         rapport.NumRapport = "R008";
                     }
@@ -364,11 +364,11 @@ namespace Quatevia.ENCC.Aramis.Service
                     chargeActLib.Flag = Convert.ToString(ligne[7]);
                     if (ligne[6].ToString() == "dgf")
                     {
-                        chargeActLib.StatutFichier = Statut.DGF;
+                        chargeActLib.StatutFichier = Statut.dgf;
                     }
                     else
                     {
-                        chargeActLib.StatutFichier = Statut.OQN;
+                        chargeActLib.StatutFichier = Statut.oqn;
                     }
                     lstChargeActLib.Add(chargeActLib);
                 }

@@ -47,6 +47,90 @@ namespace Quatevia.ENCC.Aramis.Service {
             }
         }
         
+        public static string F11_C11 {
+            get {
+                return ResourceManager.GetString("F11_C11", resourceCulture);
+            }
+        }
+        
+        public static string F11_C12 {
+            get {
+                return ResourceManager.GetString("F11_C12", resourceCulture);
+            }
+        }
+        
+        public static string F11_C14 {
+            get {
+                return ResourceManager.GetString("F11_C14", resourceCulture);
+            }
+        }
+        
+        public static string F3_C14 {
+            get {
+                return ResourceManager.GetString("F3_C14", resourceCulture);
+            }
+        }
+        
+        public static string F3_C15 {
+            get {
+                return ResourceManager.GetString("F3_C15", resourceCulture);
+            }
+        }
+        
+        public static string F3_C16 {
+            get {
+                return ResourceManager.GetString("F3_C16", resourceCulture);
+            }
+        }
+        
+        public static string F5_C12 {
+            get {
+                return ResourceManager.GetString("F5_C12", resourceCulture);
+            }
+        }
+        
+        public static string F5_C13 {
+            get {
+                return ResourceManager.GetString("F5_C13", resourceCulture);
+            }
+        }
+        
+        public static string F5_C15 {
+            get {
+                return ResourceManager.GetString("F5_C15", resourceCulture);
+            }
+        }
+        
+        public static string FLAG_SEM_NEX {
+            get {
+                return ResourceManager.GetString("FLAG_SEM_NEX", resourceCulture);
+            }
+        }
+        
+        public static string FLAG_SEM_PR {
+            get {
+                return ResourceManager.GetString("FLAG_SEM_PR", resourceCulture);
+            }
+        }
+        
+        public static string FX_C07 {
+            get {
+                return ResourceManager.GetString("FX_C07", resourceCulture);
+            }
+        }
+        
+        public static string FX_C08 {
+            get {
+                return ResourceManager.GetString("FX_C08", resourceCulture);
+            }
+        }
+        
+        public static string FX_C09 {
+            get {
+                return ResourceManager.GetString("FX_C09", resourceCulture);
+            }
+        }
+        
         public static string LIB_CC105 {
             get {
                 return ResourceManager.GetString("LIB_CC105", resourceCulture);
@@ -224,6 +308,42 @@ namespace Quatevia.ENCC.Aramis.Service {
         public static string LIB_CC91 {
             get {
                 return ResourceManager.GetString("LIB_CC91", resourceCulture);
+            }
+        }
+        
+        public static string LIB_CG001 {
+            get {
+                return ResourceManager.GetString("LIB_CG001", resourceCulture);
+            }
+        }
+        
+        public static string LIB_CG002 {
+            get {
+                return ResourceManager.GetString("LIB_CG002", resourceCulture);
+            }
+        }
+        
+        public static string LIB_CG003 {
+            get {
+                return ResourceManager.GetString("LIB_CG003", resourceCulture);
+            }
+        }
+        
+        public static string LIB_CG004 {
+            get {
+                return ResourceManager.GetString("LIB_CG004", resourceCulture);
+            }
+        }
+        
+        public static string LIB_CG006 {
+            get {
+                return ResourceManager.GetString("LIB_CG006", resourceCulture);
+            }
+        }
+        
+        public static string LIB_CG007 {
+            get {
+                return ResourceManager.GetString("LIB_CG007", resourceCulture);
             }
         }
         
@@ -1046,6 +1166,18 @@ namespace Quatevia.ENCC.Aramis.Service {
         public static string LIB_F9_C15 {
             get {
                 return ResourceManager.GetString("LIB_F9_C15", resourceCulture);
+            }
+        }
+        
+        public static string PARAM_DERJOURPMSI {
+            get {
+                return ResourceManager.GetString("PARAM_DERJOURPMSI", resourceCulture);
+            }
+        }
+        
+        public static string PARAM_PREMJOURPMSI {
+            get {
+                return ResourceManager.GetString("PARAM_PREMJOURPMSI", resourceCulture);
             }
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Quatevia.ENCC.AramisBase.Common;
-using Quatevia.ENCC.AramisBase.DAO;
 using System.Data;
 using System.IO;
 using Quatevia.ENCC.Aramis.DOMAINE;
@@ -156,7 +155,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                     fields.IdentifiantSejour = ligne[idxIdentifiantSejour];
                                     if (idSejour != fields.IdentifiantSejour) //pour eviter le requéte à chaque fois
                                     {
-                                        lstRhs = rhss.RecupererRHS(EtabEnCours.IdentSej,
+                                        lstRhs = rhss.RecupererRHS(Etat.EtabEnCours.IdentSej,
                                                                    fields.IdentifiantSejour);
                                         idSejour = fields.IdentifiantSejour;
                                     }

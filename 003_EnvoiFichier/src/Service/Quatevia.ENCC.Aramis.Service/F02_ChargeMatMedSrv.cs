@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using Quatevia.ENCC.AramisBase.Common;
 using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.AramisBase.SERVICE;
-using Quatevia.ENCC.AramisBase.SERVICE.Etat;
 using Quatevia.ENCC.Aramis.DOMAINE;
-using Quatevia.ENCC.AramisBase.SERVICE.Config;
 using System.Configuration;
 
 namespace Quatevia.ENCC.Aramis.Service
@@ -133,7 +131,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             {
                                 if (strIdentifiantSejour != lstchamps[IdSejour].ToUpper())
                                 {
-                                    objLstRHS = objServiceRHS.RecupererRHS(EtabEnCours.IdentSej, lstchamps[IdSejour].ToUpper());
+                                    objLstRHS = objServiceRHS.RecupererRHS(Etat.EtabEnCours.IdentSej, lstchamps[IdSejour].ToUpper());
                                     strIdentifiantSejour = lstchamps[IdSejour].ToUpper();
                                 }
                                 if (objLstRHS.Count <= 0)
@@ -361,7 +359,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     objFormat.ChampFormat.Add(new ChampFormat("IdRhs", 0, 0, DbType.Int32, item.IdRHSCorresp, null));
                     lstChargeMatMedFormat.Add(objFormat);
                 }
-                if (!BaseEtab.Insertion(RequeteSSR.INSERTION_CHARGEMATMED, lstChargeMatMedFormat))
+                if (!Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_CHARGEMATMED, lstChargeMatMedFormat))
                 {
                     throw new Exception(string.Format(Message.ERREUR_INSERTION_TABLE, RequeteSSR.INSERTION_CHARGEMATMED));
                 }
@@ -376,9 +374,9 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if (BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CHARGEMATMED))
+                if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CHARGEMATMED))
                 {
-                    List<List<object>> lstDonneesSej = BaseEtab.Selection(RequeteSSR.SELECT_CHARGE_MAT_MED);
+                    List<List<object>> lstDonneesSej = Etat.BaseEtab.Selection(RequeteSSR.SELECT_CHARGE_MAT_MED);
                     return TransformationEnListChargeMatMed(lstDonneesSej);
                 }
 
@@ -393,12 +391,12 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if (BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CHARGEMATMED))
+                if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CHARGEMATMED))
                 {
-                    BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_CHARGEMATMED));
+                    Etat.BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_CHARGEMATMED));
                 }
 
-                if (!BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_CHARGEMATMED))
+                if (!Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_CHARGEMATMED))
                 {
                     throw new Exception(string.Format(Message.ERREUR_CREATION_TABLE, RequeteSSR.TABLE_CHARGEMATMED));
                 }

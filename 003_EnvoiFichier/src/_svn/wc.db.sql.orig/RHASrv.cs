@@ -5,7 +5,6 @@ using Quatevia.ENCC.AramisBase.Common;
 using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.Aramis.DOMAINE;
 using System.IO;
-using BaseEtab = Quatevia.ENCC.AramisBase.SERVICE.Etat.BaseEtab;
 
 namespace Quatevia.ENCC.Aramis.Service
 {
@@ -17,9 +16,9 @@ namespace Quatevia.ENCC.Aramis.Service
             {   
                 //Suppression de la table
                 #region Suppression de la table
-                if (BaseEtab.VerificationTableExist(RequeteSSR.TABLE_RHA))
+                if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_RHA))
                 {
-                    if (!BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_RHA)))
+                    if (!Etat.BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_RHA)))
                     {
                         throw new Exception("Erreur suppression table rha");
                     }
@@ -29,7 +28,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 //Création de la nouvelle table
                 #region Creation table
 
-                if (!BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHA))
+                if (!Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHA))
                 {
                     throw new Exception(string.Format(Message.ERREUR_CREATION_TABLE, RequeteSSR.TABLE_RHA));
                 }
@@ -56,20 +55,20 @@ namespace Quatevia.ENCC.Aramis.Service
                 //Lecture du fichier
                 fic = new StreamReader(fileName);
                 {
-                    BaseEtab.DemarrerTransaction();
-                    BaseEtab._cmd = BaseEtab._connexion.CreateCommand();
-                    BaseEtab._cmd.CommandText = RequeteSSR.INSERTION_RHA;
+                    Etat.BaseEtab.DemarrerTransaction();
+                    Etat.BaseEtab._cmd = Etat.BaseEtab._connexion.CreateCommand();
+                    Etat.BaseEtab._cmd.CommandText = RequeteSSR.INSERTION_RHA;
                     
                     Format formatRHA = new Format();
                     formatRHA.ChampFormat.Add(new ChampFormat("NumSeqSej", 52, 7, System.Data.DbType.String, null, null));
                     formatRHA.ChampFormat.Add(new ChampFormat("NumSeqRHS", 59, 3, System.Data.DbType.String, null, null));
               
 
-                    BaseEtab._cmd.Parameters.Clear();
+                    Etat.BaseEtab._cmd.Parameters.Clear();
 
                     for (int i = 0; i < formatRHA.ChampFormat.Count; i++)
                     {
-                        BaseEtab._cmd.Parameters.Add(BaseEtab.CreerParametreSQL(formatRHA.ChampFormat[i]));
+                        Etat.BaseEtab._cmd.Parameters.Add(Etat.BaseEtab.CreerParametreSQL(formatRHA.ChampFormat[i]));
                     }
 
                     while ((ligne = fic.ReadLine()) != null)
@@ -96,23 +95,23 @@ namespace Quatevia.ENCC.Aramis.Service
                         {
                             for (int i = 0; i < formatRHA.ChampFormat.Count; i++)
                             {
-                                BaseEtab._cmd.Parameters[i].Value = BaseEtab.RecupererValeurParametreSQL(formatRHA.ChampFormat[i], ligne);
+                                Etat.BaseEtab._cmd.Parameters[i].Value = Etat.BaseEtab.RecupererValeurParametreSQL(formatRHA.ChampFormat[i], ligne);
                             }
 
-                            int vNbLigne = BaseEtab._cmd.ExecuteNonQuery();
+                            int vNbLigne = Etat.BaseEtab._cmd.ExecuteNonQuery();
                             if (vNbLigne == 0)
                             {
-                                throw new Exception(string.Format("EnregistrerRHA - Erreur au moment de l'insertion : {0}", BaseEtab._cmd.CommandText + BaseEtab._cmd.Parameters.ToString()));
+                                throw new Exception(string.Format("EnregistrerRHA - Erreur au moment de l'insertion : {0}", Etat.BaseEtab._cmd.CommandText + Etat.BaseEtab._cmd.Parameters.ToString()));
                             }
                         }
                     }
 
-                    BaseEtab.ValiderTransaction();
+                    Etat.BaseEtab.ValiderTransaction();
                 }
             }
             catch (Exception e)
             {
-                BaseEtab.AnnulerTransaction();
+                Etat.BaseEtab.AnnulerTransaction();
                 throw new AramisException(e, "EnregistrerRHA");
             }
             finally
@@ -131,7 +130,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 Format formatParam = new Format();
                 formatParam.ChampFormat.Add(new ChampFormat("id", 0, 0, System.Data.DbType.Int32, id, null));
 
-                List<List<object>> liste = BaseEtab.Selection(RequeteSSR.SELECT_RHA_ID, formatParam);
+                List<List<object>> liste = Etat.BaseEtab.Selection(RequeteSSR.SELECT_RHA_ID, formatParam);
                 return TransformeEnListRHA(liste)[0];
             }
             catch (Exception e)

@@ -117,8 +117,7 @@ namespace Quatevia.ENCC.AramisBase.DAL
 
             if (_transactionSpecifique != null && _transactionSpecifique.Connection != null)
             {
-                if (_cmd == null || _cmd.Connection == null)
-                    _cmd = _transactionSpecifique.Connection.CreateCommand();
+                _cmd = _transactionSpecifique.Connection.CreateCommand();
             }
             else
             {

@@ -41,7 +41,7 @@ namespace Quatevia.ENCC.Aramis
       Service.F07_8_ChargeActLibSrv srvChargeHonoActLibDG = new Quatevia.ENCC.Aramis.Service.F07_8_ChargeActLibSrv();
 
       private EtapeSrv _srvEtape = new EtapeSrv();
-      private EnumEtape _etapeEnCours = EnumEtape.IMPORT_CHARGES_SEJOUR;
+      private EnumEtape _etapeEnCours = EnumEtape.F_FICHIER;
       private FichierImportSrv _srvfiimport = new FichierImportSrv();
       private string _repExportArcanh = "";
 
@@ -121,7 +121,7 @@ namespace Quatevia.ENCC.Aramis
       {
          try
          {
-            if (Etat.EtabEnCours.Statut == Statut.PUBLIC_NON_PMSI)
+            if (Etat.EtabEnCours.Statut == Statut.oqn)
             {
                HonoActLibOqn.Enabled = true; // actif en PUB NON PMSI    
                HonoActLibDG.Enabled = false;
@@ -227,7 +227,7 @@ namespace Quatevia.ENCC.Aramis
       {
          try
          {
-            _dsControleHonoActLibOqn = srvChargeActLibHonoActLibOqn.ControleFichier(HonoActLibOqn.CheminTextBox, Statut.PUBLIC_NON_PMSI);
+            _dsControleHonoActLibOqn = srvChargeActLibHonoActLibOqn.ControleFichier(HonoActLibOqn.CheminTextBox, Statut.oqn);
             HonoActLibOqn.DsControle = _dsControleHonoActLibOqn;
 
             HonoActLibOqn.NomFichierExportCSV = new FileInfo(HonoActLibOqn.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
@@ -244,7 +244,7 @@ namespace Quatevia.ENCC.Aramis
          try
          {
             // controle 7_8 se pasera en fonction du type de fichier en entrée
-            _dsControleHonoActLibDG = srvChargeHonoActLibDG.ControleFichier(HonoActLibDG.CheminTextBox, Statut.PUBLIC_PMSI);
+            _dsControleHonoActLibDG = srvChargeHonoActLibDG.ControleFichier(HonoActLibDG.CheminTextBox, Statut.dgf);
             HonoActLibDG.DsControle = _dsControleHonoActLibDG;
 
             HonoActLibDG.NomFichierExportCSV = new FileInfo(HonoActLibDG.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
@@ -287,7 +287,7 @@ namespace Quatevia.ENCC.Aramis
          // 
          this.HonoActLibDG.BtEnregistrerVisible = true;
          this.HonoActLibDG.CheminTextBox = "";
-         this.HonoActLibDG.EtapeEnCours = EnumEtape.IMPORT_CHARGES_SEJOUR;
+         this.HonoActLibDG.EtapeEnCours = EnumEtape.F_FICHIER;
          this.HonoActLibDG.FichierObligatoire = false;
          this.HonoActLibDG.FicImport = null;
          this.HonoActLibDG.Location = new System.Drawing.Point(0, 305);
@@ -304,7 +304,7 @@ namespace Quatevia.ENCC.Aramis
          // 
          this.HonoActLibOqn.BtEnregistrerVisible = true;
          this.HonoActLibOqn.CheminTextBox = "";
-         this.HonoActLibOqn.EtapeEnCours = EnumEtape.IMPORT_CHARGES_SEJOUR;
+         this.HonoActLibOqn.EtapeEnCours = EnumEtape.F_FICHIER;
          this.HonoActLibOqn.FichierObligatoire = false;
          this.HonoActLibOqn.FicImport = null;
          this.HonoActLibOqn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -322,7 +322,7 @@ namespace Quatevia.ENCC.Aramis
          // 
          this.ChargeDispoMed.BtEnregistrerVisible = true;
          this.ChargeDispoMed.CheminTextBox = "";
-         this.ChargeDispoMed.EtapeEnCours = EnumEtape.IMPORT_CHARGES_SEJOUR;
+         this.ChargeDispoMed.EtapeEnCours = EnumEtape.F_FICHIER;
          this.ChargeDispoMed.FichierObligatoire = false;
          this.ChargeDispoMed.FicImport = null;
          this.ChargeDispoMed.Location = new System.Drawing.Point(0, 215);
@@ -339,7 +339,7 @@ namespace Quatevia.ENCC.Aramis
          // 
          this.ChargeSpePharma.BtEnregistrerVisible = true;
          this.ChargeSpePharma.CheminTextBox = "";
-         this.ChargeSpePharma.EtapeEnCours = EnumEtape.IMPORT_CHARGES_SEJOUR;
+         this.ChargeSpePharma.EtapeEnCours = EnumEtape.F_FICHIER;
          this.ChargeSpePharma.FichierObligatoire = false;
          this.ChargeSpePharma.FicImport = null;
          this.ChargeSpePharma.Location = new System.Drawing.Point(0, 125);
@@ -356,7 +356,7 @@ namespace Quatevia.ENCC.Aramis
          // 
          this.ChargeMaterielMedical.BtEnregistrerVisible = true;
          this.ChargeMaterielMedical.CheminTextBox = "";
-         this.ChargeMaterielMedical.EtapeEnCours = EnumEtape.IMPORT_CHARGES_SEJOUR;
+         this.ChargeMaterielMedical.EtapeEnCours = EnumEtape.F_FICHIER;
          this.ChargeMaterielMedical.FichierObligatoire = false;
          this.ChargeMaterielMedical.FicImport = null;
          this.ChargeMaterielMedical.Location = new System.Drawing.Point(0, 35);

@@ -7,7 +7,6 @@ using System.Configuration;
 
 using Quatevia.ENCC.Aramis.Service;
 using Quatevia.ENCC.AramisBase.IHM;
-using Quatevia.ENCC.AramisBase.DAO;
 using Quatevia.ENCC.AramisBase.SERVICE;
 using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.AramisBase.COMMON;
@@ -58,7 +57,7 @@ namespace Quatevia.ENCC.Aramis
 
             string infoManquante = string.Empty;
 
-            infoManquante = _srvEtape.GererMessageEtape( EnumEtape.EPOP );
+            infoManquante = _srvEtape.GererMessageEtape( EnumEtape.G_TRANSMISSION );
             if ( infoManquante != string.Empty )
             {
                 infoManquante = "Pour activer l'étape Transmission vers la plateforme, les étapes suivantes doivent être réalisées :\n" + infoManquante;
@@ -118,10 +117,10 @@ namespace Quatevia.ENCC.Aramis
             {
                 SaSrv saSrv = new SaSrv();
                 List<SA> lstSaAppareil = new List<SA>();
-                lstSaAppareil = saSrv.RecupererSAParType( TypeSA.APPAREIL_SSR );
+                lstSaAppareil = saSrv.RecupererSAParType( TypeSA.SA_SPECIFIQUE );
 
                 List<SA> lstSaSAMT =  new List<SA>();
-                lstSaSAMT = saSrv.RecupererSAParType( TypeSA.SAMT );
+                lstSaSAMT = saSrv.RecupererSAParType( TypeSA.SAMT_SSR );
                 // pas de controle particulier pour le fichier 03 MTD + 06 rs opération
                 string fic10 = "", ficpt10 = "";
                 if ( lstSaSAMT.Count > 0 )
@@ -416,7 +415,7 @@ namespace Quatevia.ENCC.Aramis
                     {
                         {
                             {
-                                if ( Etat.EtabEnCours.Statut == Statut.LUCRATIF )
+                                if ( Etat.EtabEnCours.Statut == Statut.oqn )
                                 {
                                     this._listeFichiersEpop.Add( ficSrv.GenererFichierRSFA( fic_RSFA ) );
 

@@ -3,7 +3,6 @@ namespace Quatevia.ENCC.Aramis.Service
     using Quatevia.ENCC.AramisBase.Common;
     using Quatevia.ENCC.AramisBase.DOMAINE;
     using Quatevia.ENCC.AramisBase.SERVICE;
-    using Quatevia.ENCC.AramisBase.SERVICE.Etat;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -23,7 +22,7 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 this.CreationTable();
                 Format param = new Format();
-                List<List<object>> selection = BaseEtab.Selection(RequeteSSR.SELECT_VERPMSI, param);
+                List<List<object>> selection = Etat.BaseEtab.Selection(RequeteSSR.SELECT_VERPMSI, param);
                 foreach (List<object> lstLigne in selection)
                 {
                     _ListeData.Add(Convert.ToString(lstLigne[0]), Convert.ToString(lstLigne[1]));
@@ -39,7 +38,7 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if (!BaseEtab.VerificationTableExist(RequeteSSR.TABLE_VERPMSI) && !BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_VERPMSI))
+                if (!Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_VERPMSI) && !Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_VERPMSI))
                 {
                     throw new Exception(string.Format(Message.ERREUR_CREATION_TABLE, RequeteSSR.CREATION_TABLE_VERPMSI));
                 }
@@ -70,7 +69,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 Format param = new Format();
                 param.ChampFormat.Add(new ChampFormat("Cle", 0, 0, DbType.String, cle, null));
                 param.ChampFormat.Add(new ChampFormat("Valeur", 0, 0, DbType.String, valeur, null));
-                if (!BaseEtab.ExecuterRequete(RequeteSSR.INSERTION_VERPMSI, param))
+                if (!Etat.BaseEtab.ExecuterRequete(RequeteSSR.INSERTION_VERPMSI, param))
                 {
                     throw new Exception(string.Format(Message.ERREUR_INSERTION_TABLE, RequeteSSR.CREATION_TABLE_VERPMSI));
                 }

@@ -3,7 +3,6 @@ namespace Quatevia.ENCC.Aramis.Service
     using Quatevia.ENCC.AramisBase.Common;
     using Quatevia.ENCC.AramisBase.DOMAINE;
     using Quatevia.ENCC.AramisBase.SERVICE;
-    using Quatevia.ENCC.AramisBase.SERVICE.Etat;
     using Quatevia.ENCC.Aramis.Service.Properties;
     using System;
     using System.Collections.Generic;
@@ -19,9 +18,9 @@ namespace Quatevia.ENCC.Aramis.Service
             StreamReader sr = null;
             try
             {
-                if (BaseMain.VerificationTableExist(RequeteSSR.TABLE_UCD))
+                if (Etat.BaseMain.VerificationTableExist(RequeteSSR.TABLE_UCD))
                 {
-                    BaseMain.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_UCD));
+                    Etat.BaseMain.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_UCD));
                 }
                 CreationTableUCD();
                 MemoryStream stream = new MemoryStream(Encoding.Default.GetBytes(Resources.UCD));
@@ -29,7 +28,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 Format format = new Format();
                 format.ChampFormat.Clear();
                 format.ChampFormat.Add(new ChampFormat("Code", 0, 0, DbType.String, null, null));
-                BaseMain.InsertionParFichierParFormat(RequeteSSR.INSERTION_UCD, sr, format);
+                Etat.BaseMain.InsertionParFichierParFormat(RequeteSSR.INSERTION_UCD, sr, format);
             }
             catch (Exception exception)
             {
@@ -52,7 +51,7 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                if (!BaseMain.CreationNouvelleTable(RequeteSSR.CREATE_TABLE_UCD))
+                if (!Etat.BaseMain.CreationNouvelleTable(RequeteSSR.CREATE_TABLE_UCD))
                 {
                     throw new Exception(string.Format(Message.ERREUR_CREATION_TABLE, RequeteSSR.TABLE_UCD));
                 }
@@ -70,7 +69,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 if (this._listeUCD == null)
                 {
                     this._listeUCD = new List<string>();
-                    foreach (List<object> list in BaseMain.Selection("select code from UCD"))
+                    foreach (List<object> list in Etat.BaseMain.Selection("select code from UCD"))
                     {
                         this._listeUCD.Add(list[0].ToString());
                     }
@@ -93,7 +92,7 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 if (this._repTrav == null)
                 {
-                    this._repTrav = EtabEnCours.CheminEtablissement;
+                    this._repTrav = Etat.EtabEnCours.CheminEtablissement;
                 }
                 return this._repTrav;
             }

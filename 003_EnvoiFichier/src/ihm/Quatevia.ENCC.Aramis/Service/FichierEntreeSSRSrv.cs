@@ -258,11 +258,11 @@ namespace Quatevia.ENCC.Aramis.Service
 
             if (FsrcFichier.VerifImportToutOk())
             {
-                etapeSrv.ValiderEtape(EnumEtape.ControleImport);
+                etapeSrv.ValiderEtape(EnumEtape.F_FICHIER);
             }
             else
             {
-                etapeSrv.MAJEtape(new Etape(EnumEtape.ControleImportSSR, false));
+                etapeSrv.MAJEtape(new Etape(EnumEtape.G_TRANSMISSION, false));
             }
 
             TreeViewMenu tree = TreeViewMenu.GetInstance();
@@ -543,12 +543,9 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             //initiation des tables
             SaSrv saSrv = new SaSrv();
-            List<SA> lstAPa = saSrv.RecupererSAParType(TypeSA.AP);
-            List<SA> lstGHS = saSrv.RecupererSAParType(TypeSA.GHS);
-            List<SA> lstSupp = saSrv.RecupererSAParType(TypeSA.Supp);
-            List<SA> lstActivite = saSrv.RecupererSAParType(TypeSA.ACT);
+            List<SA> lstActivite = saSrv.RecupererSAParType(TypeSA.SAMTM);
             CCAMSrv ccamSrv = new CCAMSrv();
-            List<CCAM> lstCcam = ccamSrv.ListeCCAM();
+            List<string> lstCcam = ccamSrv.ListeCCAM();
 
             RHSSrv rhs = new RHSSrv();
             List<RHS> lstrhs = rhs.RecupererTousRHS();

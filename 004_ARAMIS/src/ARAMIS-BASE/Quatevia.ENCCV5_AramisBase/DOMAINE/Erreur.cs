@@ -12,6 +12,7 @@ namespace Quatevia.ENCC.AramisBase.DOMAINE
         private string _ligne;
         private bool _bloquant;
         private int _numLigne; 
+        private string _nomFichier;
         #endregion
 
         #region Accesseurs
@@ -71,6 +72,14 @@ namespace Quatevia.ENCC.AramisBase.DOMAINE
             get { return _numLigne; }
             set { _numLigne = value; }
         } 
+        /// <summary>
+        /// Nom du fichier en erreur (import multi fichiers)
+        /// </summary>
+        public string NomFichier
+        {
+            get { return _nomFichier; }
+            set { _nomFichier = value; }
+        }
         #endregion
     }
 }

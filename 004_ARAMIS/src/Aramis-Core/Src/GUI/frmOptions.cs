@@ -47,11 +47,11 @@ namespace Quatevia.ENCC.AramisBase.IHM
             {
                 if (ParamRepertoire.ExporterParametre("ARAMIS HAD", fbdRepertoire.SelectedPath + @"\export.zip"))
                 {
-                    MessageEnc.MessageInfo("Information", string.Format(Message.EXPORT_PARAM_OK, fbdRepertoire.SelectedPath + @"\export.zip"));
+                    MessageEnc.MessageInfo("Information", string.Format(SERVICE.Message.EXPORT_PARAM_OK, fbdRepertoire.SelectedPath + @"\export.zip"));
                 }
                 else
                 {
-                    MessageEnc.MessageInfo("Erreur", Message.EXPORT_PARAM_KO);
+                    MessageEnc.MessageInfo("Erreur", SERVICE.Message.EXPORT_PARAM_KO);
                 }
             }
         }
@@ -69,11 +69,11 @@ namespace Quatevia.ENCC.AramisBase.IHM
                 if (ParamRepertoire.ImporterParametre(ofdFichier.FileName,
                     Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\" + "QUATEVIA\\"))
                 {
-                    MessageEnc.MessageInfo("Information", Message.IMPORT_PARAM_OK);
+                    MessageEnc.MessageInfo("Information", SERVICE.Message.IMPORT_PARAM_OK);
                 }
                 else
                 {
-                    MessageEnc.MessageInfo("Information", Message.IMPORT_PARAM_KO);
+                    MessageEnc.MessageInfo("Information", SERVICE.Message.IMPORT_PARAM_KO);
                 }
             }
         }
@@ -119,7 +119,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
                     }
                     else
                     {
-                        throw new Exception(Message.NOT_AUTHORISATION);
+                        throw new Exception(SERVICE.Message.NOT_AUTHORISATION);
                     }
                 }
             }
@@ -142,7 +142,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
                     }
                     else
                     {
-                        throw new Exception(Message.NOT_AUTHORISATION);
+                        throw new Exception(SERVICE.Message.NOT_AUTHORISATION);
                     }
                 }
             }
@@ -176,11 +176,11 @@ namespace Quatevia.ENCC.AramisBase.IHM
                     Etat.EtabEnCours.RepSauvegarde = txtRepSauvegarde.Text;
                     etabSrv.Enregistrer(Etat.EtabEnCours);
                     
-                    MessageEnc.MessageInfo("Information", Message.PARAM_ENREGISTRER_OK);
+                    MessageEnc.MessageInfo("Information", SERVICE.Message.PARAM_ENREGISTRER_OK);
                 }
                 else
                 {
-                    MessageEnc.MessageInfo("Information", Message.PARAM_ENREGISTRER_OK);
+                    MessageEnc.MessageInfo("Information", SERVICE.Message.PARAM_ENREGISTRER_OK);
                     this.Close();
                 }
             }

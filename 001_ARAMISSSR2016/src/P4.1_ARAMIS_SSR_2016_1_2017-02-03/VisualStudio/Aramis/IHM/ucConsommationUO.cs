@@ -24,7 +24,7 @@ namespace Quatevia.ENCC.Aramis
         private dsControle _dsControleSIIPS;
         private dsControle _dsControleUOSAMTP;
         private dsControle _dsControleConsoMinute;
-        private EnumEtape _etapeEnCours = EnumEtape.ConsoUo;
+        private EnumEtape _etapeEnCours = EnumEtape.F_FICHIER;
         private FichierImportSrv _srvfiimport = new FichierImportSrv();
 
         //Contrôles
@@ -100,7 +100,7 @@ namespace Quatevia.ENCC.Aramis
                 }
                 else
                 {
-                    _srvEtape.MAJEtape(new Etape(EnumEtape.A_Cloturer, false));
+                    _srvEtape.MAJEtape(new Etape(EnumEtape.G_TRANSMISSION, false));
                 }
             }
             catch (Exception ex)
@@ -175,7 +175,7 @@ namespace Quatevia.ENCC.Aramis
             // ifConsoSIIPS
             // 
             this.ifConsoSIIPS.CheminTextBox = "";
-            this.ifConsoSIIPS.EtapeEnCours = EnumEtape.ConsoUo;
+            this.ifConsoSIIPS.EtapeEnCours = EnumEtape.F_FICHIER;
             this.ifConsoSIIPS.FichierObligatoire = true;
             this.ifConsoSIIPS.Location = new System.Drawing.Point(0, 35);
             this.ifConsoSIIPS.MethodeImport = null;
@@ -188,7 +188,7 @@ namespace Quatevia.ENCC.Aramis
             // ifConsoUo
             // 
             this.ifConsoUo.CheminTextBox = "";
-            this.ifConsoUo.EtapeEnCours = EnumEtape.ConsoUo;
+            this.ifConsoUo.EtapeEnCours = EnumEtape.F_FICHIER;
             this.ifConsoUo.FichierObligatoire = false;
             this.ifConsoUo.Location = new System.Drawing.Point(0, 133);
             this.ifConsoUo.MethodeImport = null;
@@ -201,7 +201,7 @@ namespace Quatevia.ENCC.Aramis
             // ifConsoMinute
             // 
             this.ifConsoMinute.CheminTextBox = "";
-            this.ifConsoMinute.EtapeEnCours = EnumEtape.ConsoUo;
+            this.ifConsoMinute.EtapeEnCours = EnumEtape.F_FICHIER;
             this.ifConsoMinute.FichierObligatoire = true;
             this.ifConsoMinute.Location = new System.Drawing.Point(0, 231);
             this.ifConsoMinute.MethodeImport = null;

@@ -353,11 +353,11 @@ namespace Quatevia.ENCC.Aramis.Service
                 {
                     string identsej = rhs.NumAdministratif;
 
-                    if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumSejNonTransmisCleAlpHanum)
+                    if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumSejourPMSI)
                     {
                         identsej = rhs.NumsejourSSR;
                     }
-                    else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumSejNonTransmisCleNum)
+                    else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumSejInterne)
                     {
                         identsej = rhs.NumsejourInterneAramis;
                     }

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.AramisBase.Common;
-using Quatevia.ENCC.UtilitaireExterne;
 using Quatevia.Outils.ParamRep;
-using PmsiInfoTools;
 using Quatevia.ControlIntegrite;
 
 namespace Quatevia.ENCC.AramisBase.SERVICE

@@ -37,7 +37,7 @@ namespace Quatevia.ENCC.Aramis
         /// <summary>
         /// Etape en cours
         /// </summary>
-        EnumEtape _etapeEnCours = EnumEtape.EtapeSuiviSejourEtapePstAtelierAppareillageEnCours;
+        EnumEtape _etapeEnCours = EnumEtape.F_FICHIER;
 
         FichierImportSrv _srvfiimport = new FichierImportSrv();
 
@@ -202,7 +202,7 @@ namespace Quatevia.ENCC.Aramis
             // ifSejourAppareilRoulant
             // 
             this.ifSejourAppareilRoulant.CheminTextBox = "";
-            this.ifSejourAppareilRoulant.EtapeEnCours = Quatevia.ENCC.AramisBase.DOMAINE.EnumEtape.EtapeSuiviSejourEtapePstAtelierAppareillageEnCours;
+            this.ifSejourAppareilRoulant.EtapeEnCours = Quatevia.ENCC.AramisBase.DOMAINE.EnumEtape.F_FICHIER;
             this.ifSejourAppareilRoulant.FichierObligatoire = false;
             this.ifSejourAppareilRoulant.Location = new System.Drawing.Point(0, 35);
             this.ifSejourAppareilRoulant.MethodeImport = null;
@@ -215,7 +215,7 @@ namespace Quatevia.ENCC.Aramis
             // ifConsoMinuProthese
             // 
             this.ifConsoMinuProthese.CheminTextBox = "";
-            this.ifConsoMinuProthese.EtapeEnCours = Quatevia.ENCC.AramisBase.DOMAINE.EnumEtape.EtapeSuiviSejourEtapePstAtelierAppareillageEnCours;
+            this.ifConsoMinuProthese.EtapeEnCours = Quatevia.ENCC.AramisBase.DOMAINE.EnumEtape.F_FICHIER;
             this.ifConsoMinuProthese.FichierObligatoire = false;
             this.ifConsoMinuProthese.Location = new System.Drawing.Point(0, 133);
             this.ifConsoMinuProthese.MethodeImport = null;

@@ -6,7 +6,6 @@ using System.Text;
 
 using Quatevia.ENCC.AramisBase.Common;
 using Quatevia.ENCC.AramisBase.DOMAINE;
-using ADonnees = Quatevia.ENCC.AramisBase.Common.Donnees;
 using Quatevia.ENCC.AramisBase.SERVICE;
 
 namespace Quatevia.ENCC.Aramis.Service
@@ -44,7 +43,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
                 this.CreationTableCSARRCollectif();
 
-                var ms = new MemoryStream(Encoding.Default.GetBytes(Aramis.Service.Properties.Resources.CSARRCollectif));
+                var ms = new MemoryStream(Encoding.Default.GetBytes(global::Quatevia.ENCC.Aramis.Service.Properties.Resources.CSARRCollectif));
                 src = new StreamReader(ms);
                 Format formatReponse = new Format();
                 formatReponse.ChampFormat.Clear();

@@ -6,7 +6,6 @@ using System.Data;
 
 using Quatevia.ENCC.AramisBase.Common;
 using Quatevia.ENCC.AramisBase.DOMAINE;
-using ADonnees = Quatevia.ENCC.AramisBase.Common.Donnees;
 using Quatevia.ENCC.AramisBase.SERVICE;
 
 namespace Quatevia.ENCC.Aramis.Service
@@ -43,7 +42,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
                 this.CreationTableCSARR();
 
-                var ms = new MemoryStream(Encoding.Default.GetBytes(Aramis.Service.Properties.Resources.CSARR));
+                var ms = new MemoryStream(Encoding.Default.GetBytes(global::Quatevia.ENCC.Aramis.Service.Properties.Resources.CSARR));
                 srSource = new StreamReader(ms);
 
                 Format formatReponse = new Format();

@@ -20,7 +20,7 @@ namespace Quatevia.ENCC.Aramis
         F00_CorrespSejourSrv _srvFichier0 = new F00_CorrespSejourSrv();
         FichierImportSrv _srvFicImport = new FichierImportSrv();
         EtapeSrv _srvEtape = new EtapeSrv();
-        EnumEtape _etapeEnCours = EnumEtape.eIdentificationSejours;
+        EnumEtape _etapeEnCours = EnumEtape.D_IDENT_SEJ;
 
         dsControle _dsControle = new dsControle();
 
@@ -70,19 +70,19 @@ namespace Quatevia.ENCC.Aramis
                 }
                 else
                 {
-                if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumeroSejourSSR)
+                if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumSejourPMSI)
                     {
                         rdbNumeroSejourSSR.Checked = true;
                     }
-                    else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumeroAdministratif)
+                    else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumAdminPMSI)
                     {
                         rdbNumeroAdministratif.Checked = true;
                     }
-                    else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumeroSejourInterne)
+                    else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NumSejInterne)
                     {
                         rdbNumeroSejourInterne.Checked = true;
                     }
-                    else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.Authentique)
+                    else if (Etat.EtabEnCours.IdentSej == TypeIdentSejour.NULL)
                     {
                         rdbNumeroSejourSSR.Checked = false;
                         rdbNumeroAdministratif.Checked = false;
@@ -144,15 +144,15 @@ namespace Quatevia.ENCC.Aramis
 
                 if (rdbNumeroSejourSSR.Checked)
                 {
-                    Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumeroSejourSSR;
+                    Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumSejourPMSI;
                 }
                 else if (rdbNumeroAdministratif.Checked)
                 {
-                    Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumeroAdministratif;
+                    Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumAdminPMSI;
                 }
                 else if (rdbNumeroSejourInterne.Checked)
                 {
-                    Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumeroSejourInterne;
+                    Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumSejInterne;
 
                     if (string.IsNullOrEmpty(ifIdentSej.CheminTextBox))
                     {
@@ -211,14 +211,14 @@ namespace Quatevia.ENCC.Aramis
                 {
                     if (rdbNumeroSejourInterne.Checked)
                     {
-                        Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumeroSejourInterne;
+                        Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumSejInterne;
                         _srvIdentification.Enregistrer(Etat.EtabEnCours);
                     }
 
                     _srvEtape.MAJEtape(new Etape(this._etapeEnCours, true, false));
 
                     /*#36343: Forcer Save etape à INVALIDE pour les ETAPES à venir*/
-                    _srvEtape.ValiderEtape(EnumEtape.eSejours);
+                    _srvEtape.ValiderEtape(EnumEtape.C_PARAM);
                 }
             }
             catch (Exception ex)
