@@ -270,6 +270,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                 {
                     infoPMSI = ChargerInfoPMSI_Etablissement(Etat.EtabEnCours.FINESS, param);
                     _signatureArchivePMSI = infoPMSI.SignatureArchive;
+                    _infosPmsi = infoPMSI.InfosPMSI;
 
                     if (infoPMSI.InfosPMSI != null && infoPMSI.InfosPMSI.Contains(GetInfoPMSI.enumValeurCle.NomArchive.ToString()))
                     {

@@ -57,6 +57,7 @@ namespace Quatevia.ENCC.Aramis.Tests
             Etat.BaseMain.FermetureBase();
             Etat.EtabEnCours = null;
             Etat.BaseMain = null;
+            Directory.Delete(Repertoire, true);
         }
     }
 }

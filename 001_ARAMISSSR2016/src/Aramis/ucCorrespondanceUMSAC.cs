@@ -159,7 +159,7 @@ namespace Quatevia.ENCC.Aramis
 
 
                     FileInfo fiRepTrav = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_UMSAC"] + ".html");
-                    FileInfo fiCSVStandard = new FileInfo(fiRepTrav.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+                    FileInfo fiCSVStandard = new FileInfo(fiRepTrav.FullName.Replace(".html", "_SYNTH.csv"));
                     _srvCorrespondanceumsac.GenererCSVStandard(_dsControl, fiCSVStandard.FullName);
 
                     _nbErreurBloquant = 0;
@@ -184,7 +184,7 @@ namespace Quatevia.ENCC.Aramis
                         try
                         {
 
-                            string strCheminFichErr = new FileInfo(fiRepTrav.FullName.ToLower().Replace(".html", ".xml")).FullName;
+                            string strCheminFichErr = new FileInfo(fiRepTrav.FullName.Replace(".html", ".xml")).FullName;
                             _dsControl.WriteXml(strCheminFichErr);
 
                             //Ajout des balises HTML+CSS pour affichage
@@ -370,7 +370,7 @@ namespace Quatevia.ENCC.Aramis
                 _srvCorrespondanceumsac.Nomfichier = ifUmSac.CheminTextBox;
                 ifUmSac.DsControle = _srvCorrespondanceumsac.ControleFichierUMSAC(ifUmSac.CheminTextBox);
 
-                string nomFichierStd = ifUmSac.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv");
+                string nomFichierStd = ifUmSac.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv");
                 _srvCorrespondanceumsac.GenererCSVStandard(ifUmSac.DsControle, nomFichierStd);
                 ifUmSac.NomFichierExportCSV = new FileInfo(nomFichierStd);
                 //si il y'a des erreurs bloquante, je dessynchronise les etapes suivantes

@@ -18,7 +18,6 @@
   <xsl:template match="/">
     <html>
       <head>
-        <meta http-equiv="Content-Type" content="text/html; charset=utf-8"/>
         <title>Rapport d'erreurs</title>
         <style type="text/css">
           body { font-family: Arial, Helvetica, sans-serif; font-size: 10pt; }

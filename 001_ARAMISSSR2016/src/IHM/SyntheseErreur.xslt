@@ -13,7 +13,6 @@
   <xsl:template match="/">
     <html>
       <head>
-        <meta http-equiv="Content-Type" content="text/html; charset=utf-8"/>
         <title>Synthèse des erreurs</title>
         <style type="text/css">
           body { font-family: Arial, Helvetica, sans-serif; font-size: 10pt; }

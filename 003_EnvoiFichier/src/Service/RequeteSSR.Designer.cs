@@ -651,7 +651,7 @@ namespace Quatevia.ENCC.Aramis.Service {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à SELECT DISTINCT R.NumSejourSSR FROM RHS R WHERE NOT EXISTS (SELECT 1 FROM CORRESP_SEJOUR C WHERE C.N....
+        ///   Recherche une chaîne localisée semblable à SELECT DISTINCT R.NumAdministratif FROM RHS R WHERE NOT EXISTS (SELECT 1 FROM CORRESP_SEJOUR C WHE....
         /// </summary>
         internal static string SELECT_SEJOUR_MANQUANT_CORRESP_SEJOUR {
             get {
@@ -894,7 +894,7 @@ namespace Quatevia.ENCC.Aramis.Service {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à UPDATE RHS SET NumSejourInterneAramis = @NumSejourInterneAramis WHERE NumSejourSSR = @NumAdministrat....
+        ///   Recherche une chaîne localisée semblable à UPDATE RHS SET NumSejourInterneAramis = @NumSejourInterneAramis WHERE NumAdministratif = @NumAdmin....
         /// </summary>
         internal static string UPDATE_RHS_NUM_INTERNE {
             get {

@@ -125,7 +125,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
             // Override du séparateur décimal pour éviter les erreurs au niveau des controles de saisie
             CultureInfo c = (CultureInfo)Application.CurrentCulture.Clone();
             c.NumberFormat.NumberDecimalSeparator = ".";
-            Application.CurrentCulture = c;    
+            CultureInfo.CurrentCulture = c;    
         }
 
         #endregion

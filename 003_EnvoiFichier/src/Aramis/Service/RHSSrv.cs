@@ -142,7 +142,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         
                         //Insertion en base pour les lignes valides en terme de numsemaine 
 
-                        if (isDonneValide && r.ChampFormat[10].Valeur.ToString()!= "RHSABS")
+                        if (isDonneValide && r.ChampFormat[10].Valeur.ToString().Trim()!= "RHSABS")
                         {
                             int retour = Etat.BaseEtab._cmd.ExecuteNonQuery();
                             if (retour == 0) throw new Exception(string.Format("Erreur Insertion RHS : {0}", Etat.BaseEtab._cmd.CommandText + Etat.BaseEtab._cmd.Parameters));

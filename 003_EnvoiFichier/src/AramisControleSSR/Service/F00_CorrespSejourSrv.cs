@@ -103,7 +103,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
 
                             //C07. Censure de la ligne si le champ Numéro de séjour PMSI n'est pas égal à un champ Identifiant séjour de fichier RHS du patient ayant passé les contrôles de validation
-                            List<DOMAINE.RHS> listRHS = rhsSrv.RecupererRHS(TypeIdentSejour.NumSejourPMSI, param[0]);
+                            List<DOMAINE.RHS> listRHS = rhsSrv.RecupererRHS(TypeIdentSejour.NumAdminPMSI, param[0]);
                             if (listRHS.Count <= 0)
                             {
                                 AjouterErreurDsControl(ref _dsControl, "CG007", AramisBase.SERVICE.Controle.LIB_CG007, strLigneEnCours, true, intNumLigne);

@@ -61,7 +61,7 @@ namespace Quatevia.ENCC.Aramis
 
             ChargeMaterielMedical.FicImport = _srvfiimport.RecupererFichierImportParId(2);
             ChargeMaterielMedical.NomFichierHtml = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_CHARGE_MATMED"] + ".html");
-            ChargeMaterielMedical.NomFichierExportCSV = new FileInfo(ChargeMaterielMedical.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+            ChargeMaterielMedical.NomFichierExportCSV = new FileInfo(ChargeMaterielMedical.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
 
             ChargeSpePharma.TitreFichier = "Fichier 3 : Charges de spécialités pharmaceutiques, PSL, et consommables médicaux affectables à une séquence";
             ChargeSpePharma.TitreRapport = "Résultat de l'import du fichier 3";
@@ -71,7 +71,7 @@ namespace Quatevia.ENCC.Aramis
 
             ChargeSpePharma.FicImport = _srvfiimport.RecupererFichierImportParId(3);
             ChargeSpePharma.NomFichierHtml = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_CHARGE_SPEPHARMA"] + ".html");
-            ChargeSpePharma.NomFichierExportCSV = new FileInfo(ChargeSpePharma.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+            ChargeSpePharma.NomFichierExportCSV = new FileInfo(ChargeSpePharma.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
 
             ChargeDispoMed.TitreFichier = "Fichier 4 : Charges de dispositifs médicaux, transport et sous-traitances affectables à un séjour";
             ChargeDispoMed.TitreRapport = "Résultat de l'import du fichier 4";
@@ -81,7 +81,7 @@ namespace Quatevia.ENCC.Aramis
 
             ChargeDispoMed.FicImport = _srvfiimport.RecupererFichierImportParId(4);
             ChargeDispoMed.NomFichierHtml = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_CHARGE_DISPOMED"] + ".html");
-            ChargeDispoMed.NomFichierExportCSV = new FileInfo(ChargeDispoMed.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+            ChargeDispoMed.NomFichierExportCSV = new FileInfo(ChargeDispoMed.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
 
             //HonoActLibOqn est facultatif en SSR SI : actif en SSR PUBLIC NON PMSI.
 
@@ -93,7 +93,7 @@ namespace Quatevia.ENCC.Aramis
 
             HonoActLibOqn.FicImport = _srvfiimport.RecupererFichierImportParId(7);
 						HonoActLibOqn.NomFichierHtml = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_CHARGE_CPTTHONOACTLLIBOQN"] + ".html");
-						HonoActLibOqn.NomFichierExportCSV = new FileInfo(HonoActLibOqn.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+						HonoActLibOqn.NomFichierExportCSV = new FileInfo(HonoActLibOqn.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
    
 						HonoActLibOqn.Enabled = false;
 
@@ -106,7 +106,7 @@ namespace Quatevia.ENCC.Aramis
 						HonoActLibDG.MethodeAnnulerFichier = AnnulerImportFichier;
 
 						HonoActLibDG.NomFichierHtml = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_CHARGE_CPTTHONOACTLLIBDGF"] + ".html");
-						HonoActLibDG.NomFichierExportCSV = new FileInfo(HonoActLibDG.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+						HonoActLibDG.NomFichierExportCSV = new FileInfo(HonoActLibDG.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
 
 						HonoActLibDG.FicImport = _srvfiimport.RecupererFichierImportParId(8);                        
 						HonoActLibDG.Enabled = false;
@@ -182,7 +182,7 @@ namespace Quatevia.ENCC.Aramis
             _dsControleChargeMateriel = srvChargeMatMed.ControleFichier(ChargeMaterielMedical.CheminTextBox);
             ChargeMaterielMedical.DsControle = _dsControleChargeMateriel;
 
-            ChargeMaterielMedical.NomFichierExportCSV = new FileInfo(ChargeMaterielMedical.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+            ChargeMaterielMedical.NomFichierExportCSV = new FileInfo(ChargeMaterielMedical.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
             srvChargeMatMed.GenererCSVStandard(_dsControleChargeMateriel, ChargeMaterielMedical.NomFichierExportCSV.FullName);
          }
          catch (Exception exc)
@@ -198,7 +198,7 @@ namespace Quatevia.ENCC.Aramis
             _dsControleChargeSpePharma = srvChargeSpePharma.ControleFichier(ChargeSpePharma.CheminTextBox);
             ChargeSpePharma.DsControle = _dsControleChargeSpePharma;
 
-            ChargeSpePharma.NomFichierExportCSV = new FileInfo(ChargeSpePharma.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+            ChargeSpePharma.NomFichierExportCSV = new FileInfo(ChargeSpePharma.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
             srvChargeSpePharma.GenererCSVStandard(_dsControleChargeSpePharma, ChargeSpePharma.NomFichierExportCSV.FullName);
          }
          catch (Exception exc)
@@ -214,7 +214,7 @@ namespace Quatevia.ENCC.Aramis
             _dsControleChargeDispoMed = srvChargeDispoMed.ControleFichier(ChargeDispoMed.CheminTextBox);
             ChargeDispoMed.DsControle = _dsControleChargeDispoMed;
 
-            ChargeDispoMed.NomFichierExportCSV = new FileInfo(ChargeDispoMed.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+            ChargeDispoMed.NomFichierExportCSV = new FileInfo(ChargeDispoMed.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
             srvChargeDispoMed.GenererCSVStandard(_dsControleChargeDispoMed, ChargeDispoMed.NomFichierExportCSV.FullName);
          }
          catch (Exception exc)
@@ -230,7 +230,7 @@ namespace Quatevia.ENCC.Aramis
             _dsControleHonoActLibOqn = srvChargeActLibHonoActLibOqn.ControleFichier(HonoActLibOqn.CheminTextBox, Statut.oqn);
             HonoActLibOqn.DsControle = _dsControleHonoActLibOqn;
 
-            HonoActLibOqn.NomFichierExportCSV = new FileInfo(HonoActLibOqn.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+            HonoActLibOqn.NomFichierExportCSV = new FileInfo(HonoActLibOqn.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
             srvChargeActLibHonoActLibOqn.GenererCSVStandard(_dsControleHonoActLibOqn, HonoActLibOqn.NomFichierExportCSV.FullName);
          }
          catch (Exception exc)
@@ -247,7 +247,7 @@ namespace Quatevia.ENCC.Aramis
             _dsControleHonoActLibDG = srvChargeHonoActLibDG.ControleFichier(HonoActLibDG.CheminTextBox, Statut.dgf);
             HonoActLibDG.DsControle = _dsControleHonoActLibDG;
 
-            HonoActLibDG.NomFichierExportCSV = new FileInfo(HonoActLibDG.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+            HonoActLibDG.NomFichierExportCSV = new FileInfo(HonoActLibDG.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
             srvChargeHonoActLibDG.GenererCSVStandard(_dsControleHonoActLibDG, HonoActLibDG.NomFichierExportCSV.FullName);
          }
          catch (Exception exc)

@@ -95,7 +95,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
             this.lkbRapport.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
             this.lkbRapport.Location = new System.Drawing.Point(3, 56);
             this.lkbRapport.Name = "lkbRapport";
-            this.lkbRapport.Size = new System.Drawing.Size(270, 17);
+            this.lkbRapport.Size = new System.Drawing.Size(250, 17);
             this.lkbRapport.TabIndex = 5;
             this.lkbRapport.TabStop = true;
             this.lkbRapport.Text = "Rapport des erreurs";
@@ -106,7 +106,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
             // 
             this.lkbCSV.AutoSize = true;
             this.lkbCSV.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
-            this.lkbCSV.Location = new System.Drawing.Point(279, 56);
+            this.lkbCSV.Location = new System.Drawing.Point(259, 56);
             this.lkbCSV.Name = "lkbCSV";
             this.lkbCSV.Size = new System.Drawing.Size(137, 15);
             this.lkbCSV.TabIndex = 6;
@@ -119,9 +119,9 @@ namespace Quatevia.ENCC.AramisBase.IHM
             // 
             this.lblResultat.AutoEllipsis = true;
             this.lblResultat.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
-            this.lblResultat.Location = new System.Drawing.Point(422, 57);
+            this.lblResultat.Location = new System.Drawing.Point(405, 57);
             this.lblResultat.Name = "lblResultat";
-            this.lblResultat.Size = new System.Drawing.Size(309, 17);
+            this.lblResultat.Size = new System.Drawing.Size(326, 17);
             this.lblResultat.TabIndex = 7;
             // 
             // ofdFichier
@@ -133,7 +133,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
             // ucImportFichier
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.lblResultat);
             this.Controls.Add(this.lkbCSV);
             this.Controls.Add(this.lkbRapport);

@@ -390,9 +390,9 @@ namespace Quatevia.ENCC.AramisBase.IHM
             {
                 lkbRapport.LinkColor = (_ficImport.ImportOK && _ficImport.NbErreurB == 0) ? Color.Green : Color.Red;
                 lblResultat.ForeColor = lkbRapport.LinkColor;
-                lblResultat.Text = (_ficImport.ImportOK ? "Fichier importé" : "Fichier non importé")
+                lblResultat.Text = (_ficImport.ImportOK ? "Importé" : "Non importé")
                                    + " : " + _ficImport.NbErreurB + " erreur(s) bloquante(s), "
-                                   + _ficImport.NbErreurNB + " erreur(s) non bloquante(s)";
+                                   + _ficImport.NbErreurNB + " non bloquante(s)";
             }
             else
             {

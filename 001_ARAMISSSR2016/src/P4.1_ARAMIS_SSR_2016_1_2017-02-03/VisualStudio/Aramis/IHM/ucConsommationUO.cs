@@ -46,7 +46,7 @@ namespace Quatevia.ENCC.Aramis
                 ifConsoSIIPS.FicImport = this._srvfiimport.RecupererFichierImportParId(9);
                 ifConsoSIIPS.FichierObligatoire = true;
                 ifConsoSIIPS.NomFichierHtml = new System.IO.FileInfo(_repTrav + System.Configuration.ConfigurationManager.AppSettings["RAPPORT_CONSO_SIIPS"] + ".html");
-                ifConsoSIIPS.NomFichierExportCSV = new System.IO.FileInfo(ifConsoSIIPS.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));//nom imposé pour aider l'utilisateur
+                ifConsoSIIPS.NomFichierExportCSV = new System.IO.FileInfo(ifConsoSIIPS.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));//nom imposé pour aider l'utilisateur
 
                 ifConsoUo.TitreFichier = "Fichier 10 : Consommation d'UO des SAMT Plateaux produisant des actes pour les patients SSR";
                 ifConsoUo.TitreRapport = "Résultat de l'import du fichier 10";
@@ -54,7 +54,7 @@ namespace Quatevia.ENCC.Aramis
                 ifConsoUo.MethodeAnnulerFichier = AnnulerImportFichier;
                 ifConsoUo.FicImport = this._srvfiimport.RecupererFichierImportParId(10);
                 ifConsoUo.NomFichierHtml = new System.IO.FileInfo(_repTrav + System.Configuration.ConfigurationManager.AppSettings["RAPPORT_CONSO_UOSAMTP"] + ".html");
-                ifConsoUo.NomFichierExportCSV = new System.IO.FileInfo(ifConsoUo.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));//nom imposé pour aider l'utilisateur
+                ifConsoUo.NomFichierExportCSV = new System.IO.FileInfo(ifConsoUo.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));//nom imposé pour aider l'utilisateur
 
                 ifConsoMinute.TitreFichier = "Fichier 11 : Consommation de minutes des SAMT Plateaux SSR et SAMT Métiers de RR";
                 ifConsoMinute.TitreRapport = "Résultat de l'import du fichier 11";
@@ -63,7 +63,7 @@ namespace Quatevia.ENCC.Aramis
                 ifConsoMinute.FicImport = this._srvfiimport.RecupererFichierImportParId(11);
                 ifConsoMinute.FichierObligatoire = true;
                 ifConsoMinute.NomFichierHtml = new System.IO.FileInfo(_repTrav + System.Configuration.ConfigurationManager.AppSettings["RAPPORT_CONSO_MIN"] + ".html");
-                ifConsoMinute.NomFichierExportCSV = new System.IO.FileInfo(ifConsoMinute.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));//nom imposé pour aider l'utilisateur
+                ifConsoMinute.NomFichierExportCSV = new System.IO.FileInfo(ifConsoMinute.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));//nom imposé pour aider l'utilisateur
             }
             catch (Exception ex)
             {
@@ -115,7 +115,7 @@ namespace Quatevia.ENCC.Aramis
             {
                 _dsControleSIIPS = srvConsosiips.ControleFichier(ifConsoSIIPS.CheminTextBox);
                 ifConsoSIIPS.DsControle = _dsControleSIIPS;
-                ifConsoSIIPS.NomFichierExportCSV = new System.IO.FileInfo(ifConsoSIIPS.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+                ifConsoSIIPS.NomFichierExportCSV = new System.IO.FileInfo(ifConsoSIIPS.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
                 srvConsosiips.GenererCSVStandard(_dsControleSIIPS, ifConsoSIIPS.NomFichierExportCSV.FullName);
             }
             catch (Exception ex)
@@ -130,7 +130,7 @@ namespace Quatevia.ENCC.Aramis
             {
                 _dsControleUOSAMTP = srvConsoUOSAMTP.ControleFichier(ifConsoUo.CheminTextBox);
                 ifConsoUo.DsControle = _dsControleUOSAMTP;
-                ifConsoUo.NomFichierExportCSV = new System.IO.FileInfo(ifConsoUo.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+                ifConsoUo.NomFichierExportCSV = new System.IO.FileInfo(ifConsoUo.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
                 srvConsoUOSAMTP.GenererCSVStandard(_dsControleUOSAMTP, ifConsoUo.NomFichierExportCSV.FullName);               
             }
             catch (Exception ex)
@@ -145,7 +145,7 @@ namespace Quatevia.ENCC.Aramis
             {
                 _dsControleConsoMinute = srvConsoMinute.ControleFichier(ifConsoMinute.CheminTextBox);
                 ifConsoMinute.DsControle = _dsControleConsoMinute;
-                ifConsoMinute.NomFichierExportCSV = new System.IO.FileInfo(ifConsoMinute.NomFichierHtml.FullName.ToLower().Replace(".html", "_SYNTH.csv"));
+                ifConsoMinute.NomFichierExportCSV = new System.IO.FileInfo(ifConsoMinute.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
                 srvConsoMinute.GenererCSVStandard(_dsControleConsoMinute, ifConsoMinute.NomFichierExportCSV.FullName);               
             }
             catch (Exception ex)

@@ -41,7 +41,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 RHSSrv rhs = new RHSSrv();
                 // récupérer liste des SA métier
 
-                List<SA> lstSAMetier = sa.RecupererSAParType(TypeSA.SAMTM);
+                List<SA> lstSAMetier = sa.RecupererSAParType(TypeSA.SAMT_SSR);
                 List<String> lstSAMetUtil = new List<string>();
 
                 // Facturation UO SAMT par SAMT

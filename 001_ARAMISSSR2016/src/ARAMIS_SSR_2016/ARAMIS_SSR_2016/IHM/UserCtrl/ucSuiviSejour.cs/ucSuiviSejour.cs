@@ -57,7 +57,7 @@ namespace Quatevia.ENCC.Aramis
 
                 this.ifSejourAppareilRoulant.FicImport = _srvfiimport.RecupererFichierImportParId(12);
                 this.ifSejourAppareilRoulant.NomFichierHtml = new System.IO.FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_APPAREILROULANT"] + ".html");
-                this.ifSejourAppareilRoulant.NomFichierExportCSV = new System.IO.FileInfo(this.ifSejourAppareilRoulant.NomFichierHtml.FullName.ToLower().Replace(@".html", @"_SYNTH.csv"));
+                this.ifSejourAppareilRoulant.NomFichierExportCSV = new System.IO.FileInfo(this.ifSejourAppareilRoulant.NomFichierHtml.FullName.Replace(@".html", @"_SYNTH.csv"));
                 #endregion
 
                 #region Init ifConsoMinuProthese
@@ -69,7 +69,7 @@ namespace Quatevia.ENCC.Aramis
 
                 this.ifConsoMinuProthese.FicImport = _srvfiimport.RecupererFichierImportParId(13);
                 this.ifConsoMinuProthese.NomFichierHtml = new System.IO.FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_CONSOPROTHESE"] + ".html");
-                this.ifConsoMinuProthese.NomFichierExportCSV = new System.IO.FileInfo(this.ifConsoMinuProthese.NomFichierHtml.FullName.ToLower().Replace(@".html", @"_SYNTH.csv"));
+                this.ifConsoMinuProthese.NomFichierExportCSV = new System.IO.FileInfo(this.ifConsoMinuProthese.NomFichierHtml.FullName.Replace(@".html", @"_SYNTH.csv"));
 
                 #endregion
 
@@ -131,7 +131,7 @@ namespace Quatevia.ENCC.Aramis
             {
                 this._dsControleConsoMinuProthese = this.srvConsoMinuProthese.ControleFichier(this.ifConsoMinuProthese.CheminTextBox);
                 this.ifConsoMinuProthese.DsControle = this._dsControleConsoMinuProthese;
-                this.ifConsoMinuProthese.NomFichierExportCSV = new System.IO.FileInfo(this.ifConsoMinuProthese.NomFichierHtml.FullName.ToLower().Replace(@".html", @"_SYNTH.csv"));
+                this.ifConsoMinuProthese.NomFichierExportCSV = new System.IO.FileInfo(this.ifConsoMinuProthese.NomFichierHtml.FullName.Replace(@".html", @"_SYNTH.csv"));
                 this.srvConsoMinuProthese.GenererCSVStandard(this._dsControleConsoMinuProthese, this.ifConsoMinuProthese.NomFichierExportCSV.FullName);
             }
             catch (Exception err)
@@ -150,7 +150,7 @@ namespace Quatevia.ENCC.Aramis
             {
                 this._dsControleAppareilRoulant = this.srvConsoAppareilRoulant.ControleFichier(this.ifSejourAppareilRoulant.CheminTextBox);
                 this.ifSejourAppareilRoulant.DsControle = this._dsControleAppareilRoulant;
-                this.ifSejourAppareilRoulant.NomFichierExportCSV = new System.IO.FileInfo(this.ifSejourAppareilRoulant.NomFichierHtml.FullName.ToLower().Replace(@".html", @"_SYNTH.csv"));
+                this.ifSejourAppareilRoulant.NomFichierExportCSV = new System.IO.FileInfo(this.ifSejourAppareilRoulant.NomFichierHtml.FullName.Replace(@".html", @"_SYNTH.csv"));
 
                 this.srvConsoAppareilRoulant.GenererCSVStandard(this._dsControleAppareilRoulant, this.ifSejourAppareilRoulant.NomFichierExportCSV.FullName);
 

@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Quatevia.ENCC.Aramis.DOMAINE;
+using Quatevia.ENCC.Aramis.Service;
+using Quatevia.ENCC.AramisBase.DOMAINE;
+using Quatevia.ENCC.AramisBase.SERVICE;
+using Xunit;
+
+namespace Quatevia.ENCC.Aramis.Tests
+{
+    /// <summary>
+    /// Correspondance UM-SAC (étape E, écran ucCorrespondanceUMSAC) : saisie dans la grille ou import du fichier 1
+    /// </summary>
+    public class CorrespondanceUMSACTests : Contexte
+    {
+        private const string FINESS = "750712184";
+
+        /// <summary>
+        /// Etablissement dont les RHS portent les UM 1001 et 1002, SA du paramétrage ARCAnH (SAC 931111 et 932222, un SAMT),
+        /// étapes B, C et D validées
+        /// </summary>
+        private void PreparerRHSEtSA()
+        {
+            CreerEtablissement(FINESS, Statut.dgf);
+
+            Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS);
+            foreach (string numUm in new[] { "1001", "1002", "1002" })
+            {
+                Format rhs = new Format();
+                foreach (string champ in new[] { "NumSejourSSR", "NumAdministratif", "TypeHospit", "NumeroSemaine", "JourneeHWE", "JourneeWE", "DatesPresences" })
+                    rhs.ChampFormat.Add(new ChampFormat(champ, DbType.String, null));
+                rhs.ChampFormat.Add(new ChampFormat("DateEntree", DbType.DateTime, null));
+                rhs.ChampFormat.Add(new ChampFormat("DateSortie", DbType.DateTime, null));
+                rhs.ChampFormat.Add(new ChampFormat("NumUm", DbType.String, numUm));
+                Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_RHS, rhs);
+            }
+
+            new SaSrv().Enregistrer(Fichier("sa.txt",
+                "931111;SAC_SSR;;SAC de rééducation neurologique",
+                "932222;SAC_SSR;;SAC de rééducation locomotrice",
+                "933311;SAMT_SSR;;Imagerie"));
+
+            EtapeSrv etapeSrv = new EtapeSrv();
+            etapeSrv.ValiderEtape(EnumEtape.B_IMPORT);
+            etapeSrv.ValiderEtape(EnumEtape.C_PARAM);
+            etapeSrv.ValiderEtape(EnumEtape.D_IDENT_SEJ);
+        }
+
+        private string Fichier(string nom, params string[] lignes)
+        {
+            string chemin = Path.Combine(Repertoire, nom);
+            File.WriteAllLines(chemin, lignes);
+            return chemin;
+        }
+
+        /// <summary>
+        /// Grille de l'écran : une ligne par UM des RHS, la SAC choisie dans la liste
+        /// </summary>
+        private static List<SA> Grille(string sac1001, string sac1002)
+        {
+            List<SA> grille = new List<SA>();
+            foreach (RHS rhs in new RHSSrv().RecupererUm())
+                grille.Add(new SA { Finess_UM = FINESS, NumUm = rhs.NumUm, Numero = rhs.NumUm == "1001" ? sac1001 : sac1002 });
+            return grille;
+        }
+
+        private static string[] CodesErreur(dsControle ds)
+        {
+            return ds.ERREUR.Rows.Cast<DataRow>().Select(r => r["CodeControle"].ToString()).Distinct().OrderBy(c => c).ToArray();
+        }
+
+        [Fact]
+        public void LaGrillePuisLeFichier1EnregistrentLaCorrespondanceEtValidentLEtapeE()
+        {
+            PreparerRHSEtSA();
+
+            // Enregistrer de la saisie manuelle
+            F01_CorrespUMSACSrv srv = new F01_CorrespUMSACSrv();
+            srv.Idfichier = 1;
+            srv.Nomfichier = "SAISIE MANUELLE DES UM-SA";
+            List<SA> grille = Grille("931111", "932222");
+            Assert.Empty(CodesErreur(srv.ControleListSA(grille)));
+            new SaSrv().MAJUmSAC(grille);
+            new VerPMSISRV().EnregistrerTypeUmSac(VerPMSISRV.TypeImportUMSAC.Manuel);
+            new EtapeSrv().ValiderEtape(EnumEtape.E_UMSAC);
+
+            Assert.Equal("932222", new SaSrv().RecupererSAParUM(FINESS, "1002", true).Numero);
+            Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.E_UMSAC).Valide);
+            Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.F_FICHIER).Accessible);
+
+            // Import du fichier 1 (NumUM;NumSAC) qui remplace la correspondance
+            string f1 = Fichier("F1.csv", "1001;932222", "1002;931111");
+            new VerPMSISRV().EnregistrerTypeUmSac(VerPMSISRV.TypeImportUMSAC.FichierCorresp);
+            srv.Nomfichier = f1;
+            Assert.Equal(0, srv.ControleFichierUMSAC(f1).FichierEnControl.NbErreurB);
+            new SaSrv().MAJUmSAC(srv.ListSA);
+            new EtapeSrv().ValiderEtape(EnumEtape.E_UMSAC);
+
+            Assert.Equal("932222", new SaSrv().RecupererSAParUM(FINESS, "1001", true).Numero);
+            Assert.Equal("931111", new SaSrv().RecupererSAParUM(FINESS, "1002", true).Numero);
+            Assert.True(new FichierImportSrv().RecupererFichierImportParId(1).ImportOK);
+            Assert.Equal(VerPMSISRV.TypeImportUMSAC.FichierCorresp, new VerPMSISRV().ObtenirTypeUmSac());
+        }
+
+        [Fact]
+        public void LesControlesDuFichier1EtDeLaGrilleBloquentLaCorrespondance()
+        {
+            PreparerRHSEtSA();
+
+            // UM en double, UM absente des RHS, SAC inconnue, SAC vide ; UM 1002 des RHS et SAC 932222 absentes du fichier
+            string f1 = Fichier("F1.csv", "1001;931111", "1001;931111", "1003;999999", "1004;");
+            F01_CorrespUMSACSrv srv = new F01_CorrespUMSACSrv();
+            srv.Idfichier = 1;
+            srv.Nomfichier = f1;
+            Assert.Equal(new[] { "F1-C01", "F1-C02", "F1-C03", "F1-C04", "F1-C05", "F1-C07" }, CodesErreur(srv.ControleFichierUMSAC(f1)));
+            Assert.False(new FichierImportSrv().RecupererFichierImportParId(1).ImportOK);
+            Assert.True(File.Exists(Etat.EtabEnCours.CheminFichiers + ConfigurationManager.AppSettings["RAPPORT_ERREUR_UMSAC"] + ".csv"));
+
+            // Grille : SAC vide pour l'UM 1001, SAC 932222 choisie pour aucune UM
+            srv = new F01_CorrespUMSACSrv();
+            srv.Idfichier = 1;
+            srv.Nomfichier = "SAISIE MANUELLE DES UM-SA";
+            Assert.Equal(new[] { "F1-C07", "F1-C08" }, CodesErreur(srv.ControleListSA(Grille("", "931111"))));
+            Assert.Null(new SaSrv().RecupererSAParUM(FINESS, "1001", true));
+        }
+    }
+}
