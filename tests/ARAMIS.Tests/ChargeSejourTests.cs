@@ -161,7 +161,7 @@ namespace Quatevia.ENCC.Aramis.Tests
                 "0000001;12;10012016;1;",
                 "0000001;12;25012016;1;",
                 "0000001;12;01012017;1;"));
-            Assert.Equal(new[] { "1:", "1:", "2:-1", "2:-1" }, srv.RecupererTous().Select(c => c.IdRHSCorresp + ":" + c.Flag));
+            Assert.Equal(new[] { "1:", "1:+1", "2:-1", "2:-1" }, srv.RecupererTous().Select(c => c.IdRHSCorresp + ":" + c.Flag));
 
             dsControle ds = srv.ControleFichier(Fichier("f3.txt",
                 "0000001;12;01032016;1;",

@@ -256,6 +256,8 @@ namespace Quatevia.ENCC.Aramis
                 var nomLEG = Etat.EtabEnCours.FINESS + "." + p.Annee + "." + p.Mois + ".leg";
 
                 // on récupère les bons fichiers dans le répertoire temporaire créé
+                _nomfichierrhs = null;
+                _nomfichierLEG = null;
                 foreach (var item in Directory.GetFiles(repTempDezip))
                 {
                     FileInfo fichier = new FileInfo(item);

@@ -517,7 +517,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 Format r = new Format();
                 r.ChampFormat.Add(new ChampFormat("Id", 0, 0, DbType.String, idRHS, null));
 
-                dates = Etat.BaseEtab.SelectionScalar("select MIN(datespresences) FROM RHS Where id=@id", r).ToString();
+                dates = Etat.BaseEtab.SelectionScalar("select MIN(datespresences) FROM RHS Where id=@Id", r).ToString();
                 if (!string.IsNullOrEmpty(dates))
                 {
                     string[] dp = dates.Split(';');
@@ -546,7 +546,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 Format r = new Format();
                 r.ChampFormat.Add(new ChampFormat("Id", 0, 0, DbType.String, idRhs, null));
 
-                dates = Etat.BaseEtab.SelectionScalar("select MAX(datespresences) FROM RHS Where id=@id", r).ToString();
+                dates = Etat.BaseEtab.SelectionScalar("select MAX(datespresences) FROM RHS Where id=@Id", r).ToString();
 
                 if (!string.IsNullOrEmpty(dates))
                 {
