@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Quatevia.ENCC.Aramis.Service;
+using Quatevia.ENCC.AramisBase.DOMAINE;
+using Quatevia.ENCC.AramisBase.SERVICE;
+using Quatevia.Outils.ZipLib;
+using Xunit;
+
+namespace Quatevia.ENCC.Aramis.Tests
+{
+    /// <summary>
+    /// Archive PMSI de GENRHA telle que l'import PMSI (étape B) la lit : "FINESS.2016.MOIS.horodatage.in.zip" et ".out.zip",
+    /// out.zip contenant le fichier RHS "FINESS.2016.MOIS.rhs.rtt.txt" et le fichier LEG "FINESS.2016.MOIS.leg"
+    /// </summary>
+    internal static class ArchivePmsi
+    {
+        /// <summary>
+        /// Ligne RHS au format lu par RHSSrv.Enregistrer (positions à partir de 0) ; presences : lundi..dimanche (7 chiffres)
+        /// </summary>
+        internal static string LigneRHS(string numSejourSSR, string numAdministratif, string semaine, string presences, string numUm, string dp = "M6250")
+        {
+            char[] ligne = new string(' ', 151).ToCharArray();
+            numSejourSSR.PadRight(7).CopyTo(0, ligne, 25, 7);
+            numAdministratif.PadRight(20).CopyTo(0, ligne, 32, 20);
+            "1".CopyTo(0, ligne, 94, 1);
+            semaine.CopyTo(0, ligne, 115, 6);
+            presences.CopyTo(0, ligne, 121, 7);
+            numUm.PadRight(4).CopyTo(0, ligne, 128, 4);
+            dp.PadRight(8).CopyTo(0, ligne, 143, 8);
+            return new string(ligne);
+        }
+
+        /// <summary>
+        /// Crée l'archive dans le dossier ; rend sa racine (terminée par ".", + "in.zip" / "out.zip")
+        /// </summary>
+        internal static string Creer(string dossier, string finess, int mois, string horodatage, IEnumerable<string> lignesRHS, string leg)
+        {
+            Directory.CreateDirectory(dossier);
+            string racine = Path.Combine(dossier, finess + ".2016." + mois + "." + horodatage + ".");
+            string prefixe = finess + ".2016." + mois + ".";
+            string contenuIn = Path.Combine(dossier, "in"), contenuOut = Path.Combine(dossier, "out");
+            Directory.CreateDirectory(contenuIn);
+            Directory.CreateDirectory(contenuOut);
+            File.WriteAllLines(Path.Combine(contenuIn, prefixe + "rhs.txt"), lignesRHS);
+            File.WriteAllLines(Path.Combine(contenuOut, prefixe + "rhs.rtt.txt"), lignesRHS);
+            File.WriteAllText(Path.Combine(contenuOut, prefixe + "leg"), leg);
+            ZipFile.CreateFromDirectory(contenuIn, racine + "in.zip");
+            ZipFile.CreateFromDirectory(contenuOut, racine + "out.zip");
+            Directory.Delete(contenuIn, true);
+            Directory.Delete(contenuOut, true);
+            return racine;
+        }
+
+        /// <summary>
+        /// Déclare l'archive comme dernière transmise sur la plateforme e-PMSI (dossier PLATEFORME_EPMSI) ; rend sa signature
+        /// </summary>
+        internal static string Publier(string racine, params string[] autresInfos)
+        {
+            string nom = Path.GetFileName(racine).TrimEnd('.');
+            string[] parties = nom.Split('.');
+            string signature;
+            using (MD5 md5 = MD5.Create())
+                signature = BitConverter.ToString(md5.ComputeHash(File.ReadAllBytes(racine + "in.zip").Concat(File.ReadAllBytes(racine + "out.zip")).ToArray())).Replace("-", "");
+            Directory.CreateDirectory(Plateforme);
+            File.WriteAllLines(Path.Combine(Plateforme, parties[0] + "." + parties[1] + "." + parties[2] + ".txt"),
+                new[] { "NomArchive=" + nom, "SignatureArchive=" + signature }.Concat(autresInfos));
+            return signature;
+        }
+
+        /// <summary>
+        /// Dossier tenant lieu de plateforme e-PMSI (paramètre PLATEFORME_EPMSI, relatif au dossier du programme)
+        /// </summary>
+        internal static string Plateforme
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["PLATEFORME_EPMSI"].Replace('\\', Path.DirectorySeparatorChar)); }
+        }
+    }
+
+    /// <summary>
+    /// Import de l'archive PMSI (étape B, écran ucImportationEPmsi)
+    /// </summary>
+    public class ImportPmsiTests : Contexte, IDisposable
+    {
+        private const string FINESS = "750712184";
+
+        /// <summary>
+        /// Retire la plateforme e-PMSI du test, puis le contexte
+        /// </summary>
+        public new void Dispose()
+        {
+            if (Directory.Exists(ArchivePmsi.Plateforme))
+                Directory.Delete(ArchivePmsi.Plateforme, true);
+            base.Dispose();
+        }
+
+        [Fact]
+        public void ImportM12ChargeLesRHSSignaleLesDoublonsEtLesErreursLEGEtValideLEtapeB()
+        {
+            CreerEtablissement(FINESS, Statut.dgf);
+            string sauvegarde = Path.Combine(Repertoire, "sauvegarde");
+            string racine = ArchivePmsi.Creer(sauvegarde, FINESS, 12, "20170115103000", new[] {
+                ArchivePmsi.LigneRHS("0000001", "ADM001", "012016", "1111111", "1001"),
+                ArchivePmsi.LigneRHS("0000001", "ADM001", "022016", "1111100", "1001"),
+                ArchivePmsi.LigneRHS("0000002", "ADM001", "012016", "0000011", "1002") },
+                FINESS + ";12;2016;0000001;2;C101;C205\r\n");
+            // Archive plus récente, non transmise : l'import prend celle de la plateforme
+            ArchivePmsi.Creer(sauvegarde, FINESS, 12, "20170120080000", new[] { ArchivePmsi.LigneRHS("0000009", "ADM009", "012016", "1111111", "") }, "");
+            string signature = ArchivePmsi.Publier(racine, "NB_RHS_HORSPERIODE=2");
+
+            // Comme le bouton Importer de ucImportationEPmsi
+            Periode p = new Periode("M12 2016 validé ARS ", 12, 2016, false);
+            ImporterSrv srvImporter = new ImporterSrv();
+            Assert.True(srvImporter.ChargerInfoPMSI(p));
+            string nomRacine = srvImporter.RecupereFichierValiderEPmsi(FINESS, ref p, sauvegarde);
+            string repPmsi = Etat.EtabEnCours.CheminEtablissement + ConfigurationManager.AppSettings["REP_PMSI"];
+            new QuateviaZipNetLib { OutputFolder = repPmsi, ZipFileName = nomRacine + "in.zip" }.Unzip();
+            new QuateviaZipNetLib { OutputFolder = repPmsi, ZipFileName = nomRacine + "out.zip" }.Unzip();
+            string fichierRHS = repPmsi + FINESS + ".2016.12.rhs.rtt.txt";
+            RHSSrv srvRHS = new RHSSrv();
+            srvRHS.SupprimerRHS();
+            srvRHS.Enregistrer(fichierRHS);
+            Assert.False(srvRHS.ErreurUMVide || srvRHS.ErreurJourPresence);
+            VerPMSISRV verSrv = new VerPMSISRV();
+            verSrv.EnregistrerSignatureArchive(srvImporter.SignatureArchivePMSI);
+            new SaSrv().CreationTableUmSA();
+            if (srvImporter.InfoPMSI.Contains("NB_RHS_HORSPERIODE"))
+                verSrv.EnregistrerNbRhsHorsPeriode(Convert.ToInt32(srvImporter.InfoPMSI["NB_RHS_HORSPERIODE"]));
+            SejourDoublonSrv srvDoublon = new SejourDoublonSrv();
+            dsControle ctrlRHS = srvDoublon.ControleDoublonSejour(fichierRHS);
+            LEGSrv srvLEG = new LEGSrv(p);
+            dsLEG ctrlLEG = srvLEG.GenererRapportErreurLEG(repPmsi + FINESS + ".2016.12.leg");
+            new EtapeSrv().ValiderEtape(EnumEtape.B_IMPORT);
+
+            var rhs = srvRHS.RecupererTousRHS();
+            Assert.Equal(new[] { "0000001", "0000001", "0000002" }, rhs.Select(r => r.NumsejourSSR));
+            Assert.Equal("20160111;20160112;20160113;20160114;20160115;", rhs[1].DatesPresences);
+            Assert.Equal("20160109;20160110;", rhs[2].DatesPresences);
+            Assert.Equal(signature, verSrv.ObtenirSignatureArchive());
+            Assert.Equal(2, verSrv.ObtenirNbRhsHorsPeriode());
+            Assert.Equal(new[] { "0000001", "0000002" }, srvDoublon.ListeSejDoublon.Select(d => d.NumSejourSSR));
+            Assert.Equal(new[] { "CG100", "CG100" }, ctrlRHS.ERREUR.Rows.Cast<dsControle.ERREURRow>().Select(e => e.CodeControle));
+            Assert.True(File.Exists(srvDoublon.CheminFichierCSV));
+            Assert.True(srvLEG.ErreurExiste);
+            Assert.Equal(new[] { "C101", "C205" }, ctrlLEG.ERREUR_LEG.Rows.Cast<dsLEG.ERREUR_LEGRow>().Select(e => e.CodeErreur));
+            Assert.True(srvLEG.NomFichierRapport.Exists);
+            Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.B_IMPORT).Valide);
+        }
+
+        [Fact]
+        public void LesRHSSansUMOuAPresenceAutreQue0Ou1SontSignalesEtLesRHSABSEcartes()
+        {
+            CreerEtablissement(FINESS, Statut.dgf);
+            string fichier = Path.Combine(Repertoire, FINESS + ".2016.12.rhs.rtt.txt");
+            File.WriteAllLines(fichier, new[] {
+                ArchivePmsi.LigneRHS("0000001", "ADM001", "012016", "1111111", "1001"),
+                ArchivePmsi.LigneRHS("0000002", "ADM002", "012016", "1111111", ""),
+                ArchivePmsi.LigneRHS("0000003", "ADM003", "022016", "1112111", "1001"),
+                ArchivePmsi.LigneRHS("0000004", "ADM004", "022016", "0000000", "1001", "RHSABS"),
+                ArchivePmsi.LigneRHS("0000005", "ADM005", "532015", "1111111", "1001") });
+
+            RHSSrv srv = new RHSSrv();
+            srv.SupprimerRHS();
+            srv.Enregistrer(fichier);
+
+            Assert.True(srv.ErreurUMVide);
+            Assert.True(srv.ErreurJourPresence);
+            Assert.Equal(new[] { "CPMSI08 0000002 2", "CPMSI10 0000003 3" },
+                File.ReadAllLines(srv.FichierRHSAvecErreur.FullName, Encoding.Default).Skip(1)
+                    .Select(l => l.Split(';')).Select(c => c[0] + " " + c[2].Substring(c[2].Length - 7) + " " + c[4]));
+            Assert.DoesNotContain(srv.RecupererTousRHS(), r => r.NumsejourSSR == "0000004" || r.NumsejourSSR == "0000005");
+        }
+    }
+}
