@@ -165,7 +165,6 @@ namespace Quatevia.ENCC.Aramis
             this.lnkParamEpop.TabIndex = 48;
             this.lnkParamEpop.TabStop = true;
             this.lnkParamEpop.Text = "Paramètres de connexion à à la plateforme...";
-            this.lnkParamEpop.Visible = false;
             this.lnkParamEpop.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler( this.lnkParamEpop_LinkClicked );
             // 
             // ucParamEpop

@@ -48,6 +48,9 @@ namespace Quatevia.ENCC.AramisBase.IHM
             // 
             // ciParamEpop
             // 
+            this.ciParamEpop.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.ciParamEpop.BackColor = System.Drawing.Color.Transparent;
             this.ciParamEpop.Location = new System.Drawing.Point(6, 20);
             this.ciParamEpop.Name = "ciParamEpop";
@@ -56,6 +59,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
             // 
             // btnEnregistrer
             // 
+            this.btnEnregistrer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnEnregistrer.Location = new System.Drawing.Point(415, 264);
             this.btnEnregistrer.Name = "btnEnregistrer";
             this.btnEnregistrer.Size = new System.Drawing.Size(86, 25);
