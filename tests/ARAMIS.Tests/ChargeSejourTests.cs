@@ -1,6 +1,3 @@
-using System;
-using System.Data;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using Quatevia.ENCC.Aramis.Service;
@@ -13,67 +10,23 @@ namespace Quatevia.ENCC.Aramis.Tests
     /// <summary>
     /// Charges directement suivies au séjour (étape F, écran ucChargeSej) : fichiers 2, 3, 4 et 7/8
     /// </summary>
-    public class ChargeSejourTests : Contexte, IDisposable
+    public class ChargeSejourTests : Contexte
     {
-        private readonly CultureInfo _cultureAvant = CultureInfo.CurrentCulture;
-
         /// <summary>
-        /// Culture du poste sous Windows : française (dates jj/mm/aaaa), séparateur décimal « . » comme le fixe frmAramisBase.
         /// Séjour 0000001 en hospitalisation complète, présent du lundi 11/01 au dimanche 24/01/2016 (RHS 1 et 2),
         /// séjour 0000002 en hospitalisation partielle, présent les lundi 01/02 et mercredi 03/02/2016 (RHS 3).
         /// </summary>
         public ChargeSejourTests()
         {
-            CultureInfo culture = new CultureInfo("fr-FR");
-            culture.NumberFormat.NumberDecimalSeparator = ".";
-            CultureInfo.CurrentCulture = culture;
-
-            CreerEtablissement("750712184", Statut.dgf);
-            Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumSejourPMSI;
-            Etat.EtabEnCours.PeriodeAnnee = 2016;
-            Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS);
+            CreerEtablissementParNumSejourSSR().PeriodeAnnee = 2016;
             AjouterRHS("0000001", "1", "022016", "11111", "11");
             AjouterRHS("0000001", "1", "032016", "11111", "11");
             AjouterRHS("0000002", "2", "052016", "10100", "00");
         }
 
-        void IDisposable.Dispose()
-        {
-            Dispose();
-            CultureInfo.CurrentCulture = _cultureAvant;
-        }
-
-        private void AjouterRHS(string numSejour, string typeHospit, string semaine, string journeesHWE, string journeesWE)
-        {
-            Format rhs = new Format();
-            rhs.ChampFormat.Add(new ChampFormat("NumSejourSSR", DbType.String, numSejour));
-            rhs.ChampFormat.Add(new ChampFormat("NumAdministratif", DbType.String, "A" + numSejour));
-            rhs.ChampFormat.Add(new ChampFormat("TypeHospit", DbType.String, typeHospit));
-            rhs.ChampFormat.Add(new ChampFormat("NumeroSemaine", DbType.String, semaine));
-            rhs.ChampFormat.Add(new ChampFormat("JourneeHWE", DbType.String, journeesHWE));
-            rhs.ChampFormat.Add(new ChampFormat("JourneeWE", DbType.String, journeesWE));
-            rhs.ChampFormat.Add(new ChampFormat("NumUm", DbType.String, "1001"));
-            rhs.ChampFormat.Add(new ChampFormat("DateEntree", DbType.DateTime, null));
-            rhs.ChampFormat.Add(new ChampFormat("DateSortie", DbType.DateTime, null));
-            rhs.ChampFormat.Add(new ChampFormat("DatesPresences", DbType.String, new RHSSrv().CalculerChampDatesPresences(semaine, journeesHWE, journeesWE)));
-            Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_RHS, rhs);
-        }
-
-        private string Fichier(string nom, params string[] lignes)
-        {
-            string chemin = Path.Combine(Repertoire, nom);
-            File.WriteAllLines(chemin, lignes);
-            return chemin;
-        }
-
         private string Synthese
         {
             get { return Path.Combine(Repertoire, "rapport_SYNTH.csv"); }
-        }
-
-        private static string[] CodesErreur(dsControle ds)
-        {
-            return ds.ERREUR.Rows.Cast<DataRow>().Select(r => r["CodeControle"].ToString()).Distinct().OrderBy(c => c, StringComparer.Ordinal).ToArray();
         }
 
         [Fact]
@@ -85,7 +38,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { 1, 3 }, srv.RecupererChargeMatMed().Select(c => c.IdRHSCorresp));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(2).ImportOK);
+            Assert.True(ImportOK(2));
             Assert.Contains(";120.50;", File.ReadAllText(Synthese));
         }
 
@@ -99,7 +52,7 @@ namespace Quatevia.ENCC.Aramis.Tests
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { "9000017", "" }, srv.RecupererTous().Select(c => c.CodeUcdLpp));
             Assert.Equal(new[] { 1, 3 }, srv.RecupererTous().Select(c => c.IdRHSCorresp));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(3).ImportOK);
+            Assert.True(ImportOK(3));
             Assert.Contains(";45.20;", File.ReadAllText(Synthese));
         }
 
@@ -112,7 +65,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { 1, 3 }, srv.RecupererTous().Select(c => c.IdRHSCorresp));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(4).ImportOK);
+            Assert.True(ImportOK(4));
             Assert.Contains(";60.10;", File.ReadAllText(Synthese));
         }
 
@@ -125,7 +78,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { 1, 3 }, srv.RecupererTous(Statut.dgf).Select(c => c.IdRHSCorresp));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(8).ImportOK);
+            Assert.True(ImportOK(8));
             Assert.Contains(";75.25;", File.ReadAllText(Synthese));
         }
 
@@ -145,7 +98,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Equal(new[] { "CG001", "CG002", "CG003", "CG004", "CG006", "CG007", "F2-C02", "F2-C05" }, CodesErreur(ds));
             Assert.Empty(srv.RecupererChargeMatMed());
-            Assert.False(new FichierImportSrv().RecupererFichierImportParId(2).ImportOK);
+            Assert.False(ImportOK(2));
 
             Assert.Equal(new[] { "F3-C02" }, CodesErreur(new F03_ChargeSpePharmaSrv().ControleFichier(Fichier("f3.txt", "0000001;17;13012016;5;"))));
             Assert.Equal(new[] { "F4-C02" }, CodesErreur(new F04_ChargeDispoMedSrv().ControleFichier(Fichier("f4.txt", "0000001;22;10"))));

@@ -1,11 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using Quatevia.ENCC.Aramis.Service;
-using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.AramisBase.SERVICE;
 using Xunit;
 
@@ -14,69 +9,24 @@ namespace Quatevia.ENCC.Aramis.Tests
     /// <summary>
     /// Consommations d'UO (étape F, écran ucConsommationUO) : fichiers 9, 10 et 11
     /// </summary>
-    public class ConsommationUOTests : Contexte, IDisposable
+    public class ConsommationUOTests : Contexte
     {
-        private readonly CultureInfo _cultureAvant = CultureInfo.CurrentCulture;
-
-        /// <summary>
-        /// Les dates des fichiers (jj/mm/aaaa) sont lues dans la culture du poste, française comme sous Windows
-        /// </summary>
-        public ConsommationUOTests()
-        {
-            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
-        }
-
-        void IDisposable.Dispose()
-        {
-            Dispose();
-            CultureInfo.CurrentCulture = _cultureAvant;
-        }
-
         /// <summary>
         /// Etablissement identifié par le numéro de séjour SSR, deux séjours présents toute la semaine 2 de 2016 (lundi 11/01)
         /// dans l'UM 1001 rattachée à la SAC 930101, et les SA du paramétrage ARCAnH
         /// </summary>
         private void PreparerSejoursEtSA()
         {
-            CreerEtablissement("750712184", Statut.dgf);
-            Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumSejourPMSI;
-
-            Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS);
+            CreerEtablissementParNumSejourSSR();
             foreach (string numSejour in new[] { "1000001", "1000002" })
-            {
-                Format rhs = new Format();
-                rhs.ChampFormat.Add(new ChampFormat("NumSejourSSR", DbType.String, numSejour));
-                rhs.ChampFormat.Add(new ChampFormat("NumAdministratif", DbType.String, "A" + numSejour));
-                rhs.ChampFormat.Add(new ChampFormat("TypeHospit", DbType.String, "1"));
-                rhs.ChampFormat.Add(new ChampFormat("NumeroSemaine", DbType.String, "022016"));
-                rhs.ChampFormat.Add(new ChampFormat("JourneeHWE", DbType.String, "11111"));
-                rhs.ChampFormat.Add(new ChampFormat("JourneeWE", DbType.String, "11"));
-                rhs.ChampFormat.Add(new ChampFormat("NumUm", DbType.String, "1001"));
-                rhs.ChampFormat.Add(new ChampFormat("DateEntree", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("DateSortie", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("DatesPresences", DbType.String, new RHSSrv().CalculerChampDatesPresences("022016", "11111", "11")));
-                Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_RHS, rhs);
-            }
+                AjouterRHS(numSejour, "1", "022016", "11111", "11");
 
-            SaSrv saSrv = new SaSrv();
-            saSrv.Enregistrer(Fichier("sa.txt",
+            ChargerSA(
                 "930101;SAC_SSR;;SAC de rééducation",
                 "932111;SAMT_SSR;;Imagerie",
                 "936201;SAMTM;;Masso-kinésithérapie",
-                "936301;SAMTP;;Balnéothérapie"));
-            saSrv.MAJUmSAC(new List<SA> { new SA("930101", "1001", "750712184") });
-        }
-
-        private string Fichier(string nom, params string[] lignes)
-        {
-            string chemin = Path.Combine(Repertoire, nom);
-            File.WriteAllLines(chemin, lignes);
-            return chemin;
-        }
-
-        private static string[] CodesErreur(dsControle ds)
-        {
-            return ds.ERREUR.Rows.Cast<DataRow>().Select(r => r["CodeControle"].ToString()).Distinct().OrderBy(c => c).ToArray();
+                "936301;SAMTP;;Balnéothérapie");
+            RattacherUM("1001", "930101");
         }
 
         [Fact]
@@ -92,7 +42,7 @@ namespace Quatevia.ENCC.Aramis.Tests
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { "930101", "930101" }, srv.RecupererTous().Select(c => c.NumSACCorresp));
             Assert.Equal(new[] { 20, 4 }, srv.RecupererTous().Select(c => c.PointSIIPSRelationel));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(9).ImportOK);
+            Assert.True(ImportOK(9));
             Assert.True(File.Exists(csv));
         }
 
@@ -108,7 +58,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { 3, 5 }, srv.RecupererTous().Select(c => c.NombreUOConso));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(10).ImportOK);
+            Assert.True(ImportOK(10));
             Assert.Contains("932111;Imagerie;8;", File.ReadAllLines(csv));
         }
 
@@ -126,7 +76,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { "PCM+051", "ZZR+056" }, srv.RecupererTous().Select(c => c.CodecdARR));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(11).ImportOK);
+            Assert.True(ImportOK(11));
             Assert.Contains("936201;Masso-kinésithérapie;75;", File.ReadAllLines(csv, System.Text.Encoding.Default));
         }
 
@@ -153,8 +103,7 @@ namespace Quatevia.ENCC.Aramis.Tests
             Assert.Equal(new[] { "F11-C02", "F11-C04", "F11-C18", "F11-C23", "F11-C24" }, CodesErreur(ds));
             Assert.Empty(f11.RecupererTous());
 
-            FichierImportSrv fichiers = new FichierImportSrv();
-            Assert.False(fichiers.RecupererFichierImportParId(9).ImportOK || fichiers.RecupererFichierImportParId(10).ImportOK || fichiers.RecupererFichierImportParId(11).ImportOK);
+            Assert.False(ImportOK(9) || ImportOK(10) || ImportOK(11));
         }
     }
 }

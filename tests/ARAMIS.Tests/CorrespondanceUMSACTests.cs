@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data;
 using System.IO;
-using System.Linq;
 using Quatevia.ENCC.Aramis.DOMAINE;
 using Quatevia.ENCC.Aramis.Service;
 using Quatevia.ENCC.AramisBase.DOMAINE;
@@ -16,8 +14,6 @@ namespace Quatevia.ENCC.Aramis.Tests
     /// </summary>
     public class CorrespondanceUMSACTests : Contexte
     {
-        private const string FINESS = "750712184";
-
         /// <summary>
         /// Etablissement dont les RHS portent les UM 1001 et 1002, SA du paramétrage ARCAnH (SAC 931111 et 932222, un SAMT),
         /// étapes B, C et D validées
@@ -26,34 +22,15 @@ namespace Quatevia.ENCC.Aramis.Tests
         {
             CreerEtablissement(FINESS, Statut.dgf);
 
-            Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS);
             foreach (string numUm in new[] { "1001", "1002", "1002" })
-            {
-                Format rhs = new Format();
-                foreach (string champ in new[] { "NumSejourSSR", "NumAdministratif", "TypeHospit", "NumeroSemaine", "JourneeHWE", "JourneeWE", "DatesPresences" })
-                    rhs.ChampFormat.Add(new ChampFormat(champ, DbType.String, null));
-                rhs.ChampFormat.Add(new ChampFormat("DateEntree", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("DateSortie", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("NumUm", DbType.String, numUm));
-                Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_RHS, rhs);
-            }
+                InsererRHS(numUm: numUm);
 
-            new SaSrv().Enregistrer(Fichier("sa.txt",
+            ChargerSA(
                 "931111;SAC_SSR;;SAC de rééducation neurologique",
                 "932222;SAC_SSR;;SAC de rééducation locomotrice",
-                "933311;SAMT_SSR;;Imagerie"));
+                "933311;SAMT_SSR;;Imagerie");
 
-            EtapeSrv etapeSrv = new EtapeSrv();
-            etapeSrv.ValiderEtape(EnumEtape.B_IMPORT);
-            etapeSrv.ValiderEtape(EnumEtape.C_PARAM);
-            etapeSrv.ValiderEtape(EnumEtape.D_IDENT_SEJ);
-        }
-
-        private string Fichier(string nom, params string[] lignes)
-        {
-            string chemin = Path.Combine(Repertoire, nom);
-            File.WriteAllLines(chemin, lignes);
-            return chemin;
+            ValiderEtapes(EnumEtape.B_IMPORT, EnumEtape.C_PARAM, EnumEtape.D_IDENT_SEJ);
         }
 
         /// <summary>
@@ -65,11 +42,6 @@ namespace Quatevia.ENCC.Aramis.Tests
             foreach (RHS rhs in new RHSSrv().RecupererUm())
                 grille.Add(new SA { Finess_UM = FINESS, NumUm = rhs.NumUm, Numero = rhs.NumUm == "1001" ? sac1001 : sac1002 });
             return grille;
-        }
-
-        private static string[] CodesErreur(dsControle ds)
-        {
-            return ds.ERREUR.Rows.Cast<DataRow>().Select(r => r["CodeControle"].ToString()).Distinct().OrderBy(c => c).ToArray();
         }
 
         [Fact]
@@ -101,7 +73,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Equal("932222", new SaSrv().RecupererSAParUM(FINESS, "1001", true).Numero);
             Assert.Equal("931111", new SaSrv().RecupererSAParUM(FINESS, "1002", true).Numero);
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(1).ImportOK);
+            Assert.True(ImportOK(1));
             Assert.Equal(VerPMSISRV.TypeImportUMSAC.FichierCorresp, new VerPMSISRV().ObtenirTypeUmSac());
         }
 
@@ -116,7 +88,7 @@ namespace Quatevia.ENCC.Aramis.Tests
             srv.Idfichier = 1;
             srv.Nomfichier = f1;
             Assert.Equal(new[] { "F1-C01", "F1-C02", "F1-C03", "F1-C04", "F1-C05", "F1-C07" }, CodesErreur(srv.ControleFichierUMSAC(f1)));
-            Assert.False(new FichierImportSrv().RecupererFichierImportParId(1).ImportOK);
+            Assert.False(ImportOK(1));
             Assert.True(File.Exists(Etat.EtabEnCours.CheminFichiers + ConfigurationManager.AppSettings["RAPPORT_ERREUR_UMSAC"] + ".csv"));
 
             // Grille : SAC vide pour l'UM 1001, SAC 932222 choisie pour aucune UM

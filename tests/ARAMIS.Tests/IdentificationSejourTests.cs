@@ -23,22 +23,11 @@ namespace Quatevia.ENCC.Aramis.Tests
         {
             CreerEtablissement("750712184", Statut.dgf);
 
-            Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS);
-            foreach (string[] sejour in new[] { new[] { "0000001", "ADM0001", "022016" }, new[] { "0000001", "ADM0001", "032016" }, new[] { "0000002", "ADM0002", "022016" } })
-            {
-                Format rhs = new Format();
-                rhs.ChampFormat.Add(new ChampFormat("NumSejourSSR", DbType.String, sejour[0]));
-                rhs.ChampFormat.Add(new ChampFormat("NumAdministratif", DbType.String, sejour[1]));
-                rhs.ChampFormat.Add(new ChampFormat("NumeroSemaine", DbType.String, sejour[2]));
-                foreach (string champ in new[] { "TypeHospit", "JourneeHWE", "JourneeWE", "NumUm", "DatesPresences" })
-                    rhs.ChampFormat.Add(new ChampFormat(champ, DbType.String, null));
-                rhs.ChampFormat.Add(new ChampFormat("DateEntree", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("DateSortie", DbType.DateTime, null));
-                Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_RHS, rhs);
-            }
+            InsererRHS(numSejour: "0000001", numAdministratif: "ADM0001", semaine: "022016");
+            InsererRHS(numSejour: "0000001", numAdministratif: "ADM0001", semaine: "032016");
+            InsererRHS(numSejour: "0000002", numAdministratif: "ADM0002", semaine: "022016");
 
-            new EtapeSrv().ValiderEtape(EnumEtape.B_IMPORT);
-            new EtapeSrv().ValiderEtape(EnumEtape.C_PARAM);
+            ValiderEtapes(EnumEtape.B_IMPORT, EnumEtape.C_PARAM);
         }
 
         /// <summary>
@@ -47,8 +36,7 @@ namespace Quatevia.ENCC.Aramis.Tests
         /// </summary>
         private dsControle ImporterFichier0(params string[] lignes)
         {
-            string chemin = Path.Combine(Repertoire, "F0.txt");
-            File.WriteAllLines(chemin, lignes);
+            string chemin = Fichier("F0.txt", lignes);
 
             Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumSejInterne;
             FichierImportSrv srvFicImport = new FichierImportSrv();
@@ -88,7 +76,7 @@ namespace Quatevia.ENCC.Aramis.Tests
             RHSSrv srvRhs = new RHSSrv();
             Assert.Equal(new[] { "0000001", "0000001" }, srvRhs.RecupererRHS(TypeIdentSejour.NumSejInterne, "A001").Select(r => r.NumsejourSSR).ToArray());
             Assert.Equal("ADM0002", srvRhs.RecupererRHS(TypeIdentSejour.NumSejInterne, "A002").Single().NumAdministratif);
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(0).ImportOK);
+            Assert.True(ImportOK(0));
             Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.D_IDENT_SEJ).Valide);
             Assert.Equal(TypeIdentSejour.NumSejInterne, new EtablissementSrv().RecupererEtabEnCours().IdentSej);
         }
@@ -102,12 +90,11 @@ namespace Quatevia.ENCC.Aramis.Tests
             // numéro administratif vide (F0-C01), ligne sans séparateur (CG001)
             dsControle ds = ImporterFichier0("ADM0001;A001", "ADM0009;", ";A003", "sans separateur");
 
-            Assert.Equal(new[] { "CG001", "CG007", "F0-C01", "F0-C02", "F0-C03" },
-                ds.ERREUR.Rows.Cast<DataRow>().Select(r => r["CodeControle"].ToString()).Distinct().OrderBy(c => c).ToArray());
+            Assert.Equal(new[] { "CG001", "CG007", "F0-C01", "F0-C02", "F0-C03" }, CodesErreur(ds));
             Assert.Equal("ADM0002", ds.ERREUR.Rows.Cast<DataRow>().Single(r => r["CodeControle"].ToString() == "F0-C02")["Erreur"].ToString().Trim('"'));
             Assert.False(Etat.BaseEtab.VerificationTableExist("CORRESP_SEJOUR"));
             Assert.Empty(new RHSSrv().RecupererRHS(TypeIdentSejour.NumSejInterne, "A001"));
-            Assert.False(new FichierImportSrv().RecupererFichierImportParId(0).ImportOK);
+            Assert.False(ImportOK(0));
             Assert.False(new EtapeSrv().RecupererEtape(EnumEtape.D_IDENT_SEJ).Valide);
 
             // Lien du rapport des erreurs (ucImportFichier) : rapport HTML dans frmReportView

@@ -67,38 +67,18 @@ namespace Quatevia.ENCC.Aramis.Tests
             string signature;
             using (MD5 md5 = MD5.Create())
                 signature = BitConverter.ToString(md5.ComputeHash(File.ReadAllBytes(racine + "in.zip").Concat(File.ReadAllBytes(racine + "out.zip")).ToArray())).Replace("-", "");
-            Directory.CreateDirectory(Plateforme);
-            File.WriteAllLines(Path.Combine(Plateforme, parties[0] + "." + parties[1] + "." + parties[2] + ".txt"),
+            Directory.CreateDirectory(Contexte.Plateforme);
+            File.WriteAllLines(Path.Combine(Contexte.Plateforme, parties[0] + "." + parties[1] + "." + parties[2] + ".txt"),
                 new[] { "NomArchive=" + nom, "SignatureArchive=" + signature }.Concat(autresInfos));
             return signature;
-        }
-
-        /// <summary>
-        /// Dossier tenant lieu de plateforme e-PMSI (paramètre PLATEFORME_EPMSI, relatif au dossier du programme)
-        /// </summary>
-        internal static string Plateforme
-        {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["PLATEFORME_EPMSI"].Replace('\\', Path.DirectorySeparatorChar)); }
         }
     }
 
     /// <summary>
     /// Import de l'archive PMSI (étape B, écran ucImportationEPmsi)
     /// </summary>
-    public class ImportPmsiTests : Contexte, IDisposable
+    public class ImportPmsiTests : Contexte
     {
-        private const string FINESS = "750712184";
-
-        /// <summary>
-        /// Retire la plateforme e-PMSI du test, puis le contexte
-        /// </summary>
-        public new void Dispose()
-        {
-            if (Directory.Exists(ArchivePmsi.Plateforme))
-                Directory.Delete(ArchivePmsi.Plateforme, true);
-            base.Dispose();
-        }
-
         [Fact]
         public void ImportM12ChargeLesRHSSignaleLesDoublonsEtLesErreursLEGEtValideLEtapeB()
         {
@@ -156,13 +136,12 @@ namespace Quatevia.ENCC.Aramis.Tests
         public void LesRHSSansUMOuAPresenceAutreQue0Ou1SontSignalesEtLesRHSABSEcartes()
         {
             CreerEtablissement(FINESS, Statut.dgf);
-            string fichier = Path.Combine(Repertoire, FINESS + ".2016.12.rhs.rtt.txt");
-            File.WriteAllLines(fichier, new[] {
+            string fichier = Fichier(FINESS + ".2016.12.rhs.rtt.txt",
                 ArchivePmsi.LigneRHS("0000001", "ADM001", "012016", "1111111", "1001"),
                 ArchivePmsi.LigneRHS("0000002", "ADM002", "012016", "1111111", ""),
                 ArchivePmsi.LigneRHS("0000003", "ADM003", "022016", "1112111", "1001"),
                 ArchivePmsi.LigneRHS("0000004", "ADM004", "022016", "0000000", "1001", "RHSABS"),
-                ArchivePmsi.LigneRHS("0000005", "ADM005", "532015", "1111111", "1001") });
+                ArchivePmsi.LigneRHS("0000005", "ADM005", "532015", "1111111", "1001"));
 
             RHSSrv srv = new RHSSrv();
             srv.SupprimerRHS();

@@ -1,8 +1,6 @@
-using System.Data;
 using System.IO;
 using System.Linq;
 using Quatevia.ENCC.Aramis.Service;
-using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.AramisBase.SERVICE;
 using Xunit;
 
@@ -18,39 +16,11 @@ namespace Quatevia.ENCC.Aramis.Tests
         /// </summary>
         private void PreparerSejoursEtSA(params string[] lignesSA)
         {
-            CreerEtablissement("750712184", Statut.dgf);
-            Etat.EtabEnCours.IdentSej = TypeIdentSejour.NumSejourPMSI;
-
-            Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS);
+            CreerEtablissementParNumSejourSSR();
             foreach (string numSejour in new[] { "1000001", "1000002" })
-            {
-                Format rhs = new Format();
-                rhs.ChampFormat.Add(new ChampFormat("NumSejourSSR", DbType.String, numSejour));
-                rhs.ChampFormat.Add(new ChampFormat("NumAdministratif", DbType.String, "A" + numSejour));
-                rhs.ChampFormat.Add(new ChampFormat("TypeHospit", DbType.String, "1"));
-                rhs.ChampFormat.Add(new ChampFormat("NumeroSemaine", DbType.String, "022016"));
-                rhs.ChampFormat.Add(new ChampFormat("JourneeHWE", DbType.String, "11111"));
-                rhs.ChampFormat.Add(new ChampFormat("JourneeWE", DbType.String, "11"));
-                rhs.ChampFormat.Add(new ChampFormat("NumUm", DbType.String, "1001"));
-                rhs.ChampFormat.Add(new ChampFormat("DateEntree", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("DateSortie", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("DatesPresences", DbType.String, ""));
-                Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_RHS, rhs);
-            }
+                AjouterRHS(numSejour, "1", "022016", "11111", "11", "");
 
-            new SaSrv().Enregistrer(Fichier("sa.txt", lignesSA));
-        }
-
-        private string Fichier(string nom, params string[] lignes)
-        {
-            string chemin = Path.Combine(Repertoire, nom);
-            File.WriteAllLines(chemin, lignes);
-            return chemin;
-        }
-
-        private static string[] CodesErreur(dsControle ds)
-        {
-            return ds.ERREUR.Rows.Cast<DataRow>().Select(r => r["CodeControle"].ToString()).Distinct().OrderBy(c => c).ToArray();
+            ChargerSA(lignesSA);
         }
 
         [Fact]
@@ -65,7 +35,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { "1000001", "1000002" }, srv.RecupererTous().Select(a => a.Identifiantsejour));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(12).ImportOK);
+            Assert.True(ImportOK(12));
             Assert.Contains("2;;;", File.ReadAllLines(csv));
         }
 
@@ -79,7 +49,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Equal(new[] { "F12-C01", "F12-C02" }, CodesErreur(ds));
             Assert.Empty(srv.RecupererTous());
-            Assert.False(new FichierImportSrv().RecupererFichierImportParId(12).ImportOK);
+            Assert.False(ImportOK(12));
         }
 
         [Fact]
@@ -94,7 +64,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Empty(ds.ERREUR.Rows);
             Assert.Equal(new[] { 45, 30 }, srv.RecupererTous().Select(c => c.NombreMinute));
-            Assert.True(new FichierImportSrv().RecupererFichierImportParId(13).ImportOK);
+            Assert.True(ImportOK(13));
             Assert.Contains("75;;;", File.ReadAllLines(csv));
         }
 
@@ -108,7 +78,7 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Equal(new[] { "F13-C01", "F13-C02", "F13-C03" }, CodesErreur(ds));
             Assert.Empty(srv.RecupererTous());
-            Assert.False(new FichierImportSrv().RecupererFichierImportParId(13).ImportOK);
+            Assert.False(ImportOK(13));
         }
     }
 }

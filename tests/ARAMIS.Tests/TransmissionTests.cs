@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Configuration;
-using System.Data;
 using System.IO;
 using System.Linq;
 using Quatevia.ENCC.Aramis.Service;
@@ -18,16 +16,6 @@ namespace Quatevia.ENCC.Aramis.Tests
     /// </summary>
     public class TransmissionTests : Contexte
     {
-        private const string FINESS = "750712184";
-
-        /// <summary>
-        /// Dossier tenant lieu de plateforme e-PMSI (paramètre PLATEFORME_EPMSI, relatif au dossier du programme)
-        /// </summary>
-        private static string Plateforme
-        {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["PLATEFORME_EPMSI"].Replace('\\', Path.DirectorySeparatorChar)); }
-        }
-
         /// <summary>
         /// Ligne RHA au format lu par RHASrv.Enregistrer : NumSeqSej (52, 7), NumSeqRHS (59, 3), semaine (104, 6)
         /// </summary>
@@ -42,45 +30,23 @@ namespace Quatevia.ENCC.Aramis.Tests
         /// </summary>
         private void PreparerEtapesAaF()
         {
-            Etablissement etab = CreerEtablissement(FINESS, Statut.dgf);
+            Etablissement etab = CreerEtablissementParNumSejourSSR();
             etab.PeriodeMois = 12;
             etab.PeriodeAnnee = 2016;
             etab.PeriodeModeTest = false;
-            etab.IdentSej = TypeIdentSejour.NumSejourPMSI;
             etab.RepSauvegarde = Path.Combine(Repertoire, "sauvegarde");
 
-            Etat.BaseEtab.CreationNouvelleTable(RequeteSSR.CREATION_TABLE_RHS);
             foreach (string numSejour in new[] { "1000001", "1000002" })
-            {
-                Format rhs = new Format();
-                rhs.ChampFormat.Add(new ChampFormat("NumSejourSSR", DbType.String, numSejour));
-                rhs.ChampFormat.Add(new ChampFormat("NumAdministratif", DbType.String, "A" + numSejour));
-                rhs.ChampFormat.Add(new ChampFormat("TypeHospit", DbType.String, "1"));
-                rhs.ChampFormat.Add(new ChampFormat("NumeroSemaine", DbType.String, "022016"));
-                rhs.ChampFormat.Add(new ChampFormat("JourneeHWE", DbType.String, "11111"));
-                rhs.ChampFormat.Add(new ChampFormat("JourneeWE", DbType.String, "00"));
-                rhs.ChampFormat.Add(new ChampFormat("NumUm", DbType.String, "1001"));
-                rhs.ChampFormat.Add(new ChampFormat("DateEntree", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("DateSortie", DbType.DateTime, null));
-                rhs.ChampFormat.Add(new ChampFormat("DatesPresences", DbType.String, "20160111;20160112;20160113;20160114;20160115;"));
-                Etat.BaseEtab.Insertion(RequeteSSR.INSERTION_RHS, rhs);
-            }
+                AjouterRHS(numSejour, "1", "022016", "11111", "00", "20160111;20160112;20160113;20160114;20160115;");
             new SejourDoublonSrv().ControleDoublonSejour("rhs");
             string racine = Etat.EtabEnCours.CheminEtablissement + ConfigurationManager.AppSettings["REP_PMSI"] + FINESS + ".2016.12.";
             Directory.CreateDirectory(Path.GetDirectoryName(racine.Replace('\\', Path.DirectorySeparatorChar)));
             File.WriteAllLines(racine + "rha", new[] { LigneRHA("0000001", "001"), LigneRHA("0000002", "001") });
 
-            new SaSrv().Enregistrer(Fichier("sa.txt", "931111;SAC_SSR;;SAC de rééducation", "936612;SA_SPECIFIQUE;;Appareil roulant individuel"));
-            new SaSrv().MAJUmSAC(new List<SA> { new SA { Finess_UM = FINESS, NumUm = "1001", Numero = "931111" } });
+            ChargerSA("931111;SAC_SSR;;SAC de rééducation", "936612;SA_SPECIFIQUE;;Appareil roulant individuel");
+            RattacherUM("1001", "931111");
             new VerPMSISRV().EnregistrerTypeUmSac(VerPMSISRV.TypeImportUMSAC.Manuel);
             new F12_AppareilRoulantSrv().ControleFichier(Fichier("f12.txt", "1000002"));
-        }
-
-        private string Fichier(string nom, params string[] lignes)
-        {
-            string chemin = Path.Combine(Repertoire, nom);
-            File.WriteAllLines(chemin, lignes);
-            return chemin;
         }
 
         /// <summary>
@@ -141,16 +107,9 @@ namespace Quatevia.ENCC.Aramis.Tests
             Assert.Contains("n'existe pas", File.ReadAllText(journal));
 
             Directory.CreateDirectory(Plateforme);
-            try
-            {
-                Assert.True(srv.EnvoyerEPMSI(fichiers, ""));
-                Assert.Equal(new[] { FINESS + ".2016.encssr.zip" }, Directory.GetFiles(Plateforme).Select(Path.GetFileName));
-                Assert.Contains("Fichier déposé : " + FINESS + ".2016.encssr.zip", File.ReadAllText(journal));
-            }
-            finally
-            {
-                Directory.Delete(Plateforme, true);
-            }
+            Assert.True(srv.EnvoyerEPMSI(fichiers, ""));
+            Assert.Equal(new[] { FINESS + ".2016.encssr.zip" }, Directory.GetFiles(Plateforme).Select(Path.GetFileName));
+            Assert.Contains("Fichier déposé : " + FINESS + ".2016.encssr.zip", File.ReadAllText(journal));
         }
     }
 }
