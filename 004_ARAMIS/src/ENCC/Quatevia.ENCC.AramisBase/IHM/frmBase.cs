@@ -17,6 +17,16 @@ namespace Quatevia.ENCC.AramisBase.IHM
         /// <param name="ex">Exception à afficher</param>
         public void AfficherErreur(Exception ex)
         {
+            AfficherErreur(ex, this.Name);
+        }
+
+        /// <summary>
+        /// Affichage commun aux fenêtres et aux écrans (ucBase)
+        /// </summary>
+        /// <param name="ex">Exception à afficher</param>
+        /// <param name="contexte">Nom de la fenêtre ou de l'écran, tracé avec l'erreur</param>
+        internal static void AfficherErreur(Exception ex, string contexte)
+        {
             if (ex is AramisInfoException)
             {
                 string titre = ((AramisInfoException)ex).TitreFenetre;
@@ -28,7 +38,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
             if (!(ex is AramisException))
             {
                 LogManager.fatal("ERREUR : " + ex.Message);
-                LogManager.fatal("Context : " + this.Name);
+                LogManager.fatal("Context : " + contexte);
                 LogManager.fatal("Stack_trace : " + ex.StackTrace);
             }
             MessageEnc.MessageError("Erreur", ex.Message);

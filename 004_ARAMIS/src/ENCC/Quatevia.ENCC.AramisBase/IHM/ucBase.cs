@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Quatevia.ENCC.AramisBase.Common;
-using Quatevia.ENCC.AramisBase.COMMON;
 
 namespace Quatevia.ENCC.AramisBase.IHM
 {
@@ -26,21 +24,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
         /// <param name="ex">Exception à afficher</param>
         public void AfficherErreur(Exception ex)
         {
-            if (ex is AramisInfoException)
-            {
-                string titre = ((AramisInfoException)ex).TitreFenetre;
-                MessageEnc.MessageInfo(string.IsNullOrEmpty(titre) ? "Information" : titre, ex.Message);
-                return;
-            }
-
-            // Les AramisException sont tracées à leur création
-            if (!(ex is AramisException))
-            {
-                LogManager.fatal("ERREUR : " + ex.Message);
-                LogManager.fatal("Context : " + this.Name);
-                LogManager.fatal("Stack_trace : " + ex.StackTrace);
-            }
-            MessageEnc.MessageError("Erreur", ex.Message);
+            frmBase.AfficherErreur(ex, this.Name);
         }
     }
 }
