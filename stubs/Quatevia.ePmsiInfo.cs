@@ -13,13 +13,15 @@
 //   (ex. "2016.2.0.0") ; seules celles de l'année demandée sont listées, de la plus ancienne à la plus récente.
 // Archive PMSI dans le dossier de sauvegarde : "<FINESS>.<ANNEE>.<MOIS>.<horodatage>.in.zip" et ".out.zip" ;
 // SearchBackUpFile rend le chemin de la racine terminé par "." (racine + "in.zip" / "out.zip") : celle de
-// nomArchive, sinon la plus récente (ordre des noms) des archives complètes de la période ; la signature
-// n'est pas recalculée sur les fichiers (celle de la plateforme fait foi).
+// nomArchive, sinon la plus récente (ordre des noms) des archives complètes de la période ; sa signature
+// (MD5 des octets de in.zip suivis de ceux de out.zip, hexadécimal en majuscules sans tirets) doit être celle
+// demandée (SignatureArchive de la plateforme), sauf si aucune n'est demandée ou si elle vaut "KO".
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using Quatevia.ePOP3.Network;
 
@@ -181,14 +183,34 @@ namespace Quatevia.ePmsiInfo
                     throw new EPmsiInfoException(EPmsiInfoException.CodErreur.NI_IN_NI_OUT, "Ni " + racine + "in.zip ni " + racine + "out.zip dans " + DossierSauvegarde);
                 if (!inPresent || !outPresent)
                     throw new EPmsiInfoException(EPmsiInfoException.CodErreur.ND_IN_ND_OUT, (inPresent ? racine + "out.zip" : racine + "in.zip") + " absent de " + DossierSauvegarde);
-                return Path.Combine(DossierSauvegarde, racine);
+                return VerifierSignature(Path.Combine(DossierSauvegarde, racine), signature);
             }
 
             List<string> completes = racinesIn.FindAll(r => racinesOut.Contains(r));
             if (completes.Count == 0)
                 throw new EPmsiInfoException(EPmsiInfoException.CodErreur.ND_IN_ND_OUT, "Aucune archive PMSI complète (in et out) " + finess + "." + annee + "." + mois + " dans " + DossierSauvegarde);
             completes.Sort(StringComparer.Ordinal);
-            return Path.Combine(DossierSauvegarde, completes[completes.Count - 1]);
+            return VerifierSignature(Path.Combine(DossierSauvegarde, completes[completes.Count - 1]), signature);
+        }
+
+        /// <summary>
+        /// Rend la racine si la signature de ses fichiers in.zip et out.zip est celle demandée (ou si aucune n'est demandée)
+        /// </summary>
+        private string VerifierSignature(string racine, string signature)
+        {
+            if (string.IsNullOrEmpty(signature) || signature == "KO")
+                return racine;
+            byte[] octetsIn = File.ReadAllBytes(racine + "in.zip");
+            byte[] octetsOut = File.ReadAllBytes(racine + "out.zip");
+            byte[] octets = new byte[octetsIn.Length + octetsOut.Length];
+            octetsIn.CopyTo(octets, 0);
+            octetsOut.CopyTo(octets, octetsIn.Length);
+            string signatureFichiers;
+            using (MD5 md5 = MD5.Create())
+                signatureFichiers = BitConverter.ToString(md5.ComputeHash(octets)).Replace("-", "");
+            if (signatureFichiers != signature)
+                throw new EPmsiInfoException(EPmsiInfoException.CodErreur.ND_IN_ND_OUT, "La signature de " + racine + "in.zip / out.zip n'est pas celle de l'archive transmise");
+            return racine;
         }
 
         private bool EstFiltre(string nom)

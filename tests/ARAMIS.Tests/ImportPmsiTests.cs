@@ -133,6 +133,25 @@ namespace Quatevia.ENCC.Aramis.Tests
         }
 
         [Fact]
+        public void LeRapportLEGDUnePeriodeDeTestEstRetrouveParLaPeriodeDeTestRechargee()
+        {
+            CreerEtablissement(FINESS, Statut.dgf);
+            string sauvegarde = Path.Combine(Repertoire, "test");
+            ArchivePmsi.Creer(sauvegarde, FINESS, 12, "20170115103000", new[] { ArchivePmsi.LigneRHS("0000001", "ADM001", "012016", "1111111", "1001") },
+                FINESS + ";12;2016;0000001;1;C101\r\n");
+
+            // Import de la période de test : la période prend le mois de l'archive
+            Periode p = new Periode("Période de test 2016", 0, 2016, true);
+            string nomRacine = new ImporterSrv().RecupereFichierValiderEPmsi(FINESS, ref p, sauvegarde);
+            string repPmsi = Etat.EtabEnCours.CheminEtablissement + ConfigurationManager.AppSettings["REP_PMSI"];
+            new QuateviaZipNetLib { OutputFolder = repPmsi, ZipFileName = nomRacine + "out.zip" }.Unzip();
+            new LEGSrv(p).GenererRapportErreurLEG(repPmsi + FINESS + ".2016.12.leg");
+
+            // Ecran rechargé : la liste des périodes de ucImportationEPmsi rend la période de test de mois 0
+            Assert.True(new LEGSrv(new Periode("Période de test 2016", 0, 2016, true)).NomFichierRapport.Exists);
+        }
+
+        [Fact]
         public void LesRHSSansUMOuAPresenceAutreQue0Ou1SontSignalesEtLesRHSABSEcartes()
         {
             CreerEtablissement(FINESS, Statut.dgf);

@@ -37,8 +37,8 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
         {
             get
             {
-                return new FileInfo(Etat.EtabEnCours.CheminFichiers + "RapportErreurLEG_" + _periode.Annee + "_" + _periode.Mois.ToString("00")
-                    + (_periode.ModeTest ? "_TEST" : "") + ".html");
+                return new FileInfo(Etat.EtabEnCours.CheminFichiers + "RapportErreurLEG_" + _periode.Annee + "_"
+                    + (_periode.ModeTest ? "TEST" : _periode.Mois.ToString("00")) + ".html");
             }
         }
 
