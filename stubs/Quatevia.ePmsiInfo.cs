@@ -21,7 +21,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using Quatevia.ePOP3.Network;
 
@@ -200,15 +199,7 @@ namespace Quatevia.ePmsiInfo
         {
             if (string.IsNullOrEmpty(signature) || signature == "KO")
                 return racine;
-            byte[] octetsIn = File.ReadAllBytes(racine + "in.zip");
-            byte[] octetsOut = File.ReadAllBytes(racine + "out.zip");
-            byte[] octets = new byte[octetsIn.Length + octetsOut.Length];
-            octetsIn.CopyTo(octets, 0);
-            octetsOut.CopyTo(octets, octetsIn.Length);
-            string signatureFichiers;
-            using (MD5 md5 = MD5.Create())
-                signatureFichiers = BitConverter.ToString(md5.ComputeHash(octets)).Replace("-", "");
-            if (signatureFichiers != signature)
+            if (ControlIntegrite.ControlIntegrite.CalculVersion(new[] { racine + "in.zip", racine + "out.zip" }) != signature)
                 throw new EPmsiInfoException(EPmsiInfoException.CodErreur.ND_IN_ND_OUT, "La signature de " + racine + "in.zip / out.zip n'est pas celle de l'archive transmise");
             return racine;
         }
