@@ -288,6 +288,8 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                     {
                         if(etabGeo.FinessGeo == "670780162")
                             param.Periode = 6;
+                        else
+                            param.Periode = periodeChoisie.Mois;
                         infoPMSI = ChargerInfoPMSI_Etablissement(etabGeo.FinessGeo, param);
 
 

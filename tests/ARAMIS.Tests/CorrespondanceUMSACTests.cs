@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
 using System.IO;
+using System.Linq;
 using Quatevia.ENCC.Aramis.DOMAINE;
 using Quatevia.ENCC.Aramis.Service;
 using Quatevia.ENCC.AramisBase.DOMAINE;
@@ -87,9 +89,15 @@ namespace Quatevia.ENCC.Aramis.Tests
             F01_CorrespUMSACSrv srv = new F01_CorrespUMSACSrv();
             srv.Idfichier = 1;
             srv.Nomfichier = f1;
-            Assert.Equal(new[] { "F1-C01", "F1-C02", "F1-C03", "F1-C04", "F1-C05", "F1-C07" }, CodesErreur(srv.ControleFichierUMSAC(f1)));
+            dsControle ds = srv.ControleFichierUMSAC(f1);
+            Assert.Equal(new[] { "F1-C01", "F1-C02", "F1-C03", "F1-C04", "F1-C05", "F1-C07" }, CodesErreur(ds));
             Assert.False(ImportOK(1));
             Assert.True(File.Exists(Etat.EtabEnCours.CheminFichiers + ConfigurationManager.AppSettings["RAPPORT_ERREUR_UMSAC"] + ".csv"));
+            // Table ERREUR : nom du fichier de chaque erreur, puis suppression des erreurs du fichier 1
+            Assert.Equal(ds.ERREUR.Rows.Cast<DataRow>().Select(r => r["NomFichier"].ToString()),
+                Etat.BaseEtab.Selection("select NomFichier from ERREUR where IdFichier = 1").Select(r => r[0].ToString()));
+            new ErreurSrv().SupprimerErreurFichier(1);
+            Assert.Empty(Etat.BaseEtab.Selection("select * from ERREUR where IdFichier = 1"));
 
             // Grille : SAC vide pour l'UM 1001, SAC 932222 choisie pour aucune UM
             srv = new F01_CorrespUMSACSrv();

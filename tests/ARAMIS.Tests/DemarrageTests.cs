@@ -42,6 +42,10 @@ namespace Quatevia.ENCC.Aramis.Tests
             EtablissementSrv srv = new EtablissementSrv();
             Assert.Equal(2, srv.RecupererLesEtablissement().Count);
             Assert.Equal("750712184", srv.RecupererEtabEnCours().FINESS);
+            Etablissement courant = srv.RecupererEtabEnCours();
+            Etat.EtabEnCours = null;
+            Etat.EtabEnCours = courant;
+            Assert.Equal("750712184", Etat.EtabEnCours.FINESS);
             Assert.NotSame(Etat.BaseMain, Etat.BaseEtab);
             Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.A_IDENT_ETAB).Valide);
         }

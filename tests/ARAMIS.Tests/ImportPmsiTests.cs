@@ -152,6 +152,19 @@ namespace Quatevia.ENCC.Aramis.Tests
         }
 
         [Fact]
+        public void HorsSSRLesInfosPMSIDesEtablissementsGeographiquesSontCellesDeLaPeriodeChoisie()
+        {
+            CreerEtablissement(FINESS, Statut.dgf);
+            Etat.ChampPMSI = champPMSI.HAD;
+            Etat.EtabEnCours.ListEtabGeo = new List<EtablissementGeo> { new EtablissementGeo { FinessGeo = "670780162" }, new EtablissementGeo { FinessGeo = "750712192" } };
+            Directory.CreateDirectory(Plateforme);
+            File.WriteAllLines(Path.Combine(Plateforme, "750712192.2016.12.txt"), new[] { "NomArchive=750712192.2016.12.20170115103000" });
+
+            Assert.True(new ImporterSrv().ChargerInfoPMSI(new Periode("M12 2016 validé ARS ", 12, 2016, false)));
+            Assert.Equal("750712192.2016.12.20170115103000", Etat.EtabEnCours.ListEtabGeo[1].NomArchivePMSI);
+        }
+
+        [Fact]
         public void LesRHSSansUMOuAPresenceAutreQue0Ou1SontSignalesEtLesRHSABSEcartes()
         {
             CreerEtablissement(FINESS, Statut.dgf);

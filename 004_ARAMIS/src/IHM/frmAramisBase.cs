@@ -384,6 +384,12 @@ namespace Quatevia.ENCC.AramisBase.IHM
                         return;
                     }
                 }
+                else
+                {
+                    Etat.ConflitUtilisateur = true;
+                    Close();
+                    return;
+                }
             }
             _srvParam.EnregistrerUtilEnCours(nomUtil);            
         }

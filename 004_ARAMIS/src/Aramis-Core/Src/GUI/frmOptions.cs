@@ -170,11 +170,13 @@ namespace Quatevia.ENCC.AramisBase.IHM
                 ciParamEpop.ConfigurationFromScreen();
                 ciParamEpop.ConfigurationToFile();
                                
-                if (Etat.EtabEnCours.RepSauvegarde != txtRepSauvegarde.Text)
+                if (Etat.EtabEnCours.RepSauvegarde != txtRepSauvegarde.Text || Etat.EtabEnCours.CheminEtablissement != txtRepTravail.Text)
                 {
                     EtablissementSrv etabSrv = new EtablissementSrv();
                     Etat.EtabEnCours.RepSauvegarde = txtRepSauvegarde.Text;
                     etabSrv.Enregistrer(Etat.EtabEnCours);
+                    if (Etat.EtabEnCours.CheminEtablissement != txtRepTravail.Text)
+                        ParamRepertoire.SaveParamRepertoire(txtRepTravail.Text, txtRepSauvegarde.Text, "");
                     
                     MessageEnc.MessageInfo("Information", SERVICE.Message.PARAM_ENREGISTRER_OK);
                 }

@@ -45,7 +45,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
             }
             set 
             {
-                bool p = value == null || (Etat._etabEnCours.FINESS + Etat._etabEnCours.Annee != value.FINESS + value.Annee);
+                bool p = value == null || Etat._etabEnCours == null || (Etat._etabEnCours.FINESS + Etat._etabEnCours.Annee != value.FINESS + value.Annee);
 
                
                 Etat._etabEnCours = value;

@@ -483,7 +483,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
 
                             _listeEtab.Remove(_IdentEnCours);
 
-                            if (Etat.EtabEnCours.FINESS == etabSupprimer.FINESS)
+                            if (Etat.EtabEnCours.FINESS + Etat.EtabEnCours.Annee == etabSupprimer.FINESS + etabSupprimer.Annee)
                             {
                                 #region Supprimé établissement courant
 

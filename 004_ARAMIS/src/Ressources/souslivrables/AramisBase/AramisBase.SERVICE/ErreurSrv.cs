@@ -31,7 +31,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                     format.ChampFormat.Add(new ChampFormat("Ligne", 0, 0, DbType.String, erreur.Ligne, null));
                     format.ChampFormat.Add(new ChampFormat("Bloquant", 0, 0, DbType.Boolean, erreur.Bloquant, null));
                     format.ChampFormat.Add(new ChampFormat("NumLigne", 0, 0, DbType.Int32, erreur.NumLigne, null));
-                    format.ChampFormat.Add(new ChampFormat("NomFichier", 0, 0, DbType.String, erreur.Ligne, null));
+                    format.ChampFormat.Add(new ChampFormat("NomFichier", 0, 0, DbType.String, erreur.NomFichier, null));
                     lstFormat.Add(format);
 	            }
 
@@ -109,12 +109,11 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
             try
             {
             if ( Etat.BaseEtab.VerificationTableExist( Requete .TABLE_ERREUR))
-                if (!Etat.BaseEtab.ExecuterRequete(Requete.CREATION_TABLE_ERREUR))
-                    throw new Exception(string.Format(Message.ERREUR_CREATION_TABLE, Requete.TABLE_ERREUR));
+                SupprimerErreurParIdFichier(idFichier);
             }
             catch (Exception exc)
             {
-                throw new AramisException(exc, "CreationTableErreur");
+                throw new AramisException(exc, "SupprimerErreurFichier");
             }
         }
 
