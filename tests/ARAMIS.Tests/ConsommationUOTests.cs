@@ -99,8 +99,11 @@ namespace Quatevia.ENCC.Aramis.Tests
             ds = f11.ControleFichier(Fichier("f11.txt",
                 "1000001;11012016;XXX+999;30;936201;936301;;;;",
                 "1000002;11012016;ZZR+056;0;936201;;;;;",
-                "1000001;12012016;PCM+051;30;936201;;;AA;;"));
-            Assert.Equal(new[] { "F11-C02", "F11-C04", "F11-C18", "F11-C23", "F11-C24" }, CodesErreur(ds));
+                "1000001;12012016;PCM+051;30;936201;;;AA;;",
+                "1000002;12012016;XXX+999;30",
+                "1000002;13012016;XXX+999;30;936201",
+                "1000002;13012016"));
+            Assert.Equal(new[] { "CG002", "F11-C02", "F11-C04", "F11-C18", "F11-C23", "F11-C24" }, CodesErreur(ds));
             Assert.Empty(f11.RecupererTous());
 
             Assert.False(ImportOK(9) || ImportOK(10) || ImportOK(11));

@@ -106,5 +106,21 @@ namespace Quatevia.ENCC.Aramis.Tests
             Assert.Equal(new[] { "F1-C07", "F1-C08" }, CodesErreur(srv.ControleListSA(Grille("", "931111"))));
             Assert.Null(new SaSrv().RecupererSAParUM(FINESS, "1001", true));
         }
+
+        [Fact]
+        public void LeFichierParcoursPatientGardeLOrdreEtSignaleLaSemaineEtLaSACDeLUMSurLaSemaine()
+        {
+            CreerEtablissementParNumSejourSSR();
+            foreach (string numSejour in new[] { "1000001", "1000002" })
+                AjouterRHS(numSejour, "1", "022016", "11111", "11");
+            ChargerSA("931111;SAC_SSR;;SAC de rééducation neurologique", "932222;SAC_SSR;;SAC de rééducation locomotrice");
+
+            // Séjour;Semaine;SAC;Ordre : semaine vide, semaine non numérique, autre SAC pour l'UM 1001 sur la semaine 2
+            F01_ParcoursPatientSrv srv = new F01_ParcoursPatientSrv();
+            dsControle ds = srv.ControleFichier(Fichier("F1b.csv", "1000001;2;931111;3", "1000001;;931111;1", "1000001;S2;931111;1", "1000002;02;932222;1"));
+
+            Assert.Equal(new[] { "F1b-C01", "F1b-C03", "F1b-C07" }, CodesErreur(ds));
+            Assert.Equal(3, srv.ListParcoursPatient.Single().Ordre);
+        }
     }
 }

@@ -95,6 +95,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             if (!controlChampNonNull(s[1])) //F1b-C01
                             {
                                 AjouterErreurDsControl(ref _dsControl, "F1b-C01", Controle.LIB_F1b_C01, ligne, true, LigneinFile);
+                                blnError = true;
                             }
                             else
                             {
@@ -119,7 +120,9 @@ namespace Quatevia.ENCC.Aramis.Service
                             if (!string.IsNullOrEmpty(ParcoursPatient.IdentifiantSejour) && !string.IsNullOrEmpty(ParcoursPatient.NumeroSemaine))
                             {
                                 List<RHS> rhs = new List<RHS>();
-                                rhs = rsrv.RecupererRHSParSemaine(Quatevia.ENCC.AramisBase.SERVICE.Etat.EtabEnCours.IdentSej, ParcoursPatient.IdentifiantSejour, Convert.ToInt32(ParcoursPatient.NumeroSemaine));
+                                int semaine;
+                                if (int.TryParse(ParcoursPatient.NumeroSemaine, out semaine))
+                                    rhs = rsrv.RecupererRHSParSemaine(Quatevia.ENCC.AramisBase.SERVICE.Etat.EtabEnCours.IdentSej, ParcoursPatient.IdentifiantSejour, semaine);
                                 foreach (var r in rhs)
                                 {
                                     lstRHS.Add(r);
@@ -131,15 +134,26 @@ namespace Quatevia.ENCC.Aramis.Service
                                 }
                                 else if (!string.IsNullOrEmpty(ParcoursPatient.NumeroSac))
                                 {
-                                    if (!lstSejSAC.ContainsKey(rhs[0].NumUm))
-                                        lstSejSAC.Add(rhs[0].NumUm, ParcoursPatient.NumeroSac);
+                                    string umSemaine = rhs[0].NumUm + "_" + semaine;
+                                    if (!lstSejSAC.ContainsKey(umSemaine))
+                                        lstSejSAC.Add(umSemaine, ParcoursPatient.NumeroSac);
+                                    else if (lstSejSAC[umSemaine] != ParcoursPatient.NumeroSac) //F1b-C07
+                                    {
+                                        AjouterErreurDsControl(ref _dsControl, "F1b-C07", Controle.LIB_F1b_C07, ligne, true, LigneinFile);
+                                        blnError = true;
+                                    }
                                 }
                             }
                             //Vérif champ 4 Ordre
-                            if (!controlChampNonNull(s[3])) //F1b-C06
+                            int ordre;
+                            if (!controlChampNonNull(s[3]) || !int.TryParse(s[3], out ordre)) //F1b-C06
                             {
                                 AjouterErreurDsControl(ref _dsControl, "F1b-C06", Controle.LIB_F1b_C06, ligne, true, LigneinFile);
                                 blnError = true;
+                            }
+                            else
+                            {
+                                ParcoursPatient.Ordre = ordre;
                             }
                             if (!blnError)
                             {

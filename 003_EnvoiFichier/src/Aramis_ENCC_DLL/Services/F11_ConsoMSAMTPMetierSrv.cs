@@ -145,7 +145,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             flagExistErreurLigne = true;
 
                         }
-                        else if (ccam.VerifExist(splitter[codearr]) || csarr.VerifExist(splitter[codearr]))
+                        else if (splitter.Length <= codearr || ccam.VerifExist(splitter[codearr]) || csarr.VerifExist(splitter[codearr]))
                         {
                             //Controle du nombre de champ
                             if (!controleNombreChamp(strLignefichier, 10))
@@ -238,7 +238,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 {
                                     int nombreminute = 0;
                                     string Dernier2chifdureacte = string.Empty;
-                                    if (splitter[sammt] != string.Empty)
+                                    if (splitter.Length > sammt && splitter[sammt] != string.Empty)
                                         if (splitter[sammt].Length > 4)
                                             Dernier2chifdureacte = splitter[sammt].Substring(splitter[sammt].Length - 2, 2);
 
@@ -381,7 +381,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
 
                             //Code SAMT platau
-                            if (controlChampNonNull(splitter[samtp]))
+                            if (splitter.Length > samtp && controlChampNonNull(splitter[samtp]))
                             {
                                 bool SAMTp = false;
                                 foreach (SA sammtvalide in Plateautechnique)

@@ -659,6 +659,12 @@ namespace Quatevia.ENCC.Aramis.Service {
             }
         }
         
+        public static string LIB_F1b_C07 {
+            get {
+                return ResourceManager.GetString("LIB_F1b_C07", resourceCulture);
+            }
+        }
+        
         public static string LIB_F2_C01 {
             get {
                 return ResourceManager.GetString("LIB_F2_C01", resourceCulture);

@@ -32,6 +32,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception exception)
             {
+                Etat.BaseMain.DropTable(string.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_UCD));
                 throw new AramisException(exception, "UCD-Enregistrer");
             }
             finally

@@ -54,6 +54,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception ex)
             {
+                Etat.BaseMain.DropTable(String.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_CSARR_abc));
                 throw new AramisException(ex, "Enregistrer");
             }
             finally

@@ -53,6 +53,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception ex)
             {
+                Etat.BaseMain.DropTable(String.Format(Requete.DROP_TABLE, RequeteSSR.TABLE_CSARRCollectif));
                 throw new AramisException(ex, "CSARRCollectif-Enregistrer");
             }
             finally
