@@ -179,6 +179,7 @@ namespace Quatevia.ENCC.Aramis
                 if (!_srvImport.ImportArcanH(txtParamArcanh.Text))
                 {
                     txtParamArcanh.BackColor = Color.White;
+                    throw new Quatevia.ENCC.AramisBase.Common.AramisInfoException("Le paramétrage ARCAnH n'a pas pu être importé.");
                 }
 
                 _srvIdentification.Enregistrer(Etat.EtabEnCours);
