@@ -45,7 +45,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
             }
             set 
             {
-                bool p = value == null || Etat._etabEnCours == null || (Etat._etabEnCours.FINESS + Etat._etabEnCours.Annee != value.FINESS + value.Annee);
+                bool changementEtab = value == null || Etat._etabEnCours == null || (Etat._etabEnCours.FINESS + Etat._etabEnCours.Annee != value.FINESS + value.Annee);
 
                
                 Etat._etabEnCours = value;
@@ -58,13 +58,13 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                         if (_eventInit == null)
                             throw new Exception("la méthode déléguée 'RoutineInitBase' doit être renseignée");
 
-                        bool nouveauneBase = !File.Exists(fichierBase);
+                        bool nouvelleBase = !File.Exists(fichierBase);
                         if(_baseEtab != null)
                             _baseEtab.FermetureBase();
 
                         BaseEtab = new GestionBase(new FileInfo(fichierBase));
 
-                        if (nouveauneBase)
+                        if (nouvelleBase)
                             _eventInit();
 
                         if (ChampPMSI == champPMSI.MCO)
@@ -72,7 +72,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                         else if (ChampPMSI == champPMSI.HAD)
                             _etabEnCours.ListEtabGeo = new EtablissementGeoSrv().ObtenirListeEtabGeoHAD(_etabEnCours.FINESS);
 
-                        if (p)
+                        if (changementEtab)
                             _eventRechargeMenu();
                     }                    
                 }
