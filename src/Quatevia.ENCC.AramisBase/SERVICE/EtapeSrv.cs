@@ -186,8 +186,8 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
 
                     fichierImportSrv.BloquerFichiersEtapeFichier(EtapeValide);
                     //Suppression erreur
-                    ErreurSrv travailSrv = new ErreurSrv();
-                    travailSrv.SupprimerToutesErreur();
+                    ErreurSrv erreurSrv = new ErreurSrv();
+                    erreurSrv.SupprimerToutesErreur();
 
                     instance.RechargerTreeView();
                 }
@@ -227,8 +227,8 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                 fichierImportSrv.BloquerFichiersEtapeFichier(EtapeDevalide);
 
                 //Suppression erreur
-                ErreurSrv travailSrv = new ErreurSrv();
-                travailSrv.SupprimerToutesErreur();
+                ErreurSrv erreurSrv = new ErreurSrv();
+                erreurSrv.SupprimerToutesErreur();
 
             }
             catch (Exception ex)

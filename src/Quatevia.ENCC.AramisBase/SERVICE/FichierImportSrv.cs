@@ -353,8 +353,8 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                     format.ChampFormat.Add(new ChampFormat("id", 0, 0, System.Data.DbType.Int32, idFichier, null));
                     Etat.BaseEtab.ExecuterRequete(Requete.UPDATE_FICHIER_ANNULER_PARID, format);
                 }
-                ErreurSrv ats = new ErreurSrv();
-                ats.SupprimerErreurParIdFichier(idFichier);
+                ErreurSrv erreurSrv = new ErreurSrv();
+                erreurSrv.SupprimerErreurParIdFichier(idFichier);
             }
             catch (Exception ex)
             {
