@@ -440,7 +440,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                 {
 
                     string nomFicAttendu = (new StringBuilder()).Append(finess).Append(".").Append(periodeChoisie.Annee).Append(".").Append(periodeChoisie.Mois).ToString();
-                    string champCityPath = string.Empty;
+                    string libelleParametrage = string.Empty;
                     string statut = string.Empty;
                     if (Etat.ChampPMSI == DOMAINE.champPMSI.MCO || Etat.ChampPMSI == DOMAINE.champPMSI.HAD)
                     {
@@ -452,11 +452,11 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                         {
                             statut = "ex-OQN";
                         }
-                        champCityPath = (new StringBuilder()).Append("Finess ").Append(finess).Append(" - Période ").Append(periodeChoisie.Mois.ToString("00")).Append(" - Statut ").Append(statut).Append(".").ToString();
+                        libelleParametrage = (new StringBuilder()).Append("Finess ").Append(finess).Append(" - Période ").Append(periodeChoisie.Mois.ToString("00")).Append(" - Statut ").Append(statut).Append(".").ToString();
                     }
                     else
                     {
-                       champCityPath = (new StringBuilder()).Append("Finess ").Append(finess).Append(" - Période ").Append(periodeChoisie.Mois.ToString("00")).Append(" - Statut ").Append(Etat.EtabEnCours.Statut.ToString().ToUpper()).Append(".").ToString();
+                       libelleParametrage = (new StringBuilder()).Append("Finess ").Append(finess).Append(" - Période ").Append(periodeChoisie.Mois.ToString("00")).Append(" - Statut ").Append(Etat.EtabEnCours.Statut.ToString().ToUpper()).Append(".").ToString();
 
                     }
                     // Exception archive absente
@@ -467,7 +467,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                         messageAttendu = "PAPRICA";
                     if (signatureArchiv == "KO" || signatureArchiv == "")
                     {
-                        throw new AramisInfoException("Il n'y a pas de données transmises sur la plateforme qui correspond à votre paramétrage :\n" + champCityPath);
+                        throw new AramisInfoException("Il n'y a pas de données transmises sur la plateforme qui correspond à votre paramétrage :\n" + libelleParametrage);
                     }
 
                     arch = new Archive();
@@ -524,7 +524,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                     int mois_in = -1;
                     int mois_out = -1;
 
-                    string messAttender = "Une seule « archive PMSI » doit être présente dans le dossier " + dossiersauvegardePMSI +
+                    string messAttendu = "Une seule « archive PMSI » doit être présente dans le dossier " + dossiersauvegardePMSI +
                         ".\n\nUne « archive PMSI » est composée de 2 fichiers nommés : '" + finess
                         + "." + periodeChoisie.Annee + ".Mois.*.in.zip' et '" + finess
                         + "." + periodeChoisie.Annee + ".Mois.*.out.zip'";
@@ -573,7 +573,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                     }
                     if (erreurFichier)
                     {
-                        throw new AramisInfoException(messAttender, "Import PMSI - Période de test");
+                        throw new AramisInfoException(messAttendu, "Import PMSI - Période de test");
                     }
                 }
 
