@@ -38,7 +38,7 @@ namespace Quatevia.ENCC.AramisBase.ISERVICE
         /// </summary>
         bool controlFormatSa(string Sa);
 
-        void AjouterErreurDsControl(ref dsControle dsctrl, string CodeControle, string LibControle, string Erreur, bool Bloquant, int nbligne);
+        void AjouterErreurDsControl(ref dsControle dsctrl, string CodeControle, string LibControle, string Erreur, bool Bloquant, int numligne);
 
         /// <summary>
         /// Controle la présence d'un champ
@@ -50,10 +50,10 @@ namespace Quatevia.ENCC.AramisBase.ISERVICE
         /// <summary>
         /// Contrôle le nombre de champ par ligne
         /// </summary>
-        /// <param name="nomfichier"></param>
+        /// <param name="ligne"></param>
         /// <param name="nombrechamp"></param>
         /// <returns></returns>
-        bool controleNombreChamp(string nomfichier, int nombrechamp);
+        bool controleNombreChamp(string ligne, int nombrechamp);
 
         /// <summary>
         /// Contrôle la cohérence entre deux dates

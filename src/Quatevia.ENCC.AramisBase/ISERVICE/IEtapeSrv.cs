@@ -55,7 +55,7 @@ namespace Quatevia.ENCC.AramisBase.ISERVICE
         /// <summary>
         /// Mettre à jour toutes les étapes
         /// </summary>
-        /// <param name="Visible">tous les étapes seront visibles</param>
-        void MAJTouteEtape(bool Visible);
+        /// <param name="accessible">tous les étapes seront visibles</param>
+        void MAJTouteEtape(bool accessible);
     }
 }
