@@ -122,12 +122,12 @@ namespace Quatevia.ENCC.Aramis
                 List<SA> lstSaSAMT =  new List<SA>();
                 lstSaSAMT = saSrv.RecupererSAParType( TypeSA.SAMT_SSR );
                 // pas de controle particulier pour le fichier 03 MTD + 06 rs opération
-                string fic10 = "", ficpt10 = "";
+                string msgBloquant = "", msgNonBloquant = "";
                 if ( lstSaSAMT.Count > 0 )
                 {
                     bool fichOK = new FichierImportSrv().RecupererFichierImportParId( 10 ).ImportOK;
                     if ( !fichOK )
-                        ficpt10 += "Fichier 10 : il existe au moins une SAMT dans ARCANH, il est préconisé d'importer le fichier 10 Consommation d'UO des SAMT Plateaux produisant des actes pour les patients SSR";
+                        msgNonBloquant += "Fichier 10 : il existe au moins une SAMT dans ARCANH, il est préconisé d'importer le fichier 10 Consommation d'UO des SAMT Plateaux produisant des actes pour les patients SSR";
                 }
 
                 foreach( SA sa in lstSaAppareil )
@@ -136,36 +136,36 @@ namespace Quatevia.ENCC.Aramis
                     {
                         bool fichOK = new FichierImportSrv().RecupererFichierImportParId( 12 ).ImportOK;
                         if ( !fichOK )
-                            fic10 += "Fichier 12 : Liste des séjours ayant bénéficiés d'un appareil roulant, alors que la SA 936612 a été déclarée dans ARCANH\n";
+                            msgBloquant += "Fichier 12 : Liste des séjours ayant bénéficiés d'un appareil roulant, alors que la SA 936612 a été déclarée dans ARCANH\n";
                     }
 
                     if( sa.Numero == "936611" )
                     {
                         if( !new FichierImportSrv().RecupererFichierImportParId( 13 ).ImportOK )
-                            ficpt10 += "\nFichier 13 : Vous avez paramétré la SA SPE SSR Atelier d’appareillage et de confection mais vous n’avez pas transmis le fichier 13 de recueil des minutes d’atelier hors actes CSARR";
+                            msgNonBloquant += "\nFichier 13 : Vous avez paramétré la SA SPE SSR Atelier d’appareillage et de confection mais vous n’avez pas transmis le fichier 13 de recueil des minutes d’atelier hors actes CSARR";
                     }
                 }
 
-                if ( fic10 != string.Empty )
+                if ( msgBloquant != string.Empty )
                 {
-                    fic10 = "La transmission est bloquée car le fichier suivant doit être importé : \n" + fic10;
-                    if ( ficpt10 != string.Empty )
-                        ficpt10 = "\nAutres alertes mais non bloquantes :\n" + ficpt10;
-                    MessageEnc.MessageInfo( "Transmission plateforme bloquée", fic10 + ficpt10 );
+                    msgBloquant = "La transmission est bloquée car le fichier suivant doit être importé : \n" + msgBloquant;
+                    if ( msgNonBloquant != string.Empty )
+                        msgNonBloquant = "\nAutres alertes mais non bloquantes :\n" + msgNonBloquant;
+                    MessageEnc.MessageInfo( "Transmission plateforme bloquée", msgBloquant + msgNonBloquant );
                 }
                 else
                 {
-                    if ( ficpt10 != string.Empty )
+                    if ( msgNonBloquant != string.Empty )
                     {
-                        ficpt10 = ficpt10 + "\n\nConfirmez-vous que c'est correct afin d'effectuer la transmission ?";
-                        if ( !MessageEnc.MessageAsk( "Transmission plateforme - demande de confirmation", ficpt10 ) )
+                        msgNonBloquant = msgNonBloquant + "\n\nConfirmez-vous que c'est correct afin d'effectuer la transmission ?";
+                        if ( !MessageEnc.MessageAsk( "Transmission plateforme - demande de confirmation", msgNonBloquant ) )
                         {
                             return false;
                         }
                     }
                 }
                 
-                retour = ( fic10 == "" );
+                retour = ( msgBloquant == "" );
             }
             catch( Exception exp ) 
             {
