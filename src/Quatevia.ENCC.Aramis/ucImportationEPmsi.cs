@@ -71,8 +71,8 @@ namespace Quatevia.ENCC.Aramis
         /// </summary>
         private void ucImportationEPmsi_Load(object sender, EventArgs e)
         {
-            string sep = new ParamSrv().ObtenirEnvironnementPMSI();
-            this.lblTitre.Text = "Import des données PMSI " + Etat.EtabEnCours.Annee + (string.IsNullOrEmpty(sep) ? "" : " - " + sep);
+            string environnementPMSI = new ParamSrv().ObtenirEnvironnementPMSI();
+            this.lblTitre.Text = "Import des données PMSI " + Etat.EtabEnCours.Annee + (string.IsNullOrEmpty(environnementPMSI) ? "" : " - " + environnementPMSI);
             Cursor.Current = Cursors.WaitCursor;
 
             try
