@@ -106,7 +106,7 @@ namespace Quatevia.ENCC.Aramis
                 }
                 else
                 {
-                    cbxPeriode.Items.Add(new Periode("Période de test " + Convert.ToInt32(Etat.ANNEE_EN_COURS + 1), 0, Etat.ANNEE_EN_COURS + 1, true));
+                    cbxPeriode.Items.Add(new Periode("Période de test " + (Etat.ANNEE_EN_COURS + 1), 0, Etat.ANNEE_EN_COURS + 1, true));
                 }
 
                 for (int i = 0; i < cbxPeriode.Items.Count; i++)
