@@ -37,7 +37,7 @@ namespace Quatevia.ENCC.Aramis
       Service.F02_ChargeMatMedSrv srvChargeMatMed = new Quatevia.ENCC.Aramis.Service.F02_ChargeMatMedSrv();
       Service.F03_ChargeSpePharmaSrv srvChargeSpePharma = new Quatevia.ENCC.Aramis.Service.F03_ChargeSpePharmaSrv();
       Service.F04_ChargeDispoMedSrv srvChargeDispoMed = new Quatevia.ENCC.Aramis.Service.F04_ChargeDispoMedSrv();
-      Service.F07_8_ChargeActLibSrv srvChargeActLibHonoActLibOqn = new Quatevia.ENCC.Aramis.Service.F07_8_ChargeActLibSrv();
+      Service.F07_8_ChargeActLibSrv srvChargeHonoActLibOqn = new Quatevia.ENCC.Aramis.Service.F07_8_ChargeActLibSrv();
       Service.F07_8_ChargeActLibSrv srvChargeHonoActLibDG = new Quatevia.ENCC.Aramis.Service.F07_8_ChargeActLibSrv();
 
       private EtapeSrv _srvEtape = new EtapeSrv();
@@ -227,11 +227,11 @@ namespace Quatevia.ENCC.Aramis
       {
          try
          {
-            _dsControleHonoActLibOqn = srvChargeActLibHonoActLibOqn.ControleFichier(HonoActLibOqn.CheminTextBox, Statut.oqn);
+            _dsControleHonoActLibOqn = srvChargeHonoActLibOqn.ControleFichier(HonoActLibOqn.CheminTextBox, Statut.oqn);
             HonoActLibOqn.DsControle = _dsControleHonoActLibOqn;
 
             HonoActLibOqn.NomFichierExportCSV = new FileInfo(HonoActLibOqn.NomFichierHtml.FullName.Replace(".html", "_SYNTH.csv"));
-            srvChargeActLibHonoActLibOqn.GenererCSVStandard(_dsControleHonoActLibOqn, HonoActLibOqn.NomFichierExportCSV.FullName);
+            srvChargeHonoActLibOqn.GenererCSVStandard(_dsControleHonoActLibOqn, HonoActLibOqn.NomFichierExportCSV.FullName);
          }
          catch (Exception exc)
          {
