@@ -150,17 +150,17 @@ namespace Quatevia.ENCC.Aramis
                         lstsasSSR.Add(olocalsa);
                     }
 
-                    F01_CorrespUMSACSrv _srvCorrespondanceumsac = new F01_CorrespUMSACSrv();
-                    _srvCorrespondanceumsac.Idfichier = 1;
-                    _srvCorrespondanceumsac.Nomfichier = "SAISIE MANUELLE DES UM-SA";
+                    F01_CorrespUMSACSrv srvCorrespondanceumsac = new F01_CorrespUMSACSrv();
+                    srvCorrespondanceumsac.Idfichier = 1;
+                    srvCorrespondanceumsac.Nomfichier = "SAISIE MANUELLE DES UM-SA";
                     _dsControl = new dsControle();
 
-                    _dsControl = _srvCorrespondanceumsac.ControleListSA(lstsasSSR);
+                    _dsControl = srvCorrespondanceumsac.ControleListSA(lstsasSSR);
 
 
                     FileInfo fiRepTrav = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_UMSAC"] + ".html");
                     FileInfo fiCSVStandard = new FileInfo(fiRepTrav.FullName.Replace(".html", "_SYNTH.csv"));
-                    _srvCorrespondanceumsac.GenererCSVStandard(_dsControl, fiCSVStandard.FullName);
+                    srvCorrespondanceumsac.GenererCSVStandard(_dsControl, fiCSVStandard.FullName);
 
                     _nbErreurBloquant = 0;
                     _nbErreurnonBloquant = 0;
@@ -448,10 +448,10 @@ namespace Quatevia.ENCC.Aramis
             }
             rapportSAC.DonneesRapport = dt;
 
-            ControlerSrv _ctrlSrv = new ControlerSrv();
+            ControlerSrv ctrlSrv = new ControlerSrv();
             _dsControl.Tables["RAPPORTS"].Clear();
             _dsControl.Tables["DATA_RAPPORT"].Clear();
-            _ctrlSrv.AjouterRapportDsControl(ref _dsControl, rapportSAC);
+            ctrlSrv.AjouterRapportDsControl(ref _dsControl, rapportSAC);
 
             //Ouverture du rapport
 

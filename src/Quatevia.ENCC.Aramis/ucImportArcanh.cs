@@ -175,8 +175,8 @@ namespace Quatevia.ENCC.Aramis
                 }
 
                 // Traitements
-                ImporterSrv _srvImport = new ImporterSrv();
-                if (!_srvImport.ImportArcanH(txtParamArcanh.Text))
+                ImporterSrv srvImport = new ImporterSrv();
+                if (!srvImport.ImportArcanH(txtParamArcanh.Text))
                 {
                     txtParamArcanh.BackColor = Color.White;
                     throw new Quatevia.ENCC.AramisBase.Common.AramisInfoException("Le paramétrage ARCAnH n'a pas pu être importé.");
