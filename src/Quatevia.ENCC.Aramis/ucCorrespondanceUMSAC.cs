@@ -158,8 +158,8 @@ namespace Quatevia.ENCC.Aramis
                     _dsControl = srvCorrespondanceumsac.ControleListSA(lstsasSSR);
 
 
-                    FileInfo fiRepTrav = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_UMSAC"] + ".html");
-                    FileInfo fiCSVStandard = new FileInfo(fiRepTrav.FullName.Replace(".html", "_SYNTH.csv"));
+                    FileInfo fiRapportHtml = new FileInfo(_repTrav + ConfigurationManager.AppSettings["RAPPORT_UMSAC"] + ".html");
+                    FileInfo fiCSVStandard = new FileInfo(fiRapportHtml.FullName.Replace(".html", "_SYNTH.csv"));
                     srvCorrespondanceumsac.GenererCSVStandard(_dsControl, fiCSVStandard.FullName);
 
                     _nbErreurBloquant = 0;
@@ -184,18 +184,18 @@ namespace Quatevia.ENCC.Aramis
                         try
                         {
 
-                            string strCheminFichErr = new FileInfo(fiRepTrav.FullName.Replace(".html", ".xml")).FullName;
+                            string strCheminFichErr = new FileInfo(fiRapportHtml.FullName.Replace(".html", ".xml")).FullName;
                             _dsControl.WriteXml(strCheminFichErr);
 
                             //Ajout des balises HTML+CSS pour affichage
                             XslCompiledTransform xslt = new XslCompiledTransform();
                             xslt.Load(Application.StartupPath + "\\IHM\\Erreur.xslt");
-                            xslt.Transform(strCheminFichErr, fiRepTrav.FullName);
+                            xslt.Transform(strCheminFichErr, fiRapportHtml.FullName);
                             //Ouverture du rapport
                             frmReportView ofrm = new frmReportView();
                             ofrm.ModuleRapport = frmReportView.Module.EPP;
                             ofrm.DataSetXml = _dsControl;
-                            ofrm.Nomfichierhtml = fiRepTrav;
+                            ofrm.Nomfichierhtml = fiRapportHtml;
                             ofrm.NomfichierCSVPerso = fiCSVStandard;
                             ofrm.NomDataTable = "ERREUR";
                             ofrm.TitreFenetre = "Rapport correspondance manuelle um-sac";
