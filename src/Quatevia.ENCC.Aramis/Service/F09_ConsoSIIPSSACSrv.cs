@@ -35,7 +35,7 @@ namespace Quatevia.ENCC.Aramis.Service
         public dsControle ControleFichier(string nomfichier)
         {
             StreamReader _fichierEntree = null;
-            bool ctrlOK = false;
+            bool erreurLigne = false;
             bool hasError = false;
 
             _dsControl = new dsControle();
@@ -86,7 +86,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             base.AjouterErreurDsControl(ref _dsControl,
                                 "CG001",
                                 AramisBase.SERVICE.Controle.LIB_CG001, string.Format("{0}", ligneCourante), true, nocatl);
-                            ctrlOK = true;
+                            erreurLigne = true;
                         }
                         else if (!base.controleNombreChamp(ligneCourante, 7))
                         {
@@ -94,11 +94,11 @@ namespace Quatevia.ENCC.Aramis.Service
                                 "CG002",
                                 AramisBase.SERVICE.Controle.LIB_CG002,
                                 string.Format("{0}", ligneCourante), true, nocatl);
-                            ctrlOK = true;
+                            erreurLigne = true;
                         }
 
                         //>> Si erreur on arrete les controles si besoin
-                        if (ctrlOK)
+                        if (erreurLigne)
                         {
                             // Ne rien faire
                         }
@@ -115,7 +115,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                            "CG006",
                                            AramisBase.SERVICE.Controle.LIB_CG006,
                                            string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else
                             {
@@ -131,7 +131,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                               "CG007",
                                               AramisBase.SERVICE.Controle.LIB_CG007,
                                               string.Format("{0}", ligneCourante), true, nocatl);
-                                    ctrlOK = true;
+                                    erreurLigne = true;
                                 }
                                 else
                                 {
@@ -145,7 +145,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                           "F9-C01",
                                           Controle.LIB_F9_C01,
                                           string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else
                             {
@@ -167,7 +167,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                          "F9-C02",
                                          Controle.LIB_F9_C02,
                                          string.Format("{0}", ligneCourante), true, nocatl);
-                                    ctrlOK = true;
+                                    erreurLigne = true;
                                 }
 
                             }
@@ -193,7 +193,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                       "F9-C03",
                                       Controle.LIB_F9_C03,
                                       string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else if (!base.controlDate(valeursChamps[2]))
                             {
@@ -201,7 +201,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                          "CG003",
                                          AramisBase.SERVICE.Controle.LIB_CG003,
                                          string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else
                             {
@@ -212,7 +212,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                       "F9-C10",
                                       Controle.LIB_F9_C10,
                                       string.Format("{0}", ligneCourante), true, nocatl);
-                                    ctrlOK = true;
+                                    erreurLigne = true;
                                 }
                                 // Controle la cle unique
                                 // Ident Sejour / NumUM / PrestationWE / PrestationHWE
@@ -240,7 +240,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                           "F9-C11",
                                           Controle.LIB_F9_C11,
                                           string.Format("{0}", ligneCourante), true, nocatl);
-                                        ctrlOK = true;
+                                        erreurLigne = true;
                                     }
                                     else
                                     {
@@ -256,7 +256,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                               "F9-C12",
                                               Controle.LIB_F9_C12,
                                               string.Format("{0}", ligneCourante), true, nocatl);
-                                            ctrlOK = true;
+                                            erreurLigne = true;
                                         }
                                     }
                                 }
@@ -271,7 +271,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                        "F9-C04",
                                        Controle.LIB_F9_C04,
                                        string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else if (!base.controlechamp(new ChampFormat("", 0, 0, DbType.Int32, valeursChamps[numChpptBaseDansFichier], @"^(1|4|10|20)$")))
                             {
@@ -279,7 +279,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                            "F9-C05",
                                            Controle.LIB_F9_C05,
                                            string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else
                             {
@@ -293,7 +293,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                        "F9-C06",
                                        Controle.LIB_F9_C06,
                                        string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else if (!base.controlechamp(new ChampFormat("", 0, 0, DbType.Int32, valeursChamps[numChpptTechniqueDansFichier], @"^(1|4|10|20)$")))
                             {
@@ -301,7 +301,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                            "F9-C07",
                                            Controle.LIB_F9_C07,
                                            string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else
                             {
@@ -315,7 +315,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                        "F9-C08",
                                        Controle.LIB_F9_C08,
                                        string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else if (!base.controlechamp(new ChampFormat("", 0, 0, DbType.Int32, valeursChamps[numChpptRelationelDansFichier], @"^(1|4|10|20)$")))
                             {
@@ -323,7 +323,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                            "F9-C09",
                                            Controle.LIB_F9_C09,
                                            string.Format("{0}", ligneCourante), true, nocatl);
-                                ctrlOK = true;
+                                erreurLigne = true;
                             }
                             else
                             {
@@ -333,7 +333,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         }
 
                         //>> Ajout si OK
-                        if (ctrlOK)
+                        if (erreurLigne)
                         {
                             // si il existe pas on va pas plus loin
                         }
@@ -343,9 +343,9 @@ namespace Quatevia.ENCC.Aramis.Service
                         }
 
                     }
-                    if (ctrlOK == true)
+                    if (erreurLigne == true)
                     { hasError = true; }
-                    ctrlOK = false;
+                    erreurLigne = false;
                 }
 
                 int i = 0;
