@@ -85,7 +85,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         {
                             base.AjouterErreurDsControl(ref _dsControl,
                                 "CG001",
-                                AramisBase.SERVICE.Controle.LIB_CG001, string.Format("{0}", ligneCourante), true, numLigne);
+                                AramisBase.SERVICE.Controle.LIB_CG001, ligneCourante, true, numLigne);
                             erreurLigne = true;
                         }
                         else if (!base.controleNombreChamp(ligneCourante, 7))
@@ -93,7 +93,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             base.AjouterErreurDsControl(ref _dsControl,
                                 "CG002",
                                 AramisBase.SERVICE.Controle.LIB_CG002,
-                                string.Format("{0}", ligneCourante), true, numLigne);
+                                ligneCourante, true, numLigne);
                             erreurLigne = true;
                         }
 
@@ -114,7 +114,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                            "CG006",
                                            AramisBase.SERVICE.Controle.LIB_CG006,
-                                           string.Format("{0}", ligneCourante), true, numLigne);
+                                           ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else
@@ -130,7 +130,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                     base.AjouterErreurDsControl(ref _dsControl,
                                               "CG007",
                                               AramisBase.SERVICE.Controle.LIB_CG007,
-                                              string.Format("{0}", ligneCourante), true, numLigne);
+                                              ligneCourante, true, numLigne);
                                     erreurLigne = true;
                                 }
                                 else
@@ -144,7 +144,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                           "F9-C01",
                                           Controle.LIB_F9_C01,
-                                          string.Format("{0}", ligneCourante), true, numLigne);
+                                          ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else
@@ -166,7 +166,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                     base.AjouterErreurDsControl(ref _dsControl,
                                          "F9-C02",
                                          Controle.LIB_F9_C02,
-                                         string.Format("{0}", ligneCourante), true, numLigne);
+                                         ligneCourante, true, numLigne);
                                     erreurLigne = true;
                                 }
 
@@ -178,7 +178,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                       "F9-C14",
                                       Controle.LIB_F9_C14,
-                                      string.Format("{0}", ligneCourante), false, numLigne);
+                                      ligneCourante, false, numLigne);
 
 
 
@@ -192,7 +192,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                       "F9-C03",
                                       Controle.LIB_F9_C03,
-                                      string.Format("{0}", ligneCourante), true, numLigne);
+                                      ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else if (!base.controlDate(valeursChamps[2]))
@@ -200,7 +200,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                          "CG003",
                                          AramisBase.SERVICE.Controle.LIB_CG003,
-                                         string.Format("{0}", ligneCourante), true, numLigne);
+                                         ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else
@@ -211,7 +211,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                     base.AjouterErreurDsControl(ref _dsControl,
                                       "F9-C10",
                                       Controle.LIB_F9_C10,
-                                      string.Format("{0}", ligneCourante), true, numLigne);
+                                      ligneCourante, true, numLigne);
                                     erreurLigne = true;
                                 }
                                 // Controle la cle unique
@@ -239,7 +239,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                         base.AjouterErreurDsControl(ref _dsControl,
                                           "F9-C11",
                                           Controle.LIB_F9_C11,
-                                          string.Format("{0}", ligneCourante), true, numLigne);
+                                          ligneCourante, true, numLigne);
                                         erreurLigne = true;
                                     }
                                     else
@@ -255,7 +255,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                             base.AjouterErreurDsControl(ref _dsControl,
                                               "F9-C12",
                                               Controle.LIB_F9_C12,
-                                              string.Format("{0}", ligneCourante), true, numLigne);
+                                              ligneCourante, true, numLigne);
                                             erreurLigne = true;
                                         }
                                     }
@@ -270,7 +270,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                        "F9-C04",
                                        Controle.LIB_F9_C04,
-                                       string.Format("{0}", ligneCourante), true, numLigne);
+                                       ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else if (!base.controlechamp(new ChampFormat("", 0, 0, DbType.Int32, valeursChamps[numChpptBaseDansFichier], @"^(1|4|10|20)$")))
@@ -278,7 +278,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                            "F9-C05",
                                            Controle.LIB_F9_C05,
-                                           string.Format("{0}", ligneCourante), true, numLigne);
+                                           ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else
@@ -292,7 +292,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                        "F9-C06",
                                        Controle.LIB_F9_C06,
-                                       string.Format("{0}", ligneCourante), true, numLigne);
+                                       ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else if (!base.controlechamp(new ChampFormat("", 0, 0, DbType.Int32, valeursChamps[numChpptTechniqueDansFichier], @"^(1|4|10|20)$")))
@@ -300,7 +300,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                            "F9-C07",
                                            Controle.LIB_F9_C07,
-                                           string.Format("{0}", ligneCourante), true, numLigne);
+                                           ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else
@@ -314,7 +314,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                        "F9-C08",
                                        Controle.LIB_F9_C08,
-                                       string.Format("{0}", ligneCourante), true, numLigne);
+                                       ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else if (!base.controlechamp(new ChampFormat("", 0, 0, DbType.Int32, valeursChamps[numChpptRelationelDansFichier], @"^(1|4|10|20)$")))
@@ -322,7 +322,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 base.AjouterErreurDsControl(ref _dsControl,
                                            "F9-C09",
                                            Controle.LIB_F9_C09,
-                                           string.Format("{0}", ligneCourante), true, numLigne);
+                                           ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
                             else
