@@ -195,7 +195,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                       ligneCourante, true, numLigne);
                                 erreurLigne = true;
                             }
-                            else if (!base.controlDate(valeursChamps[2]))
+                            else if (!base.controlDate(valeursChamps[numChpDatePrestDansFichier]))
                             {
                                 base.AjouterErreurDsControl(ref _dsControl,
                                          "CG003",
