@@ -41,7 +41,6 @@ namespace Quatevia.ENCC.Aramis.Service
             _dsControl = new dsControle();
             _dsControl.FichierEnControl = new FichierImport(9, nomfichier);
 
-            DateTime dtDebut = DateTime.Now;
             _lstConsoSIIPSSAC = new List<ConsoSIIPSSAC>();
             string pathRapport = ConfigurationManager.AppSettings["RAPPORT_CONSO_SIIPS"] + ".csv";
 
@@ -60,7 +59,6 @@ namespace Quatevia.ENCC.Aramis.Service
                 List<string> lstcleRhsSac = new List<string>();
                 string identsejbefore = "";
 
-                List<ConsoSIIPSSAC> lstConsoSIIPSSAC = new List<ConsoSIIPSSAC>();
                 int numChpIdentSejDansFichier = 0;
                 int numChpDatePrestDansFichier = 2;
                 int numChpNumUMDansFichier = 1;
@@ -375,8 +373,6 @@ namespace Quatevia.ENCC.Aramis.Service
                     }
                 }
 
-                DateTime dtFin = DateTime.Now;
-
                 if (hasError == false)
                 {
                     DsControl.FichierEnControl.ImportOK = true;
@@ -401,7 +397,6 @@ namespace Quatevia.ENCC.Aramis.Service
                     _fichierEntree.Close();
                 }
                 this.ValiderEtapFichier();
-                DateTime f = DateTime.Now;
             }
 
             return _dsControl;
