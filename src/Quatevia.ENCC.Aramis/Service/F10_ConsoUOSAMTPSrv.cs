@@ -25,7 +25,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
             _dsControl = new Quatevia.ENCC.AramisBase.SERVICE.dsControle();
 
-            _dsControl.FichierEnControl = new Quatevia.ENCC.AramisBase.DOMAINE.FichierImport((int)Quatevia.ENCC.AramisBase.SERVICE.TypeFichier.F10_CONSO_UO_MT_P, nomfichier);
+            _dsControl.FichierEnControl = new Quatevia.ENCC.AramisBase.DOMAINE.FichierImport(Quatevia.ENCC.AramisBase.SERVICE.TypeFichier.F10_CONSO_UO_MT_P, nomfichier);
             _lstConsoUOSAMTP = new List<ConsoUOSAMTP>();
             String nomRapport = ConfigurationManager.AppSettings["RAPPORT_CONSO_UOSAMTP"] + ".csv";
 
