@@ -37,11 +37,11 @@ namespace Quatevia.ENCC.Aramis.Service
                 Int32 numligne = 0;
                 bool erreurLigne = false;
                 myFile = new StreamReader(nomfichier);
-                SaSrv sa = new SaSrv();
-                RHSSrv rhs = new RHSSrv();
+                SaSrv saSrv = new SaSrv();
+                RHSSrv rhsSrv = new RHSSrv();
                 // récupérer liste des SA métier
 
-                List<SA> lstSAMetier = sa.RecupererSAParType(TypeSA.SAMT_SSR);
+                List<SA> lstSAMetier = saSrv.RecupererSAParType(TypeSA.SAMT_SSR);
                 List<String> lstSAMetUtil = new List<string>();
 
                 // Facturation UO SAMT par SAMT
@@ -97,7 +97,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
                             else
                             {
-                                List<RHS> lstRHS = rhs.RecupererRHS(Etat.EtabEnCours.IdentSej, tabchamps[CHAMP1]);
+                                List<RHS> lstRHS = rhsSrv.RecupererRHS(Etat.EtabEnCours.IdentSej, tabchamps[CHAMP1]);
                                 if (lstRHS.Count <= 0)
                                 {
                                     base.AjouterErreurDsControl(ref _dsControl, Libelle.CG007, Quatevia.ENCC.AramisBase.SERVICE.Controle.LIB_CG007, ligneFile, true, numligne);
