@@ -86,8 +86,8 @@ namespace Quatevia.ENCC.Aramis.Service
                             Plateautechnique.Add(finessApp);
                     }
                 }
-                List<string> NumeroSAMtpEnErreur = new List<string>();
-                List<string> NumeroSAMtpOk = new List<string>();
+                List<string> NumeroSAMtpPresents = new List<string>();
+                List<string> NumeroSAMtmPresents = new List<string>();
                 Dictionary<string, int> NumeroSAMtm = new Dictionary<string, int>();
                 Dictionary<string, int> NumeroSAMtmminute = new Dictionary<string, int>();
                 Dictionary<string, int> NumeroSAMtm936611 = new Dictionary<string, int>();
@@ -302,7 +302,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                     }
                                     else
                                     {
-                                        NumeroSAMtpOk.Add(splitter[sammt]);
+                                        NumeroSAMtmPresents.Add(splitter[sammt]);
                                         EnreCONSOMSAMTPMetier.NumeroSAMTM = splitter[sammt];
                                     }
                                 }
@@ -399,7 +399,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 else
                                 {
                                     EnreCONSOMSAMTPMetier.NumeroSAMTP = splitter[samtp];
-                                    NumeroSAMtpEnErreur.Add(EnreCONSOMSAMTPMetier.NumeroSAMTP);
+                                    NumeroSAMtpPresents.Add(EnreCONSOMSAMTPMetier.NumeroSAMTP);
                                 }
                             }
 
@@ -425,7 +425,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 foreach (SA Metierlst in Metier)
                 {
                     bool SAMTmExiste = false;
-                    foreach (string Numerofichier in NumeroSAMtpOk)
+                    foreach (string Numerofichier in NumeroSAMtmPresents)
                     {
                         if (Numerofichier == Metierlst.Numero)
                         {
@@ -443,7 +443,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 foreach (SA SAMTPlat in Plateautechnique)
                 {
                     bool SAMTPExiste = false;
-                    foreach (string Numerofichier in NumeroSAMtpEnErreur)
+                    foreach (string Numerofichier in NumeroSAMtpPresents)
                     {
                         if (Numerofichier == SAMTPlat.Numero)
                         {
