@@ -90,7 +90,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 List<string> NumeroSAMtmPresents = new List<string>();
                 Dictionary<string, int> NumeroSAMtm = new Dictionary<string, int>();
                 Dictionary<string, int> NumeroSAMtmminute = new Dictionary<string, int>();
-                Dictionary<string, int> NumeroSAMtm936611 = new Dictionary<string, int>();
+                Dictionary<string, int> NumeroSAMtpminute = new Dictionary<string, int>();
                 Dictionary<string, int> IdentifiantSejournbhre = new Dictionary<string, int>();
                 foreach (SA SAMTm in Metier)
                 {
@@ -105,9 +105,9 @@ namespace Quatevia.ENCC.Aramis.Service
                 }
                 foreach (SA SAMTP in Plateautechnique)
                 {
-                    if (!NumeroSAMtm936611.ContainsKey(SAMTP.Numero))
+                    if (!NumeroSAMtpminute.ContainsKey(SAMTP.Numero))
                     {
-                        NumeroSAMtm936611.Add(SAMTP.Numero, 0);
+                        NumeroSAMtpminute.Add(SAMTP.Numero, 0);
                     }
                 }
                 string AncienSejour = "";
@@ -411,7 +411,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 NumeroSAMtm[EnreCONSOMSAMTPMetier.NumeroSAMTM] = NumeroSAMtm[EnreCONSOMSAMTPMetier.NumeroSAMTM] + 1;
                                 NumeroSAMtmminute[EnreCONSOMSAMTPMetier.NumeroSAMTM] = NumeroSAMtmminute[EnreCONSOMSAMTPMetier.NumeroSAMTM] + EnreCONSOMSAMTPMetier.DureeActe;
                                 if (EnreCONSOMSAMTPMetier.NumeroSAMTP != null)
-                                    NumeroSAMtm936611[EnreCONSOMSAMTPMetier.NumeroSAMTP] = NumeroSAMtm936611[EnreCONSOMSAMTPMetier.NumeroSAMTP] + EnreCONSOMSAMTPMetier.DureeActe;
+                                    NumeroSAMtpminute[EnreCONSOMSAMTPMetier.NumeroSAMTP] = NumeroSAMtpminute[EnreCONSOMSAMTPMetier.NumeroSAMTP] + EnreCONSOMSAMTPMetier.DureeActe;
                             }
                         }
 
@@ -521,7 +521,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     DTRapport3.Columns.Add("SAMT plateaux SSR");
                     DTRapport3.Columns.Add("Libellé SAMT");
                     DTRapport3.Columns.Add("nombre de minutes");
-                    foreach (string Code in NumeroSAMtm936611.Keys)
+                    foreach (string Code in NumeroSAMtpminute.Keys)
                     {
                         string LIBELLE = "";
                         foreach (SA sammtvalide in Plateautechnique)
@@ -531,7 +531,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 LIBELLE = sammtvalide.Nom;
                             }
                         }
-                        DTRapport3.Rows.Add(Code, LIBELLE, NumeroSAMtm936611[Code]);
+                        DTRapport3.Rows.Add(Code, LIBELLE, NumeroSAMtpminute[Code]);
                     }
                     rap3.DonneesRapport = DTRapport3;
                     this.AjouterRapportDsControl(ref _dsControl, rap3);
