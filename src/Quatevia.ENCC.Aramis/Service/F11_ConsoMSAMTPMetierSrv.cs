@@ -237,13 +237,13 @@ namespace Quatevia.ENCC.Aramis.Service
                                 else
                                 {
                                     int nombreminute = 0;
-                                    string Dernier2chifdureacte = string.Empty;
+                                    string Dernier2chifsamtm = string.Empty;
                                     if (splitter.Length > sammt && splitter[sammt] != string.Empty)
                                         if (splitter[sammt].Length > 4)
-                                            Dernier2chifdureacte = splitter[sammt].Substring(splitter[sammt].Length - 2, 2);
+                                            Dernier2chifsamtm = splitter[sammt].Substring(splitter[sammt].Length - 2, 2);
 
                                     if ((Int32.TryParse((splitter[duree]), out nombreminute)) && (nombreminute > 0) 
-                                        || (Int32.TryParse((splitter[duree]), out nombreminute)) && (nombreminute == 0) && Dernier2chifdureacte == "99")
+                                        || (Int32.TryParse((splitter[duree]), out nombreminute)) && (nombreminute == 0) && Dernier2chifsamtm == "99")
                                     {
                                         EnreCONSOMSAMTPMetier.DureeActe = nombreminute;
 
