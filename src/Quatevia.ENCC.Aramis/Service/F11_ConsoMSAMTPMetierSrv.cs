@@ -226,7 +226,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
                             #region Durée CdARR
 
-                            if (splitter.Length > 3)
+                            if (splitter.Length > duree)
                             {
                                 //Durée CdARR
                                 if (!controlChampNonNull(splitter[duree]))
@@ -277,7 +277,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
                             #endregion
 
-                            if (splitter.Length > 4)
+                            if (splitter.Length > sammt)
                             {
                                 //Code SAMT metier
                                 if (!controlChampNonNull(splitter[sammt]))
