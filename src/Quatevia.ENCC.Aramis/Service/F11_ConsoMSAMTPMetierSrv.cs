@@ -114,7 +114,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 List<RHS> lRhs = new List<RHS>();
 
                 string flagRHS = string.Empty;
-                int depart = 0, datepresence = 1, codearr = 2, duree = 3, sammt = 4, samtp = 5;
+                int identsejour = 0, datepresence = 1, codearr = 2, duree = 3, sammt = 4, samtp = 5;
                 int codeappareillage = 6, codemodulateurlieux = 7, codemodulateurPatient1 = 8, codemodulateurPatient2 = 9;
                 base.Nbligne = 0;
                 //lecture des lignes du fichier une a une
@@ -157,17 +157,17 @@ namespace Quatevia.ENCC.Aramis.Service
 
                         if (!flagExistErreurLigne)
                         {
-                            if (!controlChampNonNull(splitter[depart]))
+                            if (!controlChampNonNull(splitter[identsejour]))
                             {
                                 this.AjouterErreurDsControl(ref _dsControl, "CG006", Quatevia.ENCC.AramisBase.SERVICE.Controle.LIB_CG006, strLignefichier, true, NbLigneeEnCours);
                                 flagExistErreurLigne = true;
                             }
                             else
                             {
-                                if (AncienSejour != splitter[depart].ToUpper())
+                                if (AncienSejour != splitter[identsejour].ToUpper())
                                 {
-                                    lRhs = rhssrv.RecupererRHS(Etat.EtabEnCours.IdentSej, splitter[depart].ToUpper());
-                                    AncienSejour = splitter[depart].ToUpper();
+                                    lRhs = rhssrv.RecupererRHS(Etat.EtabEnCours.IdentSej, splitter[identsejour].ToUpper());
+                                    AncienSejour = splitter[identsejour].ToUpper();
                                 }
                                 if (lRhs.Count <= 0)
                                 {
@@ -175,7 +175,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                     flagExistErreurLigne = true;
                                 }
                                 else
-                                    EnreCONSOMSAMTPMetier.IdentifiantSejour = splitter[depart].ToUpper();
+                                    EnreCONSOMSAMTPMetier.IdentifiantSejour = splitter[identsejour].ToUpper();
                             }
 
 
