@@ -649,7 +649,7 @@ namespace Quatevia.ENCC.Aramis.Service
         /// </summary>
         private List<CONSOMSAMTPMetier> TransformeEnListConsomsamtpmetier(List<List<object>> list)
         {
-            List<CONSOMSAMTPMetier> listablestageConsoMin36 = new List<CONSOMSAMTPMetier>();
+            List<CONSOMSAMTPMetier> lstConsomsamtpmetier = new List<CONSOMSAMTPMetier>();
             CONSOMSAMTPMetier objet = null;
             List<CONSOMSAMTPMetier> ret = null;
             try
@@ -683,9 +683,9 @@ namespace Quatevia.ENCC.Aramis.Service
                     objet.IdRHSCorresp = Convert.ToInt32(l[11]);
                     //Flag
                     objet.Flag = Convert.ToString(l[12]);
-                    listablestageConsoMin36.Add(objet);
+                    lstConsomsamtpmetier.Add(objet);
                 }
-                ret = listablestageConsoMin36;
+                ret = lstConsomsamtpmetier;
                 return ret;
             }
             catch (Exception ex)
