@@ -634,7 +634,7 @@ namespace Quatevia.ENCC.Aramis.Service
             try
             {
                 if (Etat.BaseEtab.VerificationTableExist(RequeteSSR.TABLE_CONSOSAMTPMETIER))
-                    ret = TransformeEnListConsomsamtpmetier((List<List<object>>)Etat.BaseEtab.Selection(RequeteSSR.SELECT_CONSOSAMTPMETIER));
+                    ret = TransformeEnListConsomsamtpmetier(Etat.BaseEtab.Selection(RequeteSSR.SELECT_CONSOSAMTPMETIER));
                 else
                     ret = new List<CONSOMSAMTPMetier>();
                 return ret;
