@@ -651,7 +651,6 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             List<CONSOMSAMTPMetier> lstConsomsamtpmetier = new List<CONSOMSAMTPMetier>();
             CONSOMSAMTPMetier objet = null;
-            List<CONSOMSAMTPMetier> ret = null;
             try
             {
                 foreach (List<object> l in list)
@@ -685,8 +684,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     objet.Flag = Convert.ToString(l[12]);
                     lstConsomsamtpmetier.Add(objet);
                 }
-                ret = lstConsomsamtpmetier;
-                return ret;
+                return lstConsomsamtpmetier;
             }
             catch (Exception ex)
             {
