@@ -50,7 +50,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 int cpt = 0;
 
                 List<string> listVerif = new List<string>();
-                RHSSrv RHSSrvSrv = new RHSSrv();
+                RHSSrv rhsSrv = new RHSSrv();
                 Nbligne = 0;
 
                 //on recupère les lignes une par une
@@ -89,7 +89,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
                             else
                             {
-                                List<DOMAINE.RHS> listRHS = RHSSrvSrv.RecupererRHS(Etat.EtabEnCours.IdentSej, param[0]);
+                                List<DOMAINE.RHS> listRHS = rhsSrv.RecupererRHS(Etat.EtabEnCours.IdentSej, param[0]);
                                 if (listRHS.Count <= 0)
                                 {
                                     AjouterErreurDsControl(ref _dsControl, "CG007", AramisBase.SERVICE.Controle.LIB_CG007, strLigneEnCours, true, nbLigne);
