@@ -49,7 +49,7 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 string ligne;
                 int numLigne = 0;
-                bool ligneOk = false;
+                bool ligneEnErreur = false;
                 sr = new StreamReader(nomfichier);
                 long nombreMinuteTotal = 0;
 
@@ -61,7 +61,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 {
                     Nbligne++;
                     numLigne++;
-                    ligneOk = false;
+                    ligneEnErreur = false;
 
                     if (!String.IsNullOrEmpty(ligne.Trim()))
                     {
@@ -70,15 +70,15 @@ namespace Quatevia.ENCC.Aramis.Service
                         if (!controledelimiteur(ligne))
                         {
                             AjouterErreurDsControl(ref _dsControl, "CG001", Controle.LIB_CG001, ligne, true, numLigne);
-                            ligneOk = true;
+                            ligneEnErreur = true;
                         }
                         else if (!controleNombreChamp(ligne, 2))
                         {
                             AjouterErreurDsControl(ref _dsControl, "CG002", Controle.LIB_CG002, ligne, true, numLigne);
-                            ligneOk = true;
+                            ligneEnErreur = true;
                         }
 
-                        if (!ligneOk)
+                        if (!ligneEnErreur)
                         {
                             string[] chaines = ligne.Split(';');
 
@@ -88,7 +88,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             if (!controlChampNonNull(chaines[0]))
                             {
                                 AjouterErreurDsControl(ref _dsControl, "CG006", Controle.LIB_CG006, ligne, true, numLigne);
-                                ligneOk = true;
+                                ligneEnErreur = true;
                             }
                             else
                             {
@@ -97,7 +97,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 if (rhs.Count <= 0)
                                 {
                                     AjouterErreurDsControl(ref _dsControl, "CG007", Controle.LIB_CG007, ligne, true, numLigne);
-                                    ligneOk = true;
+                                    ligneEnErreur = true;
                                 }
                                 else
                                 {
@@ -109,7 +109,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             if (!controlChampNonNull(chaines[1]))
                             {
                                 AjouterErreurDsControl(ref _dsControl, "F13-C01", Controle.LIB_F13_C01, ligne, true, numLigne);
-                                ligneOk = true;
+                                ligneEnErreur = true;
                             }
                             else
                             {
@@ -122,7 +122,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 else
                                 {
                                     AjouterErreurDsControl(ref _dsControl, "F13-C02", Controle.LIB_F13_C02, ligne, true, numLigne);
-                                    ligneOk = true;
+                                    ligneEnErreur = true;
                                 }
                             }
 
@@ -141,17 +141,17 @@ namespace Quatevia.ENCC.Aramis.Service
                             if (!estSAParticulierReal)
                             {
                                 AjouterErreurDsControl(ref _dsControl, "F13-C03", Controle.LIB_F13_C03, ligne, true, numLigne);
-                                ligneOk = true;
+                                ligneEnErreur = true;
                             }
                             
-                            if (!ligneOk)
+                            if (!ligneEnErreur)
                             {
                                 _lstCONSOProthese.Add(consoProthese);
                                 nombreMinuteTotal += consoProthese.NombreMinute;
                             }
 
                         }
-                        erreurControle = erreurControle || ligneOk;
+                        erreurControle = erreurControle || ligneEnErreur;
                     }
                 }
 
