@@ -410,8 +410,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     RHASrv rhaSrv = new RHASrv();
                     foreach (ConsoSIIPSSAC item in liste)
                     {
-                        RHA rha = null;
-                        rha = rhaSrv.RecupererRHA(item.IdRhsCorresp);
+                        RHA rha = rhaSrv.RecupererRHA(item.IdRhsCorresp);
                         string strDate = "";
                         if (item.Date != DateTime.MinValue) strDate = item.Date.ToString("ddMMyyyy");
                         writer.WriteLine(rha.Numseqsej + ";" + rha.Numseqrhs + ";" + item.NumSACCorresp + ";" + strDate + ";" + item.JoursPresences + ";" + item.PointSIIPSBase + ";" + item.PointSIIPSTechnique + ";" + item.PointSIIPSRelationel);
