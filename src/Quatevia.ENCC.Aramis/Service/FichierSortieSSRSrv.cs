@@ -693,8 +693,8 @@ namespace Quatevia.ENCC.Aramis.Service
                 else
                     strLigne += (vpSrv.ObtenirNbRhsHorsPeriode() + ";");
                 
-                SejourDoublonSrv sejJrv = new SejourDoublonSrv();
-                strLigne += (sejJrv.RecupererTousLesDoublonsRHS().Count.ToString());
+                SejourDoublonSrv sejSrv = new SejourDoublonSrv();
+                strLigne += (sejSrv.RecupererTousLesDoublonsRHS().Count.ToString());
                 writer.WriteLine(strLigne);
 
             }
