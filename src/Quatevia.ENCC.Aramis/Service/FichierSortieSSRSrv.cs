@@ -600,7 +600,7 @@ namespace Quatevia.ENCC.Aramis.Service
         public string GenererFichierErreur(string nomfichier)
         {
             string reppresent = _repExport + nomfichier;
-            String NomFichierXml = reppresent + ".html";
+            String NomFichierHtml = reppresent + ".html";
 
             //Génèrer le dataset à partir des données du dictionnaire de données
             dsControle dsControleEnCours = new dsControle();
@@ -641,16 +641,16 @@ namespace Quatevia.ENCC.Aramis.Service
                 }
             }
 
-            dsControleEnCours.WriteXml(NomFichierXml + ".xml");
+            dsControleEnCours.WriteXml(NomFichierHtml + ".xml");
 
 
             XslCompiledTransform myXslTrans = new XslCompiledTransform();
             myXslTrans.Load(Application.StartupPath + @"\IHM\SyntheseErreur.xslt");
 
-            myXslTrans.Transform(NomFichierXml + ".xml", NomFichierXml);
-            if (File.Exists(NomFichierXml + ".xml"))
-                File.Delete(NomFichierXml + ".xml");
-            return NomFichierXml;
+            myXslTrans.Transform(NomFichierHtml + ".xml", NomFichierHtml);
+            if (File.Exists(NomFichierHtml + ".xml"))
+                File.Delete(NomFichierHtml + ".xml");
+            return NomFichierHtml;
         }
 
         /// <summary>
