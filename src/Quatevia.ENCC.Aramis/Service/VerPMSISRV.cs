@@ -53,7 +53,7 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                this.EnregistrerVerPmsi("NbRhsErrFormat", valeur.ToString());
+                this.EnregistrerVerPmsi(CLE_NBRHSERRFORMAT, valeur.ToString());
             }
             catch (Exception exception)
             {
@@ -84,7 +84,7 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                this.EnregistrerVerPmsi("NbRhsHorsPeriode", valeur.ToString());
+                this.EnregistrerVerPmsi(CLE_NBRHSHORSPERIODE, valeur.ToString());
             }
             catch (Exception exception)
             {
@@ -96,7 +96,7 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                this.EnregistrerVerPmsi("SIGNATURE_ARCHIVE", valeur.ToString());
+                this.EnregistrerVerPmsi(CLE_SIGNATURE_ARCHIVE, valeur.ToString());
             }
             catch (Exception exception)
             {
@@ -108,7 +108,7 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             try
             {
-                this.EnregistrerVerPmsi("TypeUmSac", Convert.ToInt32(typeUmSac).ToString());
+                this.EnregistrerVerPmsi(CLE_TYPE_UMSAC, Convert.ToInt32(typeUmSac).ToString());
             }
             catch (Exception exception)
             {
@@ -122,9 +122,9 @@ namespace Quatevia.ENCC.Aramis.Service
             try
             {
                 this.ChargerListeData();
-                if (_ListeData.ContainsKey("NbRhsErrFormat"))
+                if (_ListeData.ContainsKey(CLE_NBRHSERRFORMAT))
                 {
-                    int.TryParse(_ListeData["NbRhsErrFormat"], out result);
+                    int.TryParse(_ListeData[CLE_NBRHSERRFORMAT], out result);
                 }
             }
             catch (Exception exception)
@@ -140,9 +140,9 @@ namespace Quatevia.ENCC.Aramis.Service
             try
             {
                 this.ChargerListeData();
-                if (_ListeData.ContainsKey("NbRhsHorsPeriode"))
+                if (_ListeData.ContainsKey(CLE_NBRHSHORSPERIODE))
                 {
-                    int.TryParse(_ListeData["NbRhsHorsPeriode"], out result);
+                    int.TryParse(_ListeData[CLE_NBRHSHORSPERIODE], out result);
                 }
             }
             catch (Exception exception)
@@ -158,9 +158,9 @@ namespace Quatevia.ENCC.Aramis.Service
             try
             {
                 this.ChargerListeData();
-                if (_ListeData.ContainsKey("SIGNATURE_ARCHIVE"))
+                if (_ListeData.ContainsKey(CLE_SIGNATURE_ARCHIVE))
                 {
-                    result = _ListeData["SIGNATURE_ARCHIVE"];
+                    result = _ListeData[CLE_SIGNATURE_ARCHIVE];
                 }
             }
             catch (Exception exception)
@@ -176,10 +176,10 @@ namespace Quatevia.ENCC.Aramis.Service
             try
             {
                 this.ChargerListeData();
-                if (_ListeData.ContainsKey("TypeUmSac"))
+                if (_ListeData.ContainsKey(CLE_TYPE_UMSAC))
                 {
                     int num = -1;
-                    int.TryParse(_ListeData["TypeUmSac"], out num);
+                    int.TryParse(_ListeData[CLE_TYPE_UMSAC], out num);
                     switch (num)
                     {
                         case 1:
