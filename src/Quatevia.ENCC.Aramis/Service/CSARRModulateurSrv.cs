@@ -14,7 +14,7 @@ namespace Quatevia.ENCC.Aramis.Service
     {
         private Dictionary<String, String> _dicoCsarrModulateur ;
 
-        public void CreationTableCsaarMdulateur()
+        public void CreationTableCsarrModulateur()
         {
             try
             {
@@ -36,7 +36,7 @@ namespace Quatevia.ENCC.Aramis.Service
             StreamReader srSource = null;
             try
             {
-                this.CreationTableCsaarMdulateur();
+                this.CreationTableCsarrModulateur();
 
                 var ms = new MemoryStream(Encoding.Default.GetBytes(global::Quatevia.ENCC.Aramis.Service.Properties.Resources.ActesCSARRmodulateurs));
                 srSource = new StreamReader(ms);
