@@ -34,7 +34,7 @@ namespace Quatevia.ENCC.Aramis.Service
         /// <returns></returns>
         public dsControle ControleFichier(string nomfichier)
         {
-            StreamReader _fichierEntree = null;
+            StreamReader fichierEntree = null;
             bool erreurLigne = false;
             bool hasError = false;
 
@@ -50,7 +50,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 String ligneCourante = null;
                 int numLigne = 0;
 
-                _fichierEntree = new StreamReader(nomfichier);
+                fichierEntree = new StreamReader(nomfichier);
 
                 SaSrv saSrv = new SaSrv();
                 RHSSrv rhsSrv = new RHSSrv();
@@ -70,7 +70,7 @@ namespace Quatevia.ENCC.Aramis.Service
 
 
                 base.Nbligne = 0;
-                while ((ligneCourante = _fichierEntree.ReadLine()) != null)
+                while ((ligneCourante = fichierEntree.ReadLine()) != null)
                 {
                     base.Nbligne += 1;
                     numLigne += 1;
@@ -392,9 +392,9 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 base.EnregistrerDsControl(_dsControl, hasError, base.Nbligne, pathRapport);
 
-                if (_fichierEntree != null)
+                if (fichierEntree != null)
                 {
-                    _fichierEntree.Close();
+                    fichierEntree.Close();
                 }
                 this.ValiderEtapFichier();
             }
