@@ -383,15 +383,15 @@ namespace Quatevia.ENCC.Aramis.Service
                             //Code SAMT platau
                             if (splitter.Length > samtp && controlChampNonNull(splitter[samtp]))
                             {
-                                bool SAMTp = false;
+                                bool SAMTpExist = false;
                                 foreach (SA sammtvalide in Plateautechnique)
                                 {
                                     if (sammtvalide.Numero == splitter[samtp])
                                     {
-                                        SAMTp = true;
+                                        SAMTpExist = true;
                                     }
                                 }
-                                if (SAMTp == false)
+                                if (SAMTpExist == false)
                                 {
                                     this.AjouterErreurDsControl(ref _dsControl, "F11-C08", Controle.LIB_F11_C08, strLignefichier, true, NbLigneeEnCours);
                                     flagExistErreurLigne = true;
