@@ -599,8 +599,8 @@ namespace Quatevia.ENCC.Aramis.Service
         /// <returns></returns>
         public string GenererFichierErreur(string nomfichier)
         {
-            string reppresent = _repExport + nomfichier;
-            String NomFichierHtml = reppresent + ".html";
+            string cheminFichier = _repExport + nomfichier;
+            String NomFichierHtml = cheminFichier + ".html";
 
             //Génèrer le dataset à partir des données du dictionnaire de données
             dsControle dsControleEnCours = new dsControle();
