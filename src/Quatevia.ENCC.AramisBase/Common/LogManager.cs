@@ -45,21 +45,21 @@ namespace Quatevia.ENCC.AramisBase.Common
 
                     foreach (IAppender appender in Appenders)
                     {
-                        RollingFileAppender deuxiemeAppender = (RollingFileAppender)appender;
+                        RollingFileAppender appenderFichier = (RollingFileAppender)appender;
                         string nomFichierTraceSupplementaire = "";
-                        if (deuxiemeAppender.Name == "traceAppender")
+                        if (appenderFichier.Name == "traceAppender")
                         {
                             nomFichierTraceSupplementaire = "log-trace.txt";
                         }
-                        else if (deuxiemeAppender.Name == "errorAppender")
+                        else if (appenderFichier.Name == "errorAppender")
                         {
                             nomFichierTraceSupplementaire = "log-error.txt";
                         }
-                        else if (deuxiemeAppender.Name == "queryAppender")
+                        else if (appenderFichier.Name == "queryAppender")
                         {
                             nomFichierTraceSupplementaire = "log-query.txt";
                         }
-                        deuxiemeAppender.File = repertoireLogfiles + nomFichierTraceSupplementaire;
+                        appenderFichier.File = repertoireLogfiles + nomFichierTraceSupplementaire;
                     }
                 }
             }
