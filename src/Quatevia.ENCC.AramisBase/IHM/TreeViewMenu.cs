@@ -198,9 +198,9 @@ namespace Quatevia.ENCC.AramisBase.IHM
             if (!_srvEtape.EtapeExist(EnumEtape.A_IDENT_ETAB))
             {
                 List<Etape> lstEtape = new List<Etape>();
-                foreach(var demiEtape in _lstEtape.Values)
+                foreach(var etapeMenu in _lstEtape.Values)
                 {
-                    lstEtape.Add(demiEtape);
+                    lstEtape.Add(etapeMenu);
                 }
                 _srvEtape.EnregistrerEtapes(lstEtape);
                 _srvEtape.MAJTouteEtape(false);
@@ -244,14 +244,14 @@ namespace Quatevia.ENCC.AramisBase.IHM
                 Control ctrl = (Control)obj;
                 EnumEtape etape = Etape.ConverToEnumEtape(xmlNode.Attributes["etape"].Value);
                 _lstCtrlSpe.Add(new ControleSpecifique(xmlNode.Attributes["control"].Value, ctrl, etape));
-                Etape demiEtape = new Etape(etape, false);
-                if (_lstEtape.ContainsKey(demiEtape.TypeEtape.ToString()))
+                Etape etapeMenu = new Etape(etape, false);
+                if (_lstEtape.ContainsKey(etapeMenu.TypeEtape.ToString()))
                 {
-                    _lstEtape[demiEtape.TypeEtape.ToString()] = demiEtape;
+                    _lstEtape[etapeMenu.TypeEtape.ToString()] = etapeMenu;
                 }
                 else
                 {
-                    _lstEtape.Add(demiEtape.TypeEtape.ToString(), demiEtape);
+                    _lstEtape.Add(etapeMenu.TypeEtape.ToString(), etapeMenu);
                 }
 
                 if (xmlNode.HasChildNodes)
