@@ -182,8 +182,8 @@ namespace Quatevia.ENCC.AramisBase.IHM
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.LoadXml(_filename);
             RemplirTreeview(xmlDocument.SelectNodes("descendant::Menu"), null);
-            Etape etapeValide = _srvEtape.RecupererEtape(EnumEtape.A_IDENT_ETAB);
-            if (etapeValide == null || !etapeValide.Accessible)
+            Etape etapeIdentEtab = _srvEtape.RecupererEtape(EnumEtape.A_IDENT_ETAB);
+            if (etapeIdentEtab == null || !etapeIdentEtab.Accessible)
             {
                 CreerEtapes();
             }
