@@ -244,9 +244,9 @@ namespace Quatevia.ENCC.AramisBase.IHM
                         // On recherche la ligne à sélectionner
                         for (int i = 0; i < grEtablissements.Rows.Count; i++)
                         {
-                            String iFineset = ((Etablissement)grEtablissements.Rows[i].DataBoundItem).FINESS 
+                            String finessAnnee = ((Etablissement)grEtablissements.Rows[i].DataBoundItem).FINESS 
                                 + "_" + ((Etablissement)grEtablissements.Rows[i].DataBoundItem).Annee;
-                            if (iFineset == finessASelectionner)
+                            if (finessAnnee == finessASelectionner)
                             {
                                 ligneACharger = i;
                                 break;
