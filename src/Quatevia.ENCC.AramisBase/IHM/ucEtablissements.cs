@@ -814,13 +814,13 @@ namespace Quatevia.ENCC.AramisBase.IHM
                 Dictionary<string, int> dicEtablissement = new Dictionary<string, int>();
 
                 // Vérif que le couple Finess / année est unique
-                foreach (Etablissement etabHBP in _listeEtab)
+                foreach (Etablissement etab in _listeEtab)
                 {
                     if (_IdentEnCours != null)
                     {
-                        if (_IdentEnCours.Id != etabHBP.Id)
+                        if (_IdentEnCours.Id != etab.Id)
                         {
-                            dicEtablissement.Add(etabHBP.FINESS + "_" + etabHBP.Annee, etabHBP.Id);
+                            dicEtablissement.Add(etab.FINESS + "_" + etab.Annee, etab.Id);
                         }
                     }
                 }
