@@ -308,13 +308,13 @@ namespace Quatevia.ENCC.AramisBase.IHM
                 cAnnee.SortMode = DataGridViewColumnSortMode.Automatic;
                 grEtablissements.Columns.Add(cAnnee);
 
-                DataGridViewCheckBoxColumn cEtabCreant = new DataGridViewCheckBoxColumn();
-                cEtabCreant.DataPropertyName = "EtabCourant";
-                cEtabCreant.HeaderText = "Etablissement en cours";
-                cEtabCreant.ReadOnly = true;
-                cEtabCreant.Width = 80;
-                cEtabCreant.SortMode = DataGridViewColumnSortMode.Automatic;
-                grEtablissements.Columns.Add(cEtabCreant);
+                DataGridViewCheckBoxColumn cEtabCourant = new DataGridViewCheckBoxColumn();
+                cEtabCourant.DataPropertyName = "EtabCourant";
+                cEtabCourant.HeaderText = "Etablissement en cours";
+                cEtabCourant.ReadOnly = true;
+                cEtabCourant.Width = 80;
+                cEtabCourant.SortMode = DataGridViewColumnSortMode.Automatic;
+                grEtablissements.Columns.Add(cEtabCourant);
             }
             catch (Exception e)
             {
