@@ -561,7 +561,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
 
             try
             {
-                bool bEnregistrementEnCours = false;
+                bool bIdentModifiee = false;
                 string sCheminAModifier = null;
 
                 if (SaisieModifiee() || selectEtabCourant)
@@ -588,7 +588,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
                             || (Etat.ChampPMSI == DOMAINE.champPMSI.MCO && ((rdbEncOui.Checked && !_IdentEnCours.ParticipationEnc) || (rdbEncNon.Checked && _IdentEnCours.ParticipationEnc)))))))
                         {
 
-                            bEnregistrementEnCours = true;
+                            bIdentModifiee = true;
                             selectEtabCourant = true;
 
                             // Reset du trimestre et du mois
@@ -639,7 +639,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
                         //si (selectEtabCourant) et changement des paramètres de l'étab 
                         if (selectEtabCourant)
                         {
-                            if (bEnregistrementEnCours)
+                            if (bIdentModifiee)
                             {
                                 etapeSrv.ValiderEtape(EnumEtape.A_IDENT_ETAB);
                             }
