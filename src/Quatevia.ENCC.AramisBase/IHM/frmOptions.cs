@@ -99,7 +99,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
                 txtRepSauvegarde.Text = _repancien + @"\sauvegarde";
             }
             if (_afficheParamEPop)
-                tabOptions.SelectedTab = tabOptions.TabPages[1];
+                tabOptions.SelectedTab = tabParamEpop;
 
             // Chargement de la configuration client EPOP
             ciParamEpop.Configuration = new EPOPClientConfiguration();
