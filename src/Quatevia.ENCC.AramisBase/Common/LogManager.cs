@@ -46,20 +46,20 @@ namespace Quatevia.ENCC.AramisBase.Common
                     foreach (IAppender appender in Appenders)
                     {
                         RollingFileAppender appenderFichier = (RollingFileAppender)appender;
-                        string nomFichierTraceSupplementaire = "";
+                        string nomFichierTrace = "";
                         if (appenderFichier.Name == "traceAppender")
                         {
-                            nomFichierTraceSupplementaire = "log-trace.txt";
+                            nomFichierTrace = "log-trace.txt";
                         }
                         else if (appenderFichier.Name == "errorAppender")
                         {
-                            nomFichierTraceSupplementaire = "log-error.txt";
+                            nomFichierTrace = "log-error.txt";
                         }
                         else if (appenderFichier.Name == "queryAppender")
                         {
-                            nomFichierTraceSupplementaire = "log-query.txt";
+                            nomFichierTrace = "log-query.txt";
                         }
-                        appenderFichier.File = repertoireLogfiles + nomFichierTraceSupplementaire;
+                        appenderFichier.File = repertoireLogfiles + nomFichierTrace;
                     }
                 }
             }
