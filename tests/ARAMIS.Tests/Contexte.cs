@@ -47,7 +47,7 @@ namespace Quatevia.ENCC.Aramis.Tests
             Etat.EventRechargeMenu = delegate { };
             Etat.EtabEnCours = null;
             Etat.BaseMain = null;
-            TreeViewMenu.GetInstance().FileName = Resources.Menu;
+            TreeViewMenu.GetInstance().MenuXml = Resources.Menu;
             TreeViewMenu.GetInstance().CtrlParent = new Panel();
         }
 

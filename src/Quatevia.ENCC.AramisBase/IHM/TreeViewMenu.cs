@@ -13,7 +13,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
     {
         #region Attributs private
         private static TreeViewMenu _treeView;
-        private string _filename;
+        private string _menuXml;
         private Control _ctrlParent;
         private List<ControleSpecifique> _lstCtrlSpe = new List<ControleSpecifique>();
         private EtapeSrv _srvEtape = new EtapeSrv();
@@ -21,10 +21,10 @@ namespace Quatevia.ENCC.AramisBase.IHM
         #endregion
 
         #region Attributs Get Set
-        public string FileName
+        public string MenuXml
         {
-            get { return _filename; }
-            set { _filename = value; }
+            get { return _menuXml; }
+            set { _menuXml = value; }
         }
         public Control CtrlParent
         {
@@ -57,7 +57,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
 		{
             _srvEtape.CreationTableEtape();
             var xmlDocument = new XmlDocument();
-            xmlDocument.LoadXml(_filename);
+            xmlDocument.LoadXml(_menuXml);
             RemplirTreeview(xmlDocument.SelectNodes("descendant::Menu"), null);                
             CreerEtapes();
             trvMenu.ExpandAll();
@@ -180,7 +180,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
         {
             trvMenu.Nodes.Clear();            
             XmlDocument xmlDocument = new XmlDocument();
-            xmlDocument.LoadXml(_filename);
+            xmlDocument.LoadXml(_menuXml);
             RemplirTreeview(xmlDocument.SelectNodes("descendant::Menu"), null);
             Etape etapeIdentEtab = _srvEtape.RecupererEtape(EnumEtape.A_IDENT_ETAB);
             if (etapeIdentEtab == null || !etapeIdentEtab.Accessible)

@@ -263,7 +263,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
         public void RechargerMenu()
         {
             TreeViewMenu treeView = TreeViewMenu.GetInstance();
-            treeView.FileName = _menuXML;
+            treeView.MenuXml = _menuXML;
             treeView.CtrlParent = spcAramis.Panel2;
             treeView.Dock = DockStyle.Fill;
 
