@@ -59,8 +59,8 @@ namespace Quatevia.ENCC.Aramis.Service
                 String strIdentifiantSejour = "";
                 List<RHS> objLstRHS = new List<RHS>();
                 string strChaineDatePresence = "";
-                DateTime dtDatePremierSÚjour = DateTime.MaxValue;
-                DateTime dtDateFinSÚjour = DateTime.MinValue;
+                DateTime dtDateDernierePresence = DateTime.MaxValue;
+                DateTime dtDatePremierePresence = DateTime.MinValue;
                 string[] mButineDate = null;
 
                 string strdate = "";
@@ -193,25 +193,25 @@ namespace Quatevia.ENCC.Aramis.Service
                                     if ((i == 0) && (objLstRHS[i].DatesPresences != string.Empty))
                                     {
                                         strdate = objLstRHS[i].DatesPresences.Substring(0, 8);
-                                        dtDateFinSÚjour = new DateTime(Convert.ToInt32(strdate.Substring(0, 4)), Convert.ToInt32(strdate.Substring(4, 2)), Convert.ToInt32(strdate.Substring(6, 2)));
+                                        dtDatePremierePresence = new DateTime(Convert.ToInt32(strdate.Substring(0, 4)), Convert.ToInt32(strdate.Substring(4, 2)), Convert.ToInt32(strdate.Substring(6, 2)));
                                     }
                                     if ((i == objLstRHS.Count - 1) && (objLstRHS[i].DatesPresences != string.Empty))
                                     {
                                         mButineDate = objLstRHS[i].DatesPresences.Split(';');
                                         strdate = mButineDate[mButineDate.Length - 2];
-                                        dtDatePremierSÚjour = new DateTime(Convert.ToInt32(strdate.Substring(0, 4)), Convert.ToInt32(strdate.Substring(4, 2)), Convert.ToInt32(strdate.Substring(6, 2)));
+                                        dtDateDernierePresence = new DateTime(Convert.ToInt32(strdate.Substring(0, 4)), Convert.ToInt32(strdate.Substring(4, 2)), Convert.ToInt32(strdate.Substring(6, 2)));
                                     }
                                 }
 
                                 itemChargeMatMed.IdRHSCorresp = objLstRHS[0].Id;
 
-                                if (itemChargeMatMed.DateFin < DateTime.MaxValue && itemChargeMatMed.DateFin > dtDatePremierSÚjour)
+                                if (itemChargeMatMed.DateFin < DateTime.MaxValue && itemChargeMatMed.DateFin > dtDateDernierePresence)
                                 {
                                     AjouterErreurDsControl(ref _dsControl, "F2-C06", Controle.LIB_F2_C06, strLigne, true, nbLigne);
                                     bErreurChampsLigne = true;
                                 }
 
-                                if (itemChargeMatMed.DateDebut > DateTime.MinValue && itemChargeMatMed.DateDebut < dtDateFinSÚjour)
+                                if (itemChargeMatMed.DateDebut > DateTime.MinValue && itemChargeMatMed.DateDebut < dtDatePremierePresence)
                                 {
                                     AjouterErreurDsControl(ref _dsControl, "F2-C15", Controle.LIB_F2_C15, strLigne, true, nbLigne);
                                     bErreurChampsLigne = true;
