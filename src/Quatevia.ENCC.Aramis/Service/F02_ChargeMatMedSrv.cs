@@ -61,7 +61,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 string strChaineDatePresence = "";
                 DateTime dtDateDernierePresence = DateTime.MaxValue;
                 DateTime dtDatePremierePresence = DateTime.MinValue;
-                string[] mButineDate = null;
+                string[] tabDatesPresence = null;
 
                 string strdate = "";
                 DateTime myDateSSR;
@@ -197,8 +197,8 @@ namespace Quatevia.ENCC.Aramis.Service
                                     }
                                     if ((i == objLstRHS.Count - 1) && (objLstRHS[i].DatesPresences != string.Empty))
                                     {
-                                        mButineDate = objLstRHS[i].DatesPresences.Split(';');
-                                        strdate = mButineDate[mButineDate.Length - 2];
+                                        tabDatesPresence = objLstRHS[i].DatesPresences.Split(';');
+                                        strdate = tabDatesPresence[tabDatesPresence.Length - 2];
                                         dtDateDernierePresence = new DateTime(Convert.ToInt32(strdate.Substring(0, 4)), Convert.ToInt32(strdate.Substring(4, 2)), Convert.ToInt32(strdate.Substring(6, 2)));
                                     }
                                 }
