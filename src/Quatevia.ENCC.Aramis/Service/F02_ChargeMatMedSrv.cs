@@ -219,16 +219,16 @@ namespace Quatevia.ENCC.Aramis.Service
 
                                 if (itemChargeMatMed.DateDebut > DateTime.MinValue && itemChargeMatMed.DateFin < DateTime.MaxValue && itemChargeMatMed.DateDebut <= itemChargeMatMed.DateFin)
                                 {
-                                    Boolean FichierinvalideAEnregister = false;
+                                    Boolean bPresenceTrouvee = false;
                                     for (myDateSSR = itemChargeMatMed.DateDebut; myDateSSR <= itemChargeMatMed.DateFin; myDateSSR = myDateSSR.AddDays(1))
                                     {
                                         if (strChaineDatePresence.IndexOf(myDateSSR.ToString("yyyyMMdd")) >= 0)
                                         {
-                                            FichierinvalideAEnregister = true;
+                                            bPresenceTrouvee = true;
                                             break;
                                         }
                                     }
-                                    if (FichierinvalideAEnregister == false)
+                                    if (bPresenceTrouvee == false)
                                     {
                                         AjouterErreurDsControl(ref _dsControl, "F2-C12", Controle.LIB_F2_C12, strLigne, true, nbLigne);
                                         bErreurChampsLigne = true;
