@@ -39,13 +39,13 @@ namespace Quatevia.ENCC.Aramis.Service
                 int nbLigne = 0;
                 Boolean bErreurChampsLigne = false;
                 objStreamFichier = new StreamReader(nomfichier);
-                ArrayList lstTypesDeposisionLong = new ArrayList(new[] { "1", "2", "3", "4" });
-                ArrayList lstTypesDeposisionCourt = new ArrayList(new[] { "1 - Matériel médical loué - liste traceurs", "2 - Matériel médical acheté ou en crédit bail - liste traceurs",
+                ArrayList lstTypesDepense = new ArrayList(new[] { "1", "2", "3", "4" });
+                ArrayList lstLibTypesDepense = new ArrayList(new[] { "1 - Matériel médical loué - liste traceurs", "2 - Matériel médical acheté ou en crédit bail - liste traceurs",
                 "3 - Matériel médical loué", "4 - Matériel médical loué acheté ou en crédit bail" });
 
                 Dictionary<string, decimal> dicMontant = new Dictionary<string, decimal>();
                 Dictionary<string, Int64> dicDureeJourlocation = new Dictionary<string, Int64>();
-                foreach (string strType in lstTypesDeposisionLong)
+                foreach (string strType in lstTypesDepense)
                 {
                     dicMontant.Add(strType, 0);
                     dicDureeJourlocation.Add(strType, 0);
@@ -292,8 +292,8 @@ namespace Quatevia.ENCC.Aramis.Service
 
                     for (int i = 0; i < dicMontant.Values.Count; i++)
                     {
-                        string key = lstTypesDeposisionLong[i].ToString();
-                        dt.Rows.Add(lstTypesDeposisionCourt[i], string.Format("{0:0.00}", dicMontant[key]));
+                        string key = lstTypesDepense[i].ToString();
+                        dt.Rows.Add(lstLibTypesDepense[i], string.Format("{0:0.00}", dicMontant[key]));
                     }
 
                     objRapport.DonneesRapport = dt;
@@ -310,8 +310,8 @@ namespace Quatevia.ENCC.Aramis.Service
 
                     for (int i = 0; i < dicDureeJourlocation.Values.Count; i++)
                     {
-                        string key = lstTypesDeposisionLong[i].ToString();
-                        dt2.Rows.Add(lstTypesDeposisionCourt[i], dicDureeJourlocation[key]);
+                        string key = lstTypesDepense[i].ToString();
+                        dt2.Rows.Add(lstLibTypesDepense[i], dicDureeJourlocation[key]);
                     }
 
                     objRapport2.DonneesRapport = dt2;
