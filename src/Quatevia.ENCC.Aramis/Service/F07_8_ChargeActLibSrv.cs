@@ -54,9 +54,9 @@ namespace Quatevia.ENCC.Aramis.Service
                 List<RHS> _lstRHS = new List<RHS>();
                 RHSSrv rhsSrv = new RHSSrv();
                 UCDSrv ucdSrv = new UCDSrv();
-                ArrayList typehon4 = null;
-                ArrayList typehon52 = null;
-                ArrayList typehon53 = null;
+                ArrayList lstTypesHonoraire = null;
+                ArrayList lstLibTypesHonoraire = null;
+                ArrayList lstTypesHonoraireDateObligatoire = null;
                 string Fichier = "";
                 string titrehonoraires = "";
 
@@ -65,20 +65,20 @@ namespace Quatevia.ENCC.Aramis.Service
                 if (statut == Statut.oqn)
                 {
                     Fichier = "F7-";
-                    typehon4 = new ArrayList(new string[] { "50", "51", "52", "53", "54" });
-                    typehon52 = new ArrayList(new string[] { "50 - Honoraires médicaux-médecins intervenant en SSR", "51 - Honoraires non médicaux-autres intervenants RR", "52 - Honoraires médicaux-Imagerie","53 - Honoraires médicaux-Laboratoires", "54 - Honoraires médicaux–Autres médico-techniques" });
-                    typehon53 = new ArrayList(new string[] { "50", "51", "54" });
+                    lstTypesHonoraire = new ArrayList(new string[] { "50", "51", "52", "53", "54" });
+                    lstLibTypesHonoraire = new ArrayList(new string[] { "50 - Honoraires médicaux-médecins intervenant en SSR", "51 - Honoraires non médicaux-autres intervenants RR", "52 - Honoraires médicaux-Imagerie","53 - Honoraires médicaux-Laboratoires", "54 - Honoraires médicaux–Autres médico-techniques" });
+                    lstTypesHonoraireDateObligatoire = new ArrayList(new string[] { "50", "51", "54" });
                     titrehonoraires = "(format = 50 à 54)";
                 }
                 else if (statut == Statut.dgf)
                 {
                     Fichier = "F8-";
-                    typehon4 = new ArrayList(new string[] { "60", "61" });
-                    typehon52 = new ArrayList(new string[] { "60 - Honoraires des PH ", "61 - Honoraires des personnels de rééducation-réadaptation" });
+                    lstTypesHonoraire = new ArrayList(new string[] { "60", "61" });
+                    lstLibTypesHonoraire = new ArrayList(new string[] { "60 - Honoraires des PH ", "61 - Honoraires des personnels de rééducation-réadaptation" });
                     titrehonoraires = "(format = 60 à 61)"; ;
                 }
                 Dictionary<string, decimal> Total = new Dictionary<string, decimal>();
-                foreach (string t in typehon4)
+                foreach (string t in lstTypesHonoraire)
                 {
                     Total.Add(t, 0);
                 }
@@ -139,7 +139,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
                             else
                             {
-                                if (!typehon4.Contains(tab[RHSCONFIRME_RHS]))
+                                if (!lstTypesHonoraire.Contains(tab[RHSCONFIRME_RHS]))
                                 {
                                     AjouterErreurDsControl(ref _dsControl, Fichier + "C03", String.Format(Controle.LIB_F7_C03, titrehonoraires), ligne, true, noligne);
                                     flagremontee = true;
@@ -155,7 +155,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             {
                                 if (statut == Statut.oqn)
                                 {
-                                    if (typehon53.Contains(tab[RHSCONFIRME_RHS]))
+                                    if (lstTypesHonoraireDateObligatoire.Contains(tab[RHSCONFIRME_RHS]))
                                     {
                                         AjouterErreurDsControl(ref _dsControl, Fichier + "C01", Controle.LIB_F7_C01, ligne, true, noligne);
                                         flagremontee = true;
@@ -240,8 +240,8 @@ namespace Quatevia.ENCC.Aramis.Service
                     dt.Columns.Add("Montant");
                     for (int i = 0; i < Total.Values.Count; i++)
                     {
-                        string str = typehon4[i].ToString();
-                        dt.Rows.Add(typehon52[i],string.Format("{0:0.00}",Total[str]));
+                        string str = lstTypesHonoraire[i].ToString();
+                        dt.Rows.Add(lstLibTypesHonoraire[i],string.Format("{0:0.00}",Total[str]));
                     }
                     rapport.DonneesRapport = dt;
 
