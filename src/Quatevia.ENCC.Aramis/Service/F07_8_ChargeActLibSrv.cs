@@ -85,8 +85,8 @@ namespace Quatevia.ENCC.Aramis.Service
 
                 int IDENTSEJ_RHS = 0;
                 int DATERHS_RHS = 1;
-                int RHSCONFIRME_RHS = 2;
-                int DMS_RHS = 3;
+                int TYPEHONORAIRE_RHS = 2;
+                int MONTANT_RHS = 3;
 
                 this.Nbligne = 0;
                 while ((ligne = reader.ReadLine()) != null)
@@ -132,21 +132,21 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
 
                             //controle type honoraire
-                            if (!controlChampNonNull(tab[RHSCONFIRME_RHS]))
+                            if (!controlChampNonNull(tab[TYPEHONORAIRE_RHS]))
                             {
                                 AjouterErreurDsControl(ref _dsControl, Fichier + "C02", String.Format(Controle.LIB_F7_C02, titrehonoraires), ligne, true, noligne);
                                 flagremontee = true;
                             }
                             else
                             {
-                                if (!lstTypesHonoraire.Contains(tab[RHSCONFIRME_RHS]))
+                                if (!lstTypesHonoraire.Contains(tab[TYPEHONORAIRE_RHS]))
                                 {
                                     AjouterErreurDsControl(ref _dsControl, Fichier + "C03", String.Format(Controle.LIB_F7_C03, titrehonoraires), ligne, true, noligne);
                                     flagremontee = true;
                                 }
                                 else
                                 {
-                                    chargeactlib.TypeHonoraire = Convert.ToInt32(tab[RHSCONFIRME_RHS]);
+                                    chargeactlib.TypeHonoraire = Convert.ToInt32(tab[TYPEHONORAIRE_RHS]);
                                 }
                             }
 
@@ -155,7 +155,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             {
                                 if (statut == Statut.oqn)
                                 {
-                                    if (lstTypesHonoraireDateObligatoire.Contains(tab[RHSCONFIRME_RHS]))
+                                    if (lstTypesHonoraireDateObligatoire.Contains(tab[TYPEHONORAIRE_RHS]))
                                     {
                                         AjouterErreurDsControl(ref _dsControl, Fichier + "C01", Controle.LIB_F7_C01, ligne, true, noligne);
                                         flagremontee = true;
@@ -188,24 +188,24 @@ namespace Quatevia.ENCC.Aramis.Service
                                 }
                             }
 
-                            if (!controlChampNonNull(tab[DMS_RHS]))
+                            if (!controlChampNonNull(tab[MONTANT_RHS]))
                             {
                                 AjouterErreurDsControl(ref _dsControl, Fichier + "C10", Controle.LIB_F7_C10, ligne, true, noligne);
                                 flagremontee = true;
                             }
-                            else if (!controlDecimal(tab[DMS_RHS]))
+                            else if (!controlDecimal(tab[MONTANT_RHS]))
                             {
                                 AjouterErreurDsControl(ref _dsControl, "CG004", Controle.LIB_CG004, ligne, true, noligne);
                                 flagremontee = true;
                             }
                             else
                             {
-                                if (Convert.ToDecimal(tab[DMS_RHS]) == 0 || Convert.ToDecimal(tab[DMS_RHS]) < 0)
+                                if (Convert.ToDecimal(tab[MONTANT_RHS]) == 0 || Convert.ToDecimal(tab[MONTANT_RHS]) < 0)
                                 {
                                     AjouterErreurDsControl(ref _dsControl, Fichier + "C10", Controle.LIB_F7_C10, ligne, true, noligne);
                                     flagremontee = true;
                                 }
-                                chargeactlib.Montant = Convert.ToDecimal(tab[DMS_RHS]);
+                                chargeactlib.Montant = Convert.ToDecimal(tab[MONTANT_RHS]);
                             }
                             #endregion
                         }
