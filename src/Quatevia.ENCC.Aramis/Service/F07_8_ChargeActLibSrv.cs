@@ -28,10 +28,10 @@ namespace Quatevia.ENCC.Aramis.Service
             StreamReader reader = null;
 
             bool echec = false;
-            int controlid = 7;
+            int controlid = (int)EnumFichierEntree.F7_SSR;
             if (statut == Statut.dgf)
             {
-                controlid = 8;
+                controlid = (int)EnumFichierEntree.F8_SSR;
             }
             this._dsControl = new dsControle();
             this._dsControl.FichierEnControl = new FichierImport(controlid, nomfichier);
