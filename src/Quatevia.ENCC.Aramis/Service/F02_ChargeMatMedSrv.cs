@@ -415,7 +415,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 foreach (List<object> sejour in list)
                 {
                     ChargeMatMed chargeMatMed = new ChargeMatMed();
-                    ((Charge)chargeMatMed).Id = Convert.ToInt32(sejour[0]);
+                    chargeMatMed.Id = Convert.ToInt32(sejour[0]);
                     chargeMatMed.Identifiantsejour = Convert.ToString(sejour[1]);
                     chargeMatMed.TypeDepense = Convert.ToInt32(sejour[2]);
                     chargeMatMed.DateDebut = Convert.ToDateTime(sejour[3]);

@@ -334,7 +334,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 {
                     Format _paramSelection = new Format();
                     _paramSelection.ChampFormat.Add(new ChampFormat("Statut", 0, 0, DbType.String, statut));
-                    return TransformeEnListChargeActLib((List<List<object>>)Etat.BaseEtab.Selection(RequeteSSR.SELECT_CHARGEACTLIB_STATUT, _paramSelection));
+                    return TransformeEnListChargeActLib(Etat.BaseEtab.Selection(RequeteSSR.SELECT_CHARGEACTLIB_STATUT, _paramSelection));
                 }
                 else
                 {

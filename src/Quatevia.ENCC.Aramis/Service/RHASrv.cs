@@ -91,7 +91,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             traiter = false;
                         }
 
-                        if (traiter && typeEmis.ToString() != "RHSABS")
+                        if (traiter && typeEmis != "RHSABS")
                         {
                             for (int i = 0; i < formatRHA.ChampFormat.Count; i++)
                             {

@@ -198,7 +198,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         if (rhs.JourneeHWE.Substring(i, 1) == "1")
                         {
 
-                            DateTime dps = dateLundi.AddDays((double)j);
+                            DateTime dps = dateLundi.AddDays(j);
                             Format temp = new Format();
                             temp.ChampFormat.Add(new ChampFormat("id", 0, 0, DbType.Int32, rhs.Id, ""));
                             temp.ChampFormat.Add(new ChampFormat("Date", 0, 0, DbType.DateTime, dps, null));
@@ -213,7 +213,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         if (rhs.JourneeWE.Substring(i, 1) == "1")
                         {
 
-                            DateTime dps = dateLundi.AddDays((double)j);
+                            DateTime dps = dateLundi.AddDays(j);
                             Format temp = new Format();
                             temp.ChampFormat.Add(new ChampFormat("id", 0, 0, DbType.Int32, rhs.Id, ""));
                             temp.ChampFormat.Add(new ChampFormat("Date", 0, 0, DbType.DateTime, dps, null));
@@ -628,7 +628,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     if (journeesHWE.Substring(i, 1) == "1")
                     {
 
-                        DateTime dp = dateLundi.AddDays((double)j);
+                        DateTime dp = dateLundi.AddDays(j);
                         dps += dp.ToString("yyyyMMdd") + ";";
                     }
                     j++;
@@ -637,7 +637,7 @@ namespace Quatevia.ENCC.Aramis.Service
                 {
                     if (journeesWE.Substring(i, 1) == "1")
                     {
-                        DateTime dp = dateLundi.AddDays((double)j);
+                        DateTime dp = dateLundi.AddDays(j);
                         dps += dp.ToString("yyyyMMdd") + ";";
                         
                     }
@@ -681,7 +681,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     if (o[10] != DBNull.Value)
                         rhs.DateSortie = Convert.ToDateTime(o[10].ToString());
                     if (o[11] != DBNull.Value)
-                        rhs.DatesPresences = Convert.ToString(o[11].ToString());
+                        rhs.DatesPresences = o[11].ToString();
                     lstRhs.Add(rhs);
                 }
             }

@@ -101,7 +101,7 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 if (Etat.BaseEtab.VerificationTableExist("SEJOURDOUBLON"))
                 {
-                    _listeSejDoublon = TransformerEnListSejourDoublon((List<List<object>>)Etat.BaseEtab.Selection(RequeteSSR.SELECT_SEJOUR_DOUBLON_RHS));
+                    _listeSejDoublon = TransformerEnListSejourDoublon(Etat.BaseEtab.Selection(RequeteSSR.SELECT_SEJOUR_DOUBLON_RHS));
                     return _listeSejDoublon;
                 }
                 return null;
