@@ -119,11 +119,11 @@ namespace Quatevia.ENCC.Aramis.Service
                 //Si les tables existent, on les supprime.
                 if (Etat.BaseEtab.VerificationTableExist("SEJOURDOUBLON"))
                 {
-                    Etat.BaseEtab.DropTable(string.Format("drop table SEJOURDOUBLON"));
+                    Etat.BaseEtab.DropTable("drop table SEJOURDOUBLON");
                 }
                 if (Etat.BaseEtab.VerificationTableExist("SEJOURDOUBLON_FICHIER"))
                 {
-                    Etat.BaseEtab.DropTable(string.Format("drop table SEJOURDOUBLON_FICHIER"));
+                    Etat.BaseEtab.DropTable("drop table SEJOURDOUBLON_FICHIER");
                 }
 
                 //creation table
