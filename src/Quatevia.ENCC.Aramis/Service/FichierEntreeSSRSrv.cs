@@ -123,7 +123,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     int idRHSPresence = -1;
                     int idRHSPSuivSem = -1;
                     int idRHSPPrecSem = -1;
-                    bool bValiderPresence = false;
+                    bool bDateHorsSejour = false;
 
                     for (int i = 0; i < lstRHSSejour.Count; i++)
                     {
@@ -142,11 +142,11 @@ namespace Quatevia.ENCC.Aramis.Service
 
                         if (dateFichier < lstRHSSejour[i].DateEntree || dateFichier > lstRHSSejour[i].DateSortie)
                         {
-                            bValiderPresence = true;
+                            bDateHorsSejour = true;
                         }
                         else
                         {
-                            bValiderPresence = false;
+                            bDateHorsSejour = false;
                         }
 
                         if (lstRHSSejour[i].DatesPresences.Contains(dateFichier.ToString("yyyyMMdd")))
@@ -214,7 +214,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         AjouterErreurDsControl(ref _dsControl, sCodeErreur2, sLibelleErreur2, ligne, true, numeroligne);
                         bBloquant = true;
                     }
-                    else if (bValiderPresence)
+                    else if (bDateHorsSejour)
                     {
                         if (dateFichier == Etat.DerJourPMSI_SSR)
                         {
