@@ -254,9 +254,9 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             EtapeSrv etapeSrv = new EtapeSrv();
 
-            FichierImportSrv FsrcFichier = new FichierImportSrv();
+            FichierImportSrv fichierImportSrv = new FichierImportSrv();
 
-            if (FsrcFichier.VerifImportToutOk())
+            if (fichierImportSrv.VerifImportToutOk())
             {
                 etapeSrv.ValiderEtape(EnumEtape.F_FICHIER);
             }
