@@ -618,11 +618,11 @@ namespace Quatevia.ENCC.Aramis.Service
                     lignepMesure = lstrhsAControler[i].Substring(32, 20) + ";";
                     RHSSrv rhsSrv = new RHSSrv();
 
-                    string annee;
-                    string mois;
-                    string jour;
+                    string numSemaine;
+                    string journeesHWE;
+                    string journeesWE;
                     string NbActes;
-                    var lst = rhsSrv.CalculerChampDatesPresences(annee = lstrhsAControler[i].Substring(115, 6), mois = lstrhsAControler[i].Substring(121, 5), jour= lstrhsAControler[i].Substring(126, 2));
+                    var lst = rhsSrv.CalculerChampDatesPresences(numSemaine = lstrhsAControler[i].Substring(115, 6), journeesHWE = lstrhsAControler[i].Substring(121, 5), journeesWE= lstrhsAControler[i].Substring(126, 2));
                    
                     string[] lstGet = lst.Split(';');
                     if (lstGet[0] != string.Empty)
