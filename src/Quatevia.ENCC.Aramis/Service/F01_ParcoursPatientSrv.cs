@@ -21,7 +21,7 @@ namespace Quatevia.ENCC.Aramis.Service
         public dsControle ControleFichier(string nomfichier)
         {           
             System.IO.StreamReader pfichier = null;
-            bool blnZeroControle = false;
+            bool blnErreursBloquantes = false;
             string reportError = ConfigurationManager.AppSettings["RAPPORT_ERREUR_PARCOURS"] + ".csv";
             _dsControl = new dsControle();
             _dsControl.FichierEnControl = new FichierImport(FichierEntre.ParcoursPatient, nomfichier);
@@ -160,7 +160,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 _lstParcoursPatient.Add(ParcoursPatient);
                             }
                         }
-                        blnZeroControle = blnZeroControle ? true : blnError;
+                        blnErreursBloquantes = blnErreursBloquantes ? true : blnError;
                     }
                 }
                 //On verifie que tous les SAC de l’ensemble des séjours sont mentionnées dans le fichier, sinon erreur warning
@@ -194,7 +194,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (ControlerSrv.AnnulationImportException)
             {
-                blnZeroControle = true;
+                blnErreursBloquantes = true;
 
             }
             catch (Exception ex)
@@ -203,7 +203,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             finally
             {
-                EnregistrerDsControl(_dsControl, blnZeroControle, Nbligne, reportError);
+                EnregistrerDsControl(_dsControl, blnErreursBloquantes, Nbligne, reportError);
                 if (pfichier != null)
                     pfichier.Close();
                 ValiderEtapFichier();
