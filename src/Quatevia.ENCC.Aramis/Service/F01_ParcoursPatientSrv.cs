@@ -177,15 +177,15 @@ namespace Quatevia.ENCC.Aramis.Service
                     List<RHS> lstrhs2 = r.RecupererTousRHS();
                     foreach(RHS r2 in lstrhs2)
                     {
-                        bool b = false;
+                        bool blnRHSControle = false;
                         foreach (RHS r3 in lstRHS)
                         {
                             if (r2.Id == r3.Id) 
                             {
-                                b = true;
+                                blnRHSControle = true;
                             }
                         }
-                        if(!b)
+                        if(!blnRHSControle)
                         {
                             AjouterErreurDsControl(ref _dsControl, "F1b-C02", Controle.LIB_F1b_C02, r2.Id.ToString(), false, r2.Id);
                         }
