@@ -108,8 +108,8 @@ namespace Quatevia.ENCC.Aramis.Service
                                 if (Etat.BaseEtab._cmd.Parameters[i].ParameterName == "@NumeroSemaine")
                                 {
                                     numsem = Etat.BaseEtab._cmd.Parameters[i].Value.ToString();
-                                    int temp = 0;
-                                    if (!((numsem == string.Empty || int.TryParse(numsem.Substring(2, 4), out temp)) && temp >= Etat.ANNEE_EN_COURS))
+                                    int annee = 0;
+                                    if (!((numsem == string.Empty || int.TryParse(numsem.Substring(2, 4), out annee)) && annee >= Etat.ANNEE_EN_COURS))
                                     {
                                         isDonneValide = false;
                                         break;
