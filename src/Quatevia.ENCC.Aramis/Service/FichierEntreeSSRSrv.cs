@@ -416,12 +416,12 @@ namespace Quatevia.ENCC.Aramis.Service
                     {
                         if (uniteM == "2")
                         {
-                            uniteM = lstunite[0].ToString();
+                            uniteM = lstunite[0];
                         }
                         else
                         {
                             index = rg.Next(1, 4);
-                            uniteM = lstunite[index].ToString();
+                            uniteM = lstunite[index];
                         }
                     }
 
