@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using Quatevia.ENCC.Aramis.Service;
@@ -99,6 +100,11 @@ namespace Quatevia.ENCC.Aramis.Tests
             Assert.Equal(new[] { "CG001", "CG002", "CG003", "CG004", "CG006", "CG007", "F2-C02", "F2-C05" }, CodesErreur(ds));
             Assert.Empty(srv.RecupererChargeMatMed());
             Assert.False(ImportOK(2));
+            // Le rapport des erreurs n'est pas vidé par la vérification qu'il n'est pas ouvert
+            string rapport = Etat.EtabEnCours.CheminFichiers + ConfigurationManager.AppSettings["RAPPORT_CHARGE_MATMED"] + ".csv";
+            string[] lignesRapport = File.ReadAllLines(rapport);
+            srv.VerifierFichierDetailErreurOuvert(rapport);
+            Assert.Equal(lignesRapport, File.ReadAllLines(rapport));
 
             Assert.Equal(new[] { "F3-C02" }, CodesErreur(new F03_ChargeSpePharmaSrv().ControleFichier(Fichier("f3.txt", "0000001;17;13012016;5;"))));
             Assert.Equal(new[] { "F4-C02" }, CodesErreur(new F04_ChargeDispoMedSrv().ControleFichier(Fichier("f4.txt", "0000001;22;10"))));

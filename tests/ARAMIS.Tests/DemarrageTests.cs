@@ -1,6 +1,10 @@
+using System;
+using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Quatevia.ENCC.Aramis.Properties;
+using Quatevia.ENCC.AramisBase.Common;
 using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.AramisBase.IHM;
 using Quatevia.ENCC.AramisBase.SERVICE;
@@ -16,6 +20,8 @@ namespace Quatevia.ENCC.Aramis.Tests
         [Fact]
         public void LaFenetreOuvreLeMenuEtLEcranEtablissement()
         {
+            // Sans établissement courant, la base de l'établissement est la base principale, ouverte à la demande
+            Assert.NotNull(Etat.BaseEtab);
             new ParamSrv().EnregistrerAfficherAccueil("1");
             Aramis fenetre = new Aramis(Resources.Menu);
             fenetre.Show();
@@ -30,6 +36,12 @@ namespace Quatevia.ENCC.Aramis.Tests
             Assert.NotEqual("", new ParamSrv().ObtenirUtilEnCours());
             fenetre.Close();
             Assert.Equal("", new ParamSrv().ObtenirUtilEnCours());
+
+            // Traces d'erreur dans le dossier du mois (REP_LOG\année\mois\)
+            string message = "Erreur " + Guid.NewGuid();
+            new AramisException(message, "Test");
+            Assert.Contains(message, File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
+                + ConfigurationManager.AppSettings["REP_LOG"] + DateTime.Now.ToString("yyyy\\\\MM") + "\\log-error.txt"));
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Quatevia.ENCC.Aramis.Service;
+using Quatevia.ENCC.AramisBase.Common;
 using Quatevia.ENCC.AramisBase.DOMAINE;
 using Quatevia.ENCC.AramisBase.SERVICE;
 using Quatevia.Outils.ZipLib;
@@ -152,6 +153,25 @@ namespace Quatevia.ENCC.Aramis.Tests
         }
 
         [Fact]
+        public void UneArchiveDeTestDAutreAnneeOuDUnMoisAuDelaDe12EstRefusee()
+        {
+            CreerEtablissement(FINESS, Statut.dgf);
+            string[] lignesRHS = { ArchivePmsi.LigneRHS("0000001", "ADM001", "012016", "1111111", "1001") };
+            string moisHorsLimite = Path.Combine(Repertoire, "mois13");
+            ArchivePmsi.Creer(moisHorsLimite, FINESS, 13, "20170115103000", lignesRHS, "");
+            string anneeHorsLimite = Path.Combine(Repertoire, "annee2010");
+            string racine = ArchivePmsi.Creer(anneeHorsLimite, FINESS, 12, "20170115103000", lignesRHS, "");
+            foreach (string extension in new[] { "in.zip", "out.zip" })
+                File.Move(racine + extension, racine.Replace(".2016.", ".2010.") + extension);
+
+            foreach (string dossier in new[] { moisHorsLimite, anneeHorsLimite })
+            {
+                Periode p = new Periode("Période de test 2016", 0, 2016, true);
+                Assert.Throws<AramisInfoException>(() => new ImporterSrv().RecupereFichierValiderEPmsi(FINESS, ref p, dossier));
+            }
+        }
+
+        [Fact]
         public void HorsSSRLesInfosPMSIDesEtablissementsGeographiquesSontCellesDeLaPeriodeChoisie()
         {
             CreerEtablissement(FINESS, Statut.dgf);
@@ -160,8 +180,11 @@ namespace Quatevia.ENCC.Aramis.Tests
             Directory.CreateDirectory(Plateforme);
             File.WriteAllLines(Path.Combine(Plateforme, "750712192.2016.12.txt"), new[] { "NomArchive=750712192.2016.12.20170115103000" });
 
-            Assert.True(new ImporterSrv().ChargerInfoPMSI(new Periode("M12 2016 validé ARS ", 12, 2016, false)));
+            ImporterSrv srv = new ImporterSrv();
+            Assert.True(srv.ChargerInfoPMSI(new Periode("M12 2016 validé ARS ", 12, 2016, false)));
             Assert.Equal("750712192.2016.12.20170115103000", Etat.EtabEnCours.ListEtabGeo[1].NomArchivePMSI);
+            // Pas d'archive pour 670780162 : aucune archive pour l'ensemble
+            Assert.Equal("KO", srv.NomArchivePMSI);
         }
 
         [Fact]

@@ -60,6 +60,7 @@ namespace Quatevia.ENCC.AramisBase.Common
                             nomFichierTrace = "log-query.txt";
                         }
                         appenderFichier.File = repertoireLogfiles + nomFichierTrace;
+                        appenderFichier.ActivateOptions();
                     }
                 }
             }

@@ -115,6 +115,8 @@ namespace Quatevia.ENCC.AramisBase.DAL
         {
             this.ConnectionBase();
 
+            if (_cmd != null)
+                _cmd.Dispose();
             if (_transactionSpecifique != null && _transactionSpecifique.Connection != null)
             {
                 _cmd = _transactionSpecifique.Connection.CreateCommand();
@@ -291,7 +293,7 @@ namespace Quatevia.ENCC.AramisBase.DAL
             }
             catch (Exception ex)
             {
-                new AramisException(ex, _cmd.CommandText);
+                new AramisException(ex, "VerificationTableExist()" + NomTable);
                 result = false;
             }
             return result;
@@ -482,8 +484,8 @@ namespace Quatevia.ENCC.AramisBase.DAL
                 if (_transactionSpecifique == null)
                 {
                     ConnectionBase();
-                    transactionCreee = true;
                     trans = _connexion.BeginTransaction();
+                    transactionCreee = true;
                 }
 
                 PrepareCommande();
@@ -555,8 +557,8 @@ namespace Quatevia.ENCC.AramisBase.DAL
                     if (_transactionSpecifique == null)
                     {
                         ConnectionBase();
-                        transactionCreee = true;
                         trans = _connexion.BeginTransaction();
+                        transactionCreee = true;
                     }
 
                     PrepareCommande();

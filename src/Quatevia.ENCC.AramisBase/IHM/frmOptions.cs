@@ -164,8 +164,6 @@ namespace Quatevia.ENCC.AramisBase.IHM
 
             try
             {
-                this.Cursor = Cursors.Default;
-
                 // Enregistrement de la configuration ePOP
                 ciParamEpop.ConfigurationFromScreen();
                 ciParamEpop.ConfigurationToFile();
@@ -185,6 +183,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
                     MessageEnc.MessageInfo("Information", SERVICE.Message.PARAM_ENREGISTRER_OK);
                     this.Close();
                 }
+                this.Cursor = Cursors.Default;
             }
             catch (Exception ex)
             {

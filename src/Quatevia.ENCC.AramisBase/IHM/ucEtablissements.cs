@@ -616,7 +616,7 @@ namespace Quatevia.ENCC.AramisBase.IHM
                         _srvEtab.Enregistrer(_IdentEnCours, selectEtabCourant);
 
                         // Maj tout de suite car utilisé pour validation aprés
-                        if (Etat.EtabEnCours != null)
+                        if (Etat.EtabEnCours != null && Etat.EtabEnCours.FINESS + Etat.EtabEnCours.Annee == _IdentEnCours.FINESS + _IdentEnCours.Annee)
                         {
                             Etat.EtabEnCours.RaisonSociale = _IdentEnCours.RaisonSociale;
                             Etat.EtabEnCours.ParticipationEnc = _IdentEnCours.ParticipationEnc;

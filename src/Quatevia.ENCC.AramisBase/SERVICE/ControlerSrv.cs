@@ -536,6 +536,9 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
         {
             try
             {
+                if (string.IsNullOrEmpty(dsctrl.FichierEnControl.CheminFichier))
+                    throw new Exception("Nom de fichier non renseigné");
+
                 if (!File.Exists(dsctrl.FichierEnControl.CheminFichier)
                     && !Directory.Exists(dsctrl.FichierEnControl.CheminFichier)
                     && dsctrl.FichierEnControl.CheminFichier != "SAISIE MANUELLE DES UM-SA"
@@ -544,9 +547,6 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                 {
                     return;
                 }
-
-                if (string.IsNullOrEmpty(dsctrl.FichierEnControl.CheminFichier))
-                    throw new Exception("Nom de fichier non renseigné");
                 if (dsctrl.FichierEnControl.Id < 0)
                     throw new Exception("Id de fichier non renseigné");
 
@@ -780,12 +780,12 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
         /// <param name="nomFic"></param>
         public void VerifierFichierDetailErreurOuvert(string nomFic)
         {
-            StreamWriter swdet = null;
+            FileStream swdet = null;
             try
             {
                 if (File.Exists(nomFic))
                 {
-                    swdet = new StreamWriter(nomFic, false, Encoding.Default);
+                    swdet = new FileStream(nomFic, FileMode.Open, FileAccess.Write, FileShare.Read);
                 }
             }
             catch (IOException)

@@ -78,6 +78,8 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                 }
                 else
                 {
+                    if (_baseEtab != null)
+                        _baseEtab.FermetureBase();
                     Etat.BaseEtab = null;
                 }
             }
@@ -106,7 +108,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                 if (_baseEtab != null)
                     return Etat._baseEtab;
                 else
-                    return Etat._baseMain;
+                    return Etat.BaseMain;
             }
             set
             {

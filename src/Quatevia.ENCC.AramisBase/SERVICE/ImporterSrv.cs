@@ -294,7 +294,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
 
 
                         etabGeo.InfoPMSI = infoPMSI.InfosPMSI;
-                        if (etabGeo.InfoPMSI != null && etabGeo.InfoPMSI.Contains(GetInfoPMSI.enumValeurCle.NomArchive.ToString()))
+                        if (_nomArchivePMSI != "KO" && etabGeo.InfoPMSI != null && etabGeo.InfoPMSI.Contains(GetInfoPMSI.enumValeurCle.NomArchive.ToString()))
                         {
                             _nomArchivePMSI = _nomArchivePMSI + etabGeo.NomArchivePMSI + "\n";
                         }
@@ -553,13 +553,13 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
                         {
                             int.TryParse(in_Split[1], out annee_in);
                             int.TryParse(out_Split[1], out annee_out);
-                            if (annee_in != annee_out || ((annee_in < Etat.ANNEE_EN_COURS && annee_in > Etat.ANNEE_EN_COURS + 1) || (annee_out < Etat.ANNEE_EN_COURS && annee_out > Etat.ANNEE_EN_COURS + 1)))
+                            if (annee_in != annee_out || ((annee_in < Etat.ANNEE_EN_COURS || annee_in > Etat.ANNEE_EN_COURS + 1) || (annee_out < Etat.ANNEE_EN_COURS || annee_out > Etat.ANNEE_EN_COURS + 1)))
                             {
                                 erreurFichier = true;
                             }
                             int.TryParse(in_Split[2], out mois_in);
                             int.TryParse(out_Split[2], out mois_out);
-                            if (mois_in != mois_out || ((mois_in < 0 && mois_in > 12) || (mois_out < 0 && mois_out > 12)))
+                            if (mois_in != mois_out || ((mois_in < 0 || mois_in > 12) || (mois_out < 0 || mois_out > 12)))
                             {
                                 erreurFichier = true;
                             }

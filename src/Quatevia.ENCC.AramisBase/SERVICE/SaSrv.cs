@@ -93,6 +93,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
 
                 if (!Etat.BaseEtab.Insertion(Requete.INSERTION_SA, _lstIns))
                     throw new Exception("Problème insertion table " + Requete.TABLE_SA);
+                _lstToutesSA = null;
                 result = true;
             }
             catch (Exception ex)
