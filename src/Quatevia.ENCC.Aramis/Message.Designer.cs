@@ -48,6 +48,15 @@ namespace Quatevia.ENCC.Aramis {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à Vous devez choisir le mode d&apos;identification des séjours..
+        /// </summary>
+        internal static string CHOISIR_IDENTIFICATION_SEJOUR {
+            get {
+                return ResourceManager.GetString("CHOISIR_IDENTIFICATION_SEJOUR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à Il existe des erreurs bloquantes. Veuillez consulter le rapport des erreurs..
         /// </summary>
         internal static string ERREUR_BLOQUANTE {

@@ -34,9 +34,8 @@ namespace Quatevia.ENCC.Aramis
                 if (args.Length == 1 && args[0].ToLower() == "calcsign")
                 {
                     // on ecrit un ficher hashcode
-                    StreamWriter sr = new StreamWriter(Etat.CheminApplication + "aramis.sig", false, Encoding.Default);
-                    sr.WriteLine(new Aramis().CalcCtlVersion(""));
-                    sr.Close();
+                    using (StreamWriter sr = new StreamWriter(Etat.CheminApplication + "aramis.sig", false, Encoding.Default))
+                        sr.WriteLine(new Aramis().CalcCtlVersion(""));
                     return;
                 }
 
@@ -78,6 +77,11 @@ namespace Quatevia.ENCC.Aramis
             catch (Exception ex)
             {
                 MessageEnc.MessageInfo("Fermeture de l'application", ex.Message);
+            }
+            finally
+            {
+                if (srCrc != null)
+                    srCrc.Close();
             }
         }
     }

@@ -437,9 +437,10 @@ namespace Quatevia.ENCC.Aramis
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                AfficherErreur(ex);
+                return;
             }
             finally
             {

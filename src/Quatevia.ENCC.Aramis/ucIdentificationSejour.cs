@@ -162,6 +162,10 @@ namespace Quatevia.ENCC.Aramis
                     ifIdentSej.GererImportFichier();
                     ifIdentSej.FicImport = _srvFicImport.RecupererFichierImportParId(0);
                 }
+                else
+                {
+                    throw new AramisInfoException(Message.CHOISIR_IDENTIFICATION_SEJOUR, "Information");
+                }
 
                 _srvIdentification.Enregistrer(Etat.EtabEnCours);
 

@@ -126,6 +126,11 @@ namespace Quatevia.ENCC.Aramis.Tests
                 "0000001;12;01032016;1;",
                 "0000002;12;02022016;1;"));
             Assert.Equal(new[] { "F3-C14", "F3-C15" }, CodesErreur(ds));
+
+            // Séjour 0000003 sans jour de présence, après une ligne du séjour 0000001 : pas de bornes reprises du séjour précédent
+            AjouterRHS("0000003", "2", "062016", "00000", "00");
+            ds = new F02_ChargeMatMedSrv().ControleFichier(Fichier("f2.txt", "0000001;1;12012016;14012016;10", "0000003;1;08022016;09022016;10"));
+            Assert.Equal(new[] { "F2-C12" }, CodesErreur(ds));
         }
     }
 }

@@ -86,8 +86,8 @@ namespace Quatevia.ENCC.Aramis.Tests
             PreparerSejoursEtSA();
 
             F09_ConsoSIIPSSACSrv f09 = new F09_ConsoSIIPSSACSrv();
-            dsControle ds = f09.ControleFichier(Fichier("f09.txt", "1000001;1001;12012016;1111111;4;10;20", "1000002;1001;11012016;1111111;3;10;20"));
-            Assert.Equal(new[] { "F9-C05", "F9-C10" }, CodesErreur(ds));
+            dsControle ds = f09.ControleFichier(Fichier("f09.txt", "1000001;1001;12012016;1111111;4;10;20", "1000002;1001;11012016;1111111;3;10;20", "1000001;1001;11012016;111|111;4;10;20"));
+            Assert.Equal(new[] { "F9-C05", "F9-C10", "F9-C11", "F9-C14" }, CodesErreur(ds));
             Assert.Empty(f09.RecupererTous());
 
             F10_ConsoUOSAMTPSrv f10 = new F10_ConsoUOSAMTPSrv();
@@ -102,8 +102,11 @@ namespace Quatevia.ENCC.Aramis.Tests
                 "1000001;12012016;PCM+051;30;936201;;;AA;;",
                 "1000002;12012016;XXX+999;30",
                 "1000002;13012016;XXX+999;30;936201",
-                "1000002;13012016"));
+                "1000002;13012016",
+                "1000001;12012016;PCM+051;30;936201;;;Z;;"));
             Assert.Equal(new[] { "CG002", "F11-C02", "F11-C04", "F11-C18", "F11-C23", "F11-C24" }, CodesErreur(ds));
+            // Modulateur : code entier de la liste du code CSARR (ZV, BN pour PCM+051), pas une partie
+            Assert.Equal(new[] { 3, 7 }, ds.ERREUR.Rows.Cast<dsControle.ERREURRow>().Where(e => e.CodeControle == "F11-C23").Select(e => e.NumeroLigne));
             Assert.Empty(f11.RecupererTous());
 
             Assert.False(ImportOK(9) || ImportOK(10) || ImportOK(11));

@@ -85,12 +85,14 @@ namespace Quatevia.ENCC.Aramis.Tests
             PreparerRHSEtSA();
 
             // UM en double, UM absente des RHS, SAC inconnue, SAC vide ; UM 1002 des RHS et SAC 932222 absentes du fichier
-            string f1 = Fichier("F1.csv", "1001;931111", "1001;931111", "1003;999999", "1004;");
+            string f1 = Fichier("F1.csv", "1001;931111", "1001;931111", "1003;999999", "1004;", "1001;931111");
             F01_CorrespUMSACSrv srv = new F01_CorrespUMSACSrv();
             srv.Idfichier = 1;
             srv.Nomfichier = f1;
             dsControle ds = srv.ControleFichierUMSAC(f1);
             Assert.Equal(new[] { "F1-C01", "F1-C02", "F1-C03", "F1-C04", "F1-C05", "F1-C07" }, CodesErreur(ds));
+            // Une erreur d'unicité par répétition de l'UM
+            Assert.Equal(new[] { 2, 5 }, ds.ERREUR.Rows.Cast<dsControle.ERREURRow>().Where(e => e.CodeControle == "F1-C01").Select(e => e.NumeroLigne));
             Assert.False(ImportOK(1));
             Assert.True(File.Exists(Etat.EtabEnCours.CheminFichiers + ConfigurationManager.AppSettings["RAPPORT_ERREUR_UMSAC"] + ".csv"));
             // Table ERREUR : nom du fichier de chaque erreur, puis suppression des erreurs du fichier 1

@@ -196,7 +196,8 @@ namespace Quatevia.ENCC.Aramis.Tests
                 ArchivePmsi.LigneRHS("0000002", "ADM002", "012016", "1111111", ""),
                 ArchivePmsi.LigneRHS("0000003", "ADM003", "022016", "1112111", "1001"),
                 ArchivePmsi.LigneRHS("0000004", "ADM004", "022016", "0000000", "1001", "RHSABS"),
-                ArchivePmsi.LigneRHS("0000005", "ADM005", "532015", "1111111", "1001"));
+                ArchivePmsi.LigneRHS("0000005", "ADM005", "532015", "1111111", "1001"),
+                ArchivePmsi.LigneRHS("0000006", "ADM006", "022016", "111|111", "1001"));
 
             RHSSrv srv = new RHSSrv();
             srv.SupprimerRHS();
@@ -204,10 +205,12 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.True(srv.ErreurUMVide);
             Assert.True(srv.ErreurJourPresence);
-            Assert.Equal(new[] { "CPMSI08 0000002 2", "CPMSI10 0000003 3" },
+            Assert.Equal(new[] { "CPMSI08 0000002 2", "CPMSI10 0000003 3", "CPMSI10 0000006 6" },
                 File.ReadAllLines(srv.FichierRHSAvecErreur.FullName, Encoding.Default).Skip(1)
                     .Select(l => l.Split(';')).Select(c => c[0] + " " + c[2].Substring(c[2].Length - 7) + " " + c[4]));
             Assert.DoesNotContain(srv.RecupererTousRHS(), r => r.NumsejourSSR == "0000004" || r.NumsejourSSR == "0000005");
+            // Le RHS signalé ne prend pas les dates de présence de la ligne précédente
+            Assert.Equal("", srv.RecupererTousRHS().Single(r => r.NumsejourSSR == "0000003").DatesPresences);
         }
     }
 }

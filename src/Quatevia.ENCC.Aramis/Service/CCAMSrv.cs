@@ -71,8 +71,8 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             if (_listeCCAM == null)
             {
-                _listeCCAM = new List<String>();
                 List<List<Object>> listeInter = Etat.BaseMain.Selection("select code from CCAM");
+                _listeCCAM = new List<String>();
                 foreach (List<Object> value in listeInter)
                 {
                     _listeCCAM.Add(value[0].ToString());

@@ -71,8 +71,8 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             if (_listeCSARR_abc == null)
             {
-                _listeCSARR_abc = new List<String>();
                 List<List<Object>> listeInter = Etat.BaseMain.Selection("select code from CSARR_abc");
+                _listeCSARR_abc = new List<String>();
                 foreach (List<Object> value in listeInter)
                 {
                     _listeCSARR_abc.Add(value[0].ToString());

@@ -72,8 +72,8 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 if (_listeCSARRCollectif == null)
                 {
-                    _listeCSARRCollectif = new List<String>();
                     List<List<Object>> listeInter = Etat.BaseMain.Selection("select code from CSARRCollectif");
+                    _listeCSARRCollectif = new List<String>();
                     foreach (List<Object> value in listeInter)
                     {
                         _listeCSARRCollectif.Add(value[0].ToString());

@@ -72,9 +72,8 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 if (_dicoCsarrModulateur == null)
                 {
-                    _dicoCsarrModulateur = new Dictionary<String, String>();
-
                     List<List<Object>> listeInter = Etat.BaseMain.Selection(RequeteSSR.SELECT_CSARRMODUALTEUR);
+                    _dicoCsarrModulateur = new Dictionary<String, String>();
                     foreach (List<Object> value in listeInter)
                     {
                         String code = value[0].ToString().Trim();
@@ -106,7 +105,7 @@ namespace Quatevia.ENCC.Aramis.Service
                     ListeCodeCSARRModulateur();
 
                 Boolean retour = false;
-                if (_dicoCsarrModulateur.ContainsKey(codCSAR) && _dicoCsarrModulateur[codCSAR].Contains(codModul))
+                if (_dicoCsarrModulateur.ContainsKey(codCSAR) && (";" + _dicoCsarrModulateur[codCSAR]).Contains(";" + codModul + ";"))
                     retour = true;
                 else
                     retour = false;

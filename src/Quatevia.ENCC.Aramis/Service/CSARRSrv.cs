@@ -71,8 +71,8 @@ namespace Quatevia.ENCC.Aramis.Service
         {
             if (_listeCSARR == null)
             {
-                _listeCSARR = new List<String>();
                 List<List<Object>> listeInter = Etat.BaseMain.Selection("select code from CSARR");
+                _listeCSARR = new List<String>();
                 foreach (List<Object> value in listeInter)
                 {
                     _listeCSARR.Add(value[0].ToString());

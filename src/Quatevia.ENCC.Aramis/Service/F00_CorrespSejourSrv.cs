@@ -169,6 +169,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception err)
             {
+                boolControleAnnulationImport = true;
                 throw new AramisException(err, "ControleFichierIdentificationSejour");
             }
             finally

@@ -125,6 +125,7 @@ namespace Quatevia.ENCC.Aramis.Service
                                 {
                                     AjouterErreurDsControl(ref _dsControl, "F1-C01", Controle.LIB_F1_C01, ligne, true, nombreLigneCsv);
                                     erreurLigne = true;
+                                    break;
                                 }
                             }
 
@@ -221,6 +222,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception e)
             {
+                erreurDetectee = true;
                 throw new AramisException(e, "ControleFichierUMSAC");
             }
             finally
@@ -307,6 +309,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception e)
             {
+                erreurDetectee = true;
                 throw new AramisException(e, "ControleFichierUMSAC");
             }
             finally

@@ -199,6 +199,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception ex)
             {
+                blnErreursBloquantes = true;
                 throw new AramisException(ex, "ControleFichier");
             }
             finally

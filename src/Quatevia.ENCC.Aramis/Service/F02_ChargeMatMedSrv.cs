@@ -186,6 +186,8 @@ namespace Quatevia.ENCC.Aramis.Service
                             if (controlChampNonNull(itemChargeMatMed.Identifiantsejour))
                             {
                                 strChaineDatePresence = "";
+                                dtDateDernierePresence = DateTime.MaxValue;
+                                dtDatePremierePresence = DateTime.MinValue;
                                 for (int i = 0; i < objLstRHS.Count; i++)
                                 {
                                     strChaineDatePresence += objLstRHS[i].DatesPresences;
@@ -325,6 +327,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception ex)
             {
+                bAnnulationPEC = true;
                 throw new AramisException(ex, "ControleFichier");
             }
             finally

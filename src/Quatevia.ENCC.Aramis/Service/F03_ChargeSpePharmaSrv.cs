@@ -274,6 +274,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception ex)
             {
+                bErrPresent = true;
                 throw new AramisException(ex, "ControleFichier");
             }
             finally

@@ -254,6 +254,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception ex)
             {
+                echec = true;
                 throw new AramisException(ex, "ControleFichier");
             }
             finally

@@ -172,7 +172,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             #endregion
 
                             #region Controle sur present en USM
-                            if (!System.Text.RegularExpressions.Regex.IsMatch(valeursChamps[numChpPresHWEDansFichier], "^([0|1]{7})$"))
+                            if (!System.Text.RegularExpressions.Regex.IsMatch(valeursChamps[numChpPresHWEDansFichier], "^([01]{7})$"))
                                 base.AjouterErreurDsControl(ref _dsControl,
                                       "F9-C14",
                                       Controle.LIB_F9_C14,

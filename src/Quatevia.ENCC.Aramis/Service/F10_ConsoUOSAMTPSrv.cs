@@ -229,6 +229,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception ex)
             {
+                erreur = true;
                 throw new AramisException(ex, "ControleFichier");
             }
             finally

@@ -544,6 +544,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (System.Exception ex)
             {
+                flagExisteErreursControleGlobal = true;
                 throw new AramisException(ex, "ControleFichier");
             }
             finally

@@ -168,6 +168,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception err)
             {
+                boolControleErreur = true;
                 throw new AramisException(err, "ControleFichier");
             }
             finally

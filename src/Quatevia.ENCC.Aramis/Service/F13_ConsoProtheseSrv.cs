@@ -176,6 +176,7 @@ namespace Quatevia.ENCC.Aramis.Service
             }
             catch (Exception exc)
             {
+                erreurControle = true;
                 throw new AramisException(exc, "ControleFichier");
             }
             finally

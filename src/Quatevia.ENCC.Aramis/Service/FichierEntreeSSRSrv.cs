@@ -464,6 +464,7 @@ namespace Quatevia.ENCC.Aramis.Service
             string pathRTT = path + "992294660.2011.6.rhs.rtt.txt";
             List<string> Lstrtt = new List<string>();
             string ligneLue = string.Empty;
+            lstCode.Clear();
             try
             {
 
@@ -533,6 +534,11 @@ namespace Quatevia.ENCC.Aramis.Service
                 {
                     write.Close();
                 }
+
+                if (readFile != null)
+                {
+                    readFile.Close();
+                }
             }
         }
 
@@ -553,6 +559,8 @@ namespace Quatevia.ENCC.Aramis.Service
             Random randomIndexZone = new Random();
 
             StreamWriter write = null;
+            StreamReader readRHSFile = null;
+            StreamReader readSamtFile = null;
             List<string> listUcd = new List<string>();
 
             List<List<object>> objList = Etat.BaseMain.Selection("select code from UCD");
@@ -565,8 +573,6 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 write = new StreamWriter(path + "Fichier 11_OK.txt");
 
-                StreamReader readRHSFile = null;
-                StreamReader readSamtFile = null;
                 string ligneLue = string.Empty;
 
                 List<string> lstrhsAControler = new List<string>();
@@ -640,7 +646,7 @@ namespace Quatevia.ENCC.Aramis.Service
                         valeur = valeur + NbActeU;
                         int calcul = Convert.ToInt32(NbActes) * 8;
                         Pos = 180 + calcul;
-                        for (int ix = 1; ix < NbActeU; ix++)
+                        for (int ix = 1; ix <= NbActeU; ix++)
                         {
                             Chaine = lstrhsAControler[i].Substring(Pos, 2);
                             Position = lstrhsAControler[i].Substring(Pos + 2, 4);
@@ -661,6 +667,7 @@ namespace Quatevia.ENCC.Aramis.Service
                             Chaine = string.Empty;
                             Position = string.Empty;
                             nom = string.Empty;
+                            conc = string.Empty;
                         }
                         lignepMesure = string.Empty;
                         pos = string.Empty;
@@ -681,6 +688,15 @@ namespace Quatevia.ENCC.Aramis.Service
                     write.Close();
                 }
 
+                if (readSamtFile != null)
+                {
+                    readSamtFile.Close();
+                }
+
+                if (readRHSFile != null)
+                {
+                    readRHSFile.Close();
+                }
             }
 
             write = new StreamWriter(path + "Fichier 12_OK.txt");

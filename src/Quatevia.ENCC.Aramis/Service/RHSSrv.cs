@@ -128,9 +128,10 @@ namespace Quatevia.ENCC.Aramis.Service
                             }
                             else
                             {
-                                if (!Regex.IsMatch(journeewe.Trim() + journeehwe.Trim(), "^([0|1]{7})$"))
+                                if (!Regex.IsMatch(journeewe.Trim() + journeehwe.Trim(), "^([01]{7})$"))
                                 {
                                     ErreurJourPresence = true;
+                                    Etat.BaseEtab._cmd.Parameters[i].Value = "";
                                     sw.WriteLine("CPMSI10;Au moins une journée de présence n’est pas à 0 ou 1;Numéro de séjour SSR : " + Etat.BaseEtab._cmd.Parameters["@NumSejourSSR"].Value.ToString()+";Oui;"+nombreLigne );
                                 }
                                 else
@@ -175,6 +176,7 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 if (sr != null)
                     sr.Close();
+                sw.Close();
             }
         }
         /// <summary>

@@ -69,8 +69,9 @@ namespace Quatevia.ENCC.Aramis.Service
             {
                 if (this._listeUCD == null)
                 {
+                    List<List<object>> listeInter = Etat.BaseMain.Selection("select code from UCD");
                     this._listeUCD = new List<string>();
-                    foreach (List<object> list in Etat.BaseMain.Selection("select code from UCD"))
+                    foreach (List<object> list in listeInter)
                     {
                         this._listeUCD.Add(list[0].ToString());
                     }
