@@ -63,6 +63,14 @@ namespace Quatevia.ENCC.Aramis.Tests
 
             Assert.Equal("932222", new SaSrv().RecupererSAParUM(FINESS, "1002", true).Numero);
             Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.E_UMSAC).Valide);
+
+            // Grille rechargée comme le fait l'écran (une SaSrv, UM de chaque ligne renseignée sur la SA rendue) : une SA par ligne
+            new SaSrv().MAJUmSAC(Grille("931111", "931111"));
+            SaSrv srvGrille = new SaSrv();
+            SA sa1001 = srvGrille.RecupererSAParUM(FINESS, "1001", true);
+            sa1001.NumUm = "1001";
+            srvGrille.RecupererSAParUM(FINESS, "1002", true).NumUm = "1002";
+            Assert.Equal("1001", sa1001.NumUm);
             Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.F_FICHIER).Accessible);
 
             // Import du fichier 1 (NumUM;NumSAC) qui remplace la correspondance

@@ -216,6 +216,7 @@ namespace Quatevia.ENCC.AramisBase.SERVICE
             {
                 _lstUMSAC = new Dictionary<string, SA>();
                 //dictionnaire fait avec 2 propriétes clés, afin de récupérer rapidement les SA
+                _lstToutesSA = null;
                 List<SA> _lstSA = RecupererTouteSA();
                 List<List<object>> listTable = Etat.BaseEtab.Selection(Requete.SELECT_UMSA);
                 string cle;
