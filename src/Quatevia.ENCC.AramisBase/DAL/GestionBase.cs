@@ -276,6 +276,8 @@ namespace Quatevia.ENCC.AramisBase.DAL
                 {
                     CreationBase();
                 }
+                if (_cmd != null)
+                    _cmd.Dispose();
                 using (_cmd = _connexion.CreateCommand())
                 {
                     _cmd.CommandText = @"SELECT name FROM sqlite_master WHERE type='table' AND name=@nomTable";
@@ -336,6 +338,8 @@ namespace Quatevia.ENCC.AramisBase.DAL
                 {
                     CreationBase();
                 }
+                if (_cmd != null)
+                    _cmd.Dispose();
                 _cmd = _connexion.CreateCommand();
                 _cmd.CommandText = Requete;
                 _cmd.ExecuteNonQuery();
@@ -367,6 +371,8 @@ namespace Quatevia.ENCC.AramisBase.DAL
                 {
                     CreationBase();
                 }
+                if (_cmd != null)
+                    _cmd.Dispose();
                 _cmd = _connexion.CreateCommand();
                 _cmd.CommandText = Requete;
                 _cmd.ExecuteNonQuery();
@@ -628,6 +634,8 @@ namespace Quatevia.ENCC.AramisBase.DAL
             try
             {
                 ConnectionBase();
+                if (_cmd != null)
+                    _cmd.Dispose();
                 _cmd = _connexion.CreateCommand();
 
                 if (format != null)
